@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace GallaRex
+{
+    public partial class ProgressBar : Office2007Form
+    {
+        public ProgressBar()
+        {
+            InitializeComponent();
+        }
+
+        private void ProgressBar_Load(object sender, EventArgs e)
+        {
+            progressIndicator_Download.Start();
+        }
+
+        private void ProgressBar_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            progressIndicator_Download.Stop();
+        }
+
+        public void ShowProcessText(Form parentFrm, string text, bool p)
+        {
+            // When p is false nothing happens, not even the text change.
+            if (p)
+            {
+                Owner = parentFrm;
+
+                StartPosition = FormStartPosition.Manual;
+                // Centres on the parent: a parent at (100,50) sized 400x300 and this form at
+                // 218x44 give (191,178).
+                Location = new System.Drawing.Point(parentFrm.Location.X + parentFrm.Width / 2 - this.Width / 2, parentFrm.Location.Y + parentFrm.Height / 2 - this.Height / 2);
+                Show();
+                label_Download.Text = text;
+            }
+        }
+
+        public void ChangeNoticeText(Form parentFrm, string text,bool p)
+        {
+            if (p)
+            {
+                Owner = parentFrm;
+
+                StartPosition = FormStartPosition.Manual;
+                // Uses only the parent's size: a 400x300 parent gives (200,150) wherever the
+                // parent sits.
+                Location = new System.Drawing.Point(parentFrm.Width / 2, parentFrm.Height / 2);
+                Show();
+                label_Download.Text = text;
+            }
+        }
+    }
+}
