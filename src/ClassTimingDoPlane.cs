@@ -227,8 +227,8 @@ namespace GallaRex
                 _isHavePlan = false;
                 _planIndex = 0;
                 // Keeps a running minimum, so _planIndex ends on the earliest time not yet passed.
-                // For 10:00:00, 08:00:00, 09:00:00 it picks 08:00:00. Only this one plan is armed
-                // until the next rebuild.
+                // For 10:00:00, 08:00:00, 09:00:00 it picks 08:00:00. When it has run, the list is
+                // rebuilt and the next one is armed.
                 for (int i = 0; i < _todayPlan.Count; i++)
                 {
                     if (_todayPlan[i].PlanTime.CompareTo(System.DateTime.Now.ToString("HH:mm:ss")) >= 0 && _todayPlan[i].PlanTime.CompareTo(_todayPlan[_planIndex].PlanTime) <= 0)
@@ -256,6 +256,8 @@ namespace GallaRex
                         computer.CloseOnTime();
                         
                     }
+                    // Rebuilt on the next tick without this plan, whose time is no longer ahead.
+                    IsNew = true;
                 }
                 
             }

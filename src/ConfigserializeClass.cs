@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using SelmeTro.UI;
 using System.Windows.Forms;
-using Nova.LCT.GigabitSystem.DataClass;
 using Nova.LCT.GigabitSystem.Common;
 
 namespace GallaRex

@@ -42,6 +42,7 @@ namespace GallaRex
             this.checkBox_RestartSomeTime.TabIndex = 14;
             this.checkBox_RestartSomeTime.Text = "定时重启软件";
             this.checkBox_RestartSomeTime.UseVisualStyleBackColor = true;
+            this.checkBox_RestartSomeTime.CheckedChanged += new System.EventHandler(this.checkBox_RestartSomeTime_CheckedChanged);
             // 
             // button_Cancel
             // 

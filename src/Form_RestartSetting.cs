@@ -21,8 +21,7 @@ namespace GallaRex
             set
             {
                 this.checkBox_RestartSomeTime.Checked = value;
-                // The time picker is enabled only while restart at time is on, but only when set
-                // through this property.
+                // The time picker is enabled only while restart at time is on.
                 this.dateTimePicker_RetartTime.Enabled = value;
             }
             get
@@ -43,6 +42,15 @@ namespace GallaRex
             {
                 return this.dateTimePicker_RetartTime.Value.TimeOfDay;
             }
+        }
+
+        #endregion
+
+        #region 事件处理
+
+        private void checkBox_RestartSomeTime_CheckedChanged(object sender, EventArgs e)
+        {
+            this.dateTimePicker_RetartTime.Enabled = this.checkBox_RestartSomeTime.Checked;
         }
 
         #endregion

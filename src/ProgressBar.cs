@@ -44,9 +44,8 @@ namespace GallaRex
                 Owner = parentFrm;
 
                 StartPosition = FormStartPosition.Manual;
-                // Uses only the parent's size: a 400x300 parent gives (200,150) wherever the
-                // parent sits.
-                Location = new System.Drawing.Point(parentFrm.Width / 2, parentFrm.Height / 2);
+                // Centres on the parent, as ShowProcessText does.
+                Location = new System.Drawing.Point(parentFrm.Location.X + parentFrm.Width / 2 - this.Width / 2, parentFrm.Location.Y + parentFrm.Height / 2 - this.Height / 2);
                 Show();
                 label_Download.Text = text;
             }
