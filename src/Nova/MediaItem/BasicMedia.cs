@@ -82,7 +82,7 @@ namespace Nova.MediaItem
         /// <summary>
         /// 随方案保存的MD5校验码(见SelmeTro.Codec.MediaMd5Caculator)
         /// </summary>
-        public string CustomObjString { get; set; }
+        public string CustomObjString { get; set; } = "";
         #endregion
     }
 }

@@ -86,7 +86,7 @@ namespace Nova.MediaItem
         /// <summary>
         /// 随方案保存的背景文件MD5校验码(见SelmeTro.Codec.PageMd5Caculator)
         /// </summary>
-        public string CustomObjString { get; set; }
+        public string CustomObjString { get; set; } = "";
         #endregion
     }
 }

@@ -110,10 +110,16 @@ namespace Nova.Xml
             }
             XmlSerializerNamespaces noNamespaces = new XmlSerializerNamespaces();
             noNamespaces.Add("", "");
-            using (XmlWriter writer = this._document.DocumentElement.CreateNavigator().AppendChild())
+            StringBuilder text = new StringBuilder();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.OmitXmlDeclaration = true;
+            using (XmlWriter writer = XmlWriter.Create(text, settings))
             {
                 serializer.Serialize(writer, obj, noNamespaces);
             }
+            XmlDocument fragment = new XmlDocument();
+            fragment.LoadXml(text.ToString());
+            this._document.DocumentElement.AppendChild(this._document.ImportNode(fragment.DocumentElement, true));
             this._bChanged = true;
         }
         #endregion

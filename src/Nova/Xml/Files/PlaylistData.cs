@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
 using Nova.MediaItem;
@@ -25,7 +26,19 @@ namespace Nova.Xml.Files
         /// <summary>
         /// 窗口在页面中的区域
         /// </summary>
+        [XmlIgnore]
         public Rectangle Region { get; set; }
+
+        /// <summary>
+        /// 区域在XML中的写法("X, Y, Width, Height")
+        /// </summary>
+        [XmlElement("Region")]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public string RegionText
+        {
+            get { return TypeDescriptor.GetConverter(typeof(Rectangle)).ConvertToInvariantString(this.Region); }
+            set { this.Region = (Rectangle)TypeDescriptor.GetConverter(typeof(Rectangle)).ConvertFromInvariantString(value); }
+        }
 
         /// <summary>
         /// 窗口的媒体
