@@ -3,8 +3,8 @@ using System;
 namespace Nova.FilePlayers
 {
     /// <summary>
-    /// 单个媒体播放任务的进程(播放器随媒体播放事件报告)。
-    /// 播放日志只记录It_Is_Ready/Updated/Running/None以外的进程。
+    /// 单个媒体播放任务的进程(播放器随媒体播放事件报告)：开始(Ready)、正在播放(Running)、
+    /// 继续(Updated)，然后以其余之一结束。播放日志只记录结束的进程。
     /// </summary>
     [Serializable]
     public enum SingleMissionProcess
@@ -14,19 +14,19 @@ namespace Nova.FilePlayers
         /// </summary>
         It_Is_None,
         /// <summary>
-        /// 已准备好，即将开始
+        /// 开始播放一个媒体(FormMain.5.cs的Started)
         /// </summary>
         It_Is_Ready,
         /// <summary>
-        /// 开始播放(FormMain.5的Started)
+        /// 正在播放(FormMain.5.cs的Played)
         /// </summary>
         It_Is_Running,
         /// <summary>
-        /// 暂停后继续或重新播放(FormMain.5的Replayed)
+        /// 暂停后继续或重新播放(FormMain.5.cs的Replayed)
         /// </summary>
         It_Is_Updated,
         /// <summary>
-        /// 被打断(停止)(FormMain.5的Stoped)
+        /// 被打断或停止(FormMain.5.cs的Stoped)
         /// </summary>
         It_Is_Invalid,
         /// <summary>
@@ -50,7 +50,7 @@ namespace Nova.FilePlayers
         /// </summary>
         It_Is_CD,
         /// <summary>
-        /// 播放完(FormMain.5的Played)
+        /// 播放完
         /// </summary>
         It_Is_OK,
         /// <summary>
