@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Nova.LCT.Message.Client;
 using Nova.LCT.GigabitSystem.Common;
 using Nova.Message.Common;
-using Nova.IO.Port;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Players;
 using Nova.Runtime.InteropServices;
@@ -268,7 +267,7 @@ namespace GallaRex
                     _messageProxy.BroadcastRecvedReplyEvent+= new CompletePackageRequestEventHandler(messageProxy_BroadcastRecvedReplyEvent);
                     
                     //检进程中是否有服务
-                    if (IsProcessExist(ServerProcessName, out _serverProcess))
+                    if (MarsServerProvider.IsRunning)
                     {
                         SaveInfoToTxtFile(@"检测到进程中有MarsServerProvider.exe");
 
@@ -317,11 +316,9 @@ namespace GallaRex
                                 SaveInfoToTxtFile("存在亮度调节小软件，关闭亮度调节小软件!");
                             }
 
-                            APISystem.TerminateProcess((_serverProcess.Handle).ToInt32(), 0);
-                            _serverProcess.Dispose();
-                            _serverProcess = null;
+                            MarsServerProvider.Stop();
 
-                            SaveInfoToTxtFile("存在亮度调节小软件，关闭服务!");
+                            SaveInfoToTxtFile("关闭服务!");
                         }
                     }
 
@@ -330,13 +327,12 @@ namespace GallaRex
                         SaveInfoToTxtFile("准备启动新服务......");
                         // When the existing service was kept, bNewServer is false and none of this
                         // runs; the proxy stays registered from the first attempt.
-                        _serverProcess = Process.Start(ServerPath);
-                        if (null == _serverProcess)
+                        if (!MarsServerProvider.Start())
                         {
                             SaveInfoToTxtFile("启动失败!");
                         }
                         SaveInfoToTxtFile("向服务注册......");
-                        // Process.Start returns once the process is created, not once it accepts
+                        // Starting returns once the service is created, not once it accepts
                         // registrations, hence the one-second pause before registering.
                         Thread.Sleep(1000);
                         string serverUiVer;
@@ -1374,7 +1370,7 @@ namespace GallaRex
                     TGProtocol.TGProtocolParser.ParseVirtualWindowBmpTimeoutSet((PackageRequestReadData)e.Request, out _winsowBmpTimeoutSet);
                     if (_winsowBmpTimeoutSet == 0xFF)
                     {
-                        _winsowBmpTimeoutSet = 5;
+                        _winsowBmpTimeoutSet = 0;
                     }
                     OutputTraceInfo("读取超时策略成功(0为超时后截屏)： " + _winsowBmpTimeoutSet.ToString());
                     if (null != ServerAndCardInfoReplyEventHandler)
@@ -1539,7 +1535,7 @@ namespace GallaRex
                     }
                     else
                     {
-                        OutputTraceInfo("解析Width失败");
+                        OutputTraceInfo("解析Height失败");
 
                         return;
                     }
@@ -1547,14 +1543,14 @@ namespace GallaRex
                 }
                 else
                 {
-                    OutputTraceInfo("获取Width回调函数标签不匹配");
+                    OutputTraceInfo("获取Height回调函数标签不匹配");
 
                     return;
                 }
             }
             else
             {
-                OutputTraceInfo("获取Width回调函数返回结果为失败");
+                OutputTraceInfo("获取Height回调函数返回结果为失败");
             }
         }
         #endregion

@@ -7,7 +7,6 @@ using Nova.Message.Common;
 using Nova.LCT.GigabitSystem.Common;
 using Nova.Equipment.Protocol.TGProtocol;
 using Nova.Resource.Language;
-using Nova.IO.Port;
 
 namespace GallaRex
 {
@@ -154,8 +153,8 @@ namespace GallaRex
         /// </summary>
         private void ReadScanCardModleCompleted(object sender, CompletePackageRequestEventArgs e)
         {
-            if (e.Request.PackResult == PackageResults.OK 
-                && e.Request.CommResult == CommResults.OK
+            if (e.Request.PackResult == PackageResults.Success 
+                && e.Request.CommResult == CommResults.SUCCESS
                 && e.Request.AckCode == 0)
             {
                 if (e.Request.Tag.Equals(ReadScanerModelIDTag))
