@@ -234,7 +234,7 @@ namespace GallaRex
             {
                 try
                 {
-                    //网络标准北京时间
+                    //网络标准北京时间(GetBeiJingTime already gives local time)
                     netTime = GetBeiJingTime();
 
                     if (httpWebResponse != null)
@@ -245,14 +245,6 @@ namespace GallaRex
                     {
                         httpWebRequest.Abort();
                     }
-
-                    DateTime localTime = DateTime.Now;
-                    // Gives UTC minus local, which is -8 h on a UTC+8 clock.
-                    TimeSpan localTimeSpan = (localTime.ToUniversalTime()).Subtract(localTime);
-                    DateTime netUniversalTime = netTime.Subtract(new TimeSpan(8, 0, 0));
-                    // Treats the fetched value as UTC+8 and moves it to local time. With the PC on
-                    // UTC+8 both shifts cancel: minus 8 h, then minus -8 h.
-                    netTime = netUniversalTime.Subtract(localTimeSpan);
 
                     Trace.WriteLine("时间获得：" + netTime.ToShortDateString());
                     return true;

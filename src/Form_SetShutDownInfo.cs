@@ -109,13 +109,7 @@ namespace GallaRex
                 dateTimePickerStartDate.Text = _shutDown.PlanBeginDate;
                 dateTimePickerStopDate.Text = _shutDown.PlanEndDate;
 
-                // A PlanDay of exactly 20 characters, or a list of seven entries, is shown as the
-                // whole week.
-                if (_shutDown.PlanDay.Length == 20)
-                {
-                    checkBoxWeekAll.Checked = true;
-                }
-                else
+                // A list of seven entries is shown as the whole week.
                 {
                     string[] playLoop = _shutDown.PlanDay.Split(new char[] { ',' });
                     if (playLoop.Length == 7)
@@ -169,7 +163,7 @@ namespace GallaRex
         /// </summary>
         private void checkBoxWeekAll_CheckedChanged(object sender, EventArgs e)
         {
-            // Only checking propagates. Unchecking "all" leaves the individual days as they are.
+            // Only checking propagates here; unticking "all" by hand is handled in its Click.
             if (checkBoxWeekAll.Checked == true)
             {
                 checkBoxMonday.Checked = true;
@@ -488,12 +482,20 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// Click fires after the box has toggled. If all seven days are still checked, this
-        /// re-checks "all", so it cannot be cleared on its own.
+        /// Click fires after the box has toggled: unticking "all" clears every day.
         /// </summary>
         private void checkBoxWeekAll_Click(object sender, EventArgs e)
         {
-            IsCheckcheckBoxWeekAll();
+            if (checkBoxWeekAll.Checked == false)
+            {
+                checkBoxMonday.Checked = false;
+                checkBoxTuesday.Checked = false;
+                checkBoxWednesday.Checked = false;
+                checkBoxThursday.Checked = false;
+                checkBoxFriday.Checked = false;
+                checkBoxSaturday.Checked = false;
+                checkBoxSunday.Checked = false;
+            }
         }
 
         /// <summary>

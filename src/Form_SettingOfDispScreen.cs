@@ -152,6 +152,10 @@ namespace GallaRex
                             newScrenInfUC.ScreenRect = _screenRect;
                         }
                     }
+                    if (!_bScreenSizeCanChange)
+                    {
+                        newScrenInfUC.IsScreenSizeCanChange = false;
+                    }
                     newScrenInfUC.BackColor = Color.FromArgb(218, 234, 255);
                     if (_type == PlayProgramType.PlayProgram)
                     {
@@ -322,7 +326,7 @@ namespace GallaRex
             MultiLanguageUtils.UpdateLanguage(FormMain.LangFilePath, "UC_OneDispScreenInfo", this.tabControl_DispScreen);
 
             // Loaded last; button_SetScreenCnt_Click uses it to name new screens.
-            MultiLanguageUtils.ReadLanguageResource(FormMain.LangFilePath, "Form_SettingOfDispScreen", out _langTable);
+            MultiLanguageUtils.ReadLanguageResource(FormMain.LangFilePath, "Form_SettingOfDispScreen", ref _langTable);
         }
 
         /// <summary>

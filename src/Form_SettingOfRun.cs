@@ -506,9 +506,9 @@ namespace GallaRex
             bool isContinue = true;
 
             //检查每个屏幕的播放方案选择是否合法
-            if (SysConfig.sysData.PlayProgramMode == PlayProgramType.Pages)
+            if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
             {
-                // In page mode every screen is checked. The loop stops at the first screen that
+                // In PlayProgram mode every screen is checked. The loop stops at the first screen that
                 // has a program chosen but an empty path, and that screen is named in the message.
                 int id = 0;
                 for (int i = 0; i < SysConfig.sysData.ScreenList.Count; i++)
@@ -570,11 +570,12 @@ namespace GallaRex
                 this.uC_DateTimePaickerList.Visible = true;
                 // An empty list is seeded with the single picker's time, so switching to daily
                 // mode never shows a blank list.
-                if (this.RestartTimeList.Count == 0)
+                List<TimeSpan> timePointList = this.RestartTimeList;
+                if (timePointList.Count == 0)
                 {
-                    this.RestartTimeList.Add(this.RestartTime);
+                    timePointList.Add(this.RestartTime);
                 }
-                this.uC_DateTimePaickerList.UpdateTimePointList(this._restartTimeList);
+                this.uC_DateTimePaickerList.UpdateTimePointList(timePointList);
             }
             else
             {

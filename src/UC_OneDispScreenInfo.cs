@@ -388,7 +388,8 @@ namespace GallaRex
         {
             get
             {
-                // Always is tested before Never. When neither is checked the result is AutoChoose.
+                // Always is tested before Never, then Playing (AutoChoose). With none checked (a
+                // BottomMost screen left as it was) the result is BottomMost.
                 if (radioButton_Always.Checked == true)
                 {
                     return TopMostType.Topmost;
@@ -399,11 +400,15 @@ namespace GallaRex
                     return TopMostType.NeverTopmost;
                 }
 
-                return TopMostType.AutoChoose;
+                if (radioButton_Playing.Checked == true)
+                {
+                    return TopMostType.AutoChoose;
+                }
+                return TopMostType.BottomMost;
             }
             set
             {
-                // A value outside these three cases leaves the buttons unchanged.
+                // UnDefine leaves the buttons unchanged.
                 switch (value)
                 {
                     case TopMostType.Topmost:
@@ -420,6 +425,11 @@ namespace GallaRex
                         radioButton_Always.Checked = false;
                         radioButton_Never.Checked = false;
                         radioButton_Playing.Checked = true;
+                        break;
+                    case TopMostType.BottomMost:
+                        radioButton_Always.Checked = false;
+                        radioButton_Never.Checked = false;
+                        radioButton_Playing.Checked = false;
                         break;
                 }
             }

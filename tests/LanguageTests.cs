@@ -10,6 +10,7 @@ using Xunit;
 
 namespace GallaRex.Tests
 {
+    [Collection("WinForms")]
     public class LanguageTests
     {
         /// <summary>Writes a language file as the build's resgen step does: "Section.Key" = text.</summary>

@@ -170,17 +170,16 @@ namespace GallaRex.SettingForm
                 // Speed is in bits per second.
                 long speed = _validInterfaces[this.comboBox_Interfaces.SelectedIndex].Speed;
                 double tmpSpeed = 0;
-                // Long division drops the fraction before the value becomes a double, so the "f1"
-                // text ends in ".0". For example, 100000000 gives "100.0Mbps".
-                if ((tmpSpeed = speed / 1000000000) > 0)
+                // Divided as doubles, so the "f1" text keeps the fraction: 2500000000 gives "2.5Gbps".
+                if ((tmpSpeed = speed / 1000000000.0) >= 1)
                 {
                     szSpeed = tmpSpeed.ToString("f1") + "Gbps";
                 }
-                else if ((tmpSpeed = speed / 1000000) > 0)
+                else if ((tmpSpeed = speed / 1000000.0) >= 1)
                 {
                     szSpeed = tmpSpeed.ToString("f1") + "Mbps";
                 }
-                else if ((tmpSpeed = speed / 1000) > 0)
+                else if ((tmpSpeed = speed / 1000.0) >= 1)
                 {
                     szSpeed = tmpSpeed.ToString("f1") + "Kbps";
                 }

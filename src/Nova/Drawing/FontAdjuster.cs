@@ -3,6 +3,9 @@ using System.Windows.Forms;
 
 namespace Nova.Drawing
 {
+    // Nova.Control is a namespace too: inside Nova.* the simple name needs this alias.
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// 按语言更新窗口字体(各控件保留自己的粗体、斜体等样式)
     /// </summary>

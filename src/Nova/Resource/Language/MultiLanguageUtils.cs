@@ -7,6 +7,9 @@ using System.Windows.Forms;
 
 namespace Nova.Resource.Language
 {
+    // Nova.Control is a namespace too: inside Nova.* the simple name needs this alias.
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// 多语言：从语言文件翻译窗口和控件
     /// </summary>

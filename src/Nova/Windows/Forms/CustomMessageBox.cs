@@ -6,6 +6,9 @@ using SelmeTro.Common;
 
 namespace Nova.Windows.Forms
 {
+    // Nova.Control is a namespace too: inside Nova.* the simple name needs this alias.
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// 消息框: 使用当前语言的字体和按钮文字
     /// </summary>
