@@ -171,8 +171,14 @@ namespace GallaRex
 		/// <param name="reader"></param>
 		public void ReadXml( System.Xml.XmlReader reader )
 		{
-			// Steps past the wrapper start element written by the outer serializer.
+			// Steps past the wrapper start element written by the outer serializer. An empty
+			// dictionary is written as an empty element, which has no end tag to read.
+			bool isEmpty = reader.IsEmptyElement;
 			reader.Read();
+			if ( isEmpty )
+			{
+				return;
+			}
 			var keySerializer = new XmlSerializer( typeof( TKey ) );
 			var valueSerializer = new XmlSerializer( typeof( TValue ) );
 			while ( reader.NodeType != System.Xml.XmlNodeType.EndElement )

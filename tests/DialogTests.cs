@@ -92,6 +92,25 @@ namespace GallaRex.Tests
             }
         }
 
+        [Fact]
+        public void WeatherInfoSavedToXmlLoadsBackPerLanguageAlsoWithAnEntryWithoutTexts()
+        {
+            WeatherInfoList list = new WeatherInfoList();
+            list.WeatherList.Add(new WeatherSpecificInfo { WeatherNum = 0, WeatherIcon = "0.gif" });
+            list.WeatherList[0].FromLangSetDic("en-US", "Tornado");
+            list.WeatherList[0].FromLangSetDic("zh-CN", "龙卷风");
+            list.WeatherList.Add(new WeatherSpecificInfo { WeatherNum = 1, WeatherIcon = "1.gif" });
+            XmlSerialize xml = new XmlSerialize();
+            xml.StrFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            xml.Serialize(list);
+
+            FromLanguageGetCustomerWea.lang = "en-US";
+            Dictionary<int, Nova.Net.CustomWeather> weather = new FromLanguageGetCustomerWea().GetCustomersWeatherInfo(xml.DeSerialize());
+            Assert.Equal("Tornado", weather[0].WeatherName);
+            Assert.Equal("", weather[1].WeatherName);
+            Assert.Equal("1.gif", weather[1].WeatherIcon);
+        }
+
 #if FORMMAIN_IN_BUILD
         // These dialogs read FormMain's static members: they join the test build with FormMain.
 
