@@ -1,0 +1,110 @@
+using System;
+using GallaRex;
+
+namespace SelmeTro.Net
+{
+    #region 委托
+
+    public delegate void ScreenCommandEventHandler(object sender, ScreenIndexEventArgs args);
+
+    public delegate void PlayPlayProgramEventHander(object sender, PlayPlayProgramEventArgs args);
+
+    public delegate void DateTimeEventHandler(object sender, DateTimeEventArgs args);
+
+    public delegate void ScreenShotEventHandler(object sender, ScreenShotEventArgs args);
+
+    public delegate void ScreenInfoEventHandler(object sender, ScreenInfoEventArgs args);
+
+    public delegate void ScreenPlayProgramModeEventHandler(object sender, ScreenPlayProgramModeArgs args);
+
+    #endregion
+
+    #region 参数
+
+    /// <summary>
+    /// A remote command whose handler reports success in IsSuc (false until it sets it).
+    /// </summary>
+    public class TcpCommandEventArgs : EventArgs
+    {
+        public bool IsSuc { get; set; }
+    }
+
+    /// <summary>
+    /// A command for one screen (pause, stop, start), counted from 0.
+    /// </summary>
+    public class ScreenIndexEventArgs : TcpCommandEventArgs
+    {
+        public ScreenIndexEventArgs(int screenIndex, bool isSuc)
+        {
+            this.ScreenIndex = screenIndex;
+            this.IsSuc = isSuc;
+        }
+
+        public int ScreenIndex { get; private set; }
+    }
+
+    /// <summary>
+    /// Load a program file on a screen and play it; its media are in MediaDir (may be empty).
+    /// </summary>
+    public class PlayPlayProgramEventArgs : TcpCommandEventArgs
+    {
+        public PlayPlayProgramEventArgs(int screenIndex, string playProgramPath, string mediaDir)
+        {
+            this.ScreenIndex = screenIndex;
+            this.PlayProgramPath = playProgramPath;
+            this.MediaDir = mediaDir;
+        }
+
+        public int ScreenIndex { get; private set; }
+
+        public string PlayProgramPath { get; private set; }
+
+        public string MediaDir { get; private set; }
+    }
+
+    /// <summary>
+    /// Set the clock to Time (local time). The answer is OK once the handler has run.
+    /// </summary>
+    public class DateTimeEventArgs : EventArgs
+    {
+        public DateTimeEventArgs(DateTime time)
+        {
+            this.Time = time;
+        }
+
+        public DateTime Time { get; private set; }
+    }
+
+    /// <summary>
+    /// Take a screenshot; the handler gives the image file in ScreenShotFile.
+    /// </summary>
+    public class ScreenShotEventArgs : TcpCommandEventArgs
+    {
+        public string ScreenShotFile { get; set; }
+    }
+
+    /// <summary>
+    /// What plays on a screen; the handler gives the media's name in NowPlayName.
+    /// </summary>
+    public class ScreenInfoEventArgs : TcpCommandEventArgs
+    {
+        public ScreenInfoEventArgs(int screenIndex)
+        {
+            this.ScreenIndex = screenIndex;
+        }
+
+        public int ScreenIndex { get; private set; }
+
+        public string NowPlayName { get; set; }
+    }
+
+    /// <summary>
+    /// The edit mode of the program; the handler gives it in PlayProgramMode.
+    /// </summary>
+    public class ScreenPlayProgramModeArgs : TcpCommandEventArgs
+    {
+        public PlayProgramType PlayProgramMode { get; set; }
+    }
+
+    #endregion
+}

@@ -1,0 +1,28 @@
+// Stand-in for the detection of the LED controller (sending card) of the Nova sender library,
+// which reports by a callback whether the controller is found. There is no controller here: the
+// stand-in holds only what the program uses, the result type and ending the detection.
+namespace Nova.Sender
+{
+    public class DetectNovaSender
+    {
+        /// <summary>
+        /// The result of a detection (no value is read by the program).
+        /// </summary>
+        public enum GetSenderResultType
+        {
+        }
+
+        /// <summary>
+        /// Whether the detection was ended.
+        /// </summary>
+        public bool IsTerminated { get; private set; }
+
+        /// <summary>
+        /// Ends the detection.
+        /// </summary>
+        public void TerminateDetect()
+        {
+            this.IsTerminated = true;
+        }
+    }
+}

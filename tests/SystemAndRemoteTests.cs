@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Nova.EncodeDog;
+using Nova.Hook;
+using SelmeTro.Net;
+using Xunit;
+
+namespace GallaRex.Tests
+{
+    public class KeyboardHookTests
+    {
+        /// <summary>Posts WM_KEYUP for <paramref name="key"/> to the control's message queue (Mono's XplatUI).</summary>
+        private static void PostKeyUp(Control control, Keys key)
+        {
+            Assembly winForms = typeof(Control).Assembly;
+            Type msgType = winForms.GetType("System.Windows.Forms.Msg");
+            MethodInfo post = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
+                BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null,
+                new[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+            post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msgType, 0x0101), new IntPtr((int)key), IntPtr.Zero });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void WhileStartedTheHookGetsTheKeyInsteadOfTheFormAndAfterStopTheFormGetsIt()
+        {
+            List<Keys> hookKeys = new List<Keys>();
+            List<Keys> formKeys = new List<Keys>();
+            KeyboardHook hook = new KeyboardHook();
+            hook.KeyUp += (sender, e) => hookKeys.Add(e.KeyCode);
+            using (Form form = new Form())
+            {
+                form.KeyPreview = true;
+                form.KeyUp += (sender, e) => formKeys.Add(e.KeyCode);
+                form.Show();
+                Application.DoEvents();
+
+                hook.KeyboardHookStart();
+                hook.MouseHookStart();
+                PostKeyUp(form, Keys.Escape);
+                hook.MouseHookStop();
+                hook.KeyboardHookStop();
+                PostKeyUp(form, Keys.A);
+
+                Assert.Equal(new List<Keys> { Keys.Escape }, hookKeys);
+                Assert.Equal(new List<Keys> { Keys.A }, formKeys);
+            }
+        }
+    }
+
+    public class DongleTests
+    {
+        [Fact]
+        public void TheDongleRefusesLoginAndGivesNothingToRead()
+        {
+            HaspAPI hasp = new HaspAPI();
+            byte[] buffer = null;
+            Assert.False(hasp.Loginhasp(0));
+            Assert.False(hasp.ReadHaspFromReadOnlyMemory(0, 8, ref buffer));
+            Assert.Null(buffer);
+        }
+    }
+
+    public class TcpReceiverTests
+    {
+        private static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Connects, sends each line and gives the answer lines read back.</summary>
+        private static List<string> Talk(int port, params string[] lines)
+        {
+            List<string> answers = new List<string>();
+            using (TcpClient client = new TcpClient())
+            {
+                client.ReceiveTimeout = 5000;
+                client.Connect(IPAddress.Loopback, port);
+                NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream);
+                StreamWriter writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" };
+                foreach (string line in lines)
+                {
+                    writer.WriteLine(line);
+                    answers.Add(reader.ReadLine());
+                }
+            }
+            return answers;
+        }
+
+        [Fact]
+        public void ARemoteCommandGetsTheHandlersAnswerAndAWrongPasswordIsRefused()
+        {
+            TcpReceiver receiver = new TcpReceiver();
+            List<int> paused = new List<int>();
+            receiver.PausePlayEvent += (sender, args) =>
+            {
+                paused.Add(args.ScreenIndex);
+                args.IsSuc = args.ScreenIndex == 0;
+            };
+            receiver.DoScreenInfoEvent += (sender, args) =>
+            {
+                args.NowPlayName = "news 1.mp4";
+                args.IsSuc = true;
+            };
+            int port = FreePort();
+            Assert.Equal(0, receiver.InitReceive("127.0.0.1", port, string.Empty, "pw 1"));
+            try
+            {
+                Assert.Equal(new[] { "OK", "OK", "FAIL", "OK news 1.mp4", "ERR screen", "ERR no handler", "ERR unknown command" },
+                    Talk(port, "login pw 1", "pause 0", "pause 3", "screeninfo 1", "stop x", "stop 0", "reboot"));
+                Assert.Equal(new[] { 0, 3 }, paused);
+
+                Assert.Equal(new[] { "ERR password", null }, Talk(port, "login pw", "pause 0"));
+                Assert.Equal(new[] { 0, 3 }, paused);
+            }
+            finally
+            {
+                receiver.EndReceive();
+            }
+            Assert.Throws<SocketException>(() => Talk(port, "login pw 1"));
+        }
+    }
+
+    public class ComputerTests
+    {
+        [Fact]
+        public void GetMacAddressListsTheMacsOfThisMachine()
+        {
+            List<string> expected = new List<string>();
+            foreach (string dir in Directory.GetDirectories("/sys/class/net"))
+            {
+                string address = File.ReadAllText(Path.Combine(dir, "address")).Trim().ToUpperInvariant().Replace(':', '-');
+                if (Path.GetFileName(dir) != "lo" && address.Length == 17 && address != "00-00-00-00-00-00" && !expected.Contains(address))
+                    expected.Add(address);
+            }
+            List<string> macs = null;
+            Nova.Computer.GetMacAddress(ref macs);
+            expected.Sort();
+            macs.Sort();
+            Assert.Equal(expected, macs);
+        }
+    }
+}
