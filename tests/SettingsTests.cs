@@ -51,7 +51,7 @@ namespace GallaRex.Tests
         public void TodaysPlansAreThoseInRangeOnThisWeekdayAndStillAheadAndTheEarliestIsArmed()
         {
             DateTime now = DateTime.Now;
-            if (now.Hour >= 22)
+            if (now.Hour >= 22 || now.Hour == 0)
                 return; // the plans below must stay within today
             string today = now.ToString("yyyy-MM-dd");
             string day = now.DayOfWeek.ToString();
@@ -65,7 +65,7 @@ namespace GallaRex.Tests
                 new ShutDownObj(PlanType.ReStart, today, today, day, in1h),
                 new ShutDownObj(PlanType.ShutDown, today, today, otherDay, in1h),
                 new ShutDownObj(PlanType.ShutDown, "2000-01-01", "2000-12-31", day, in1h),
-                new ShutDownObj(PlanType.ShutDown, today, today, day, now.Minute == 0 ? in2h : past),
+                new ShutDownObj(PlanType.ShutDown, today, today, day, past),
             };
             var timing = new ClassTimingDoPlan(plans);
             Assert.True(timing.IsHaveEffectivePlan());

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 
 namespace Nova.Hook
 {
+    using Message = System.Windows.Forms.Message;
+
     public class KeyboardHook : IMessageFilter
     {
         #region 消息

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace Nova.Runtime.InteropServices
 {
+    using Message = System.Windows.Forms.Message;
+
     public static class APIMessage
     {
         private static readonly List<Message> _sentMessages = new List<Message>();
