@@ -5,6 +5,9 @@ using System.Reflection;
 using GallaRex;
 using Xunit;
 
+// Forms made on two threads at once crash Mono's drawing layer: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GallaRex.Tests
 {
     public class SettingsTests
