@@ -9,6 +9,9 @@ using System.Windows.Forms;
 
 namespace Nova.Hook
 {
+    using Control = global::System.Windows.Forms.Control;
+    using Message = global::System.Windows.Forms.Message;
+
     public class KeyboardHook : IMessageFilter
     {
         #region 消息

@@ -8,6 +8,9 @@ using System.Windows.Forms;
 
 namespace Nova.Runtime.InteropServices
 {
+    using Control = global::System.Windows.Forms.Control;
+    using Message = global::System.Windows.Forms.Message;
+
     public static class APIMessage
     {
         private static readonly List<Message> _sentMessages = new List<Message>();
