@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Nova.EncodeDog;
 using Nova.Hook;
+using Nova.MediaItem;
 using SelmeTro.Net;
 using Xunit;
 
@@ -107,6 +108,10 @@ namespace GallaRex.Tests
                 paused.Add(args.ScreenIndex);
                 args.IsSuc = args.ScreenIndex == 0;
             };
+            EmergencyInsertEventArgs insert = null;
+            SendNotifyEventArgs notify = null;
+            receiver.EmerInsertEvent += (sender, args) => { insert = args; args.IsSuc = true; };
+            receiver.SendNotifyEvent += (sender, args) => { notify = args; args.IsSuc = true; };
             receiver.DoScreenInfoEvent += (sender, args) =>
             {
                 args.NowPlayName = "news 1.mp4";
@@ -119,6 +124,15 @@ namespace GallaRex.Tests
                 Assert.Equal(new[] { "OK", "OK", "FAIL", "OK news 1.mp4", "ERR screen", "ERR no handler", "ERR unknown command" },
                     Talk(port, "login pw 1", "pause 0", "pause 3", "screeninfo 1", "stop x", "stop 0", "reboot"));
                 Assert.Equal(new[] { 0, 3 }, paused);
+
+                Assert.Equal(new[] { "OK", "OK", "OK", "ERR media file", "ERR position" }, Talk(port, "login pw 1",
+                    "emergency 1 30 /media/a b.mp4", "notify 2 FromDownToTop 200 BreakDirectOff 3 60 Road closed", "emergency 1 30 a.txt",
+                    "notify 2 Middle 200 BreakDirectOff 3 60 x"));
+                Assert.Equal(new object[] { 1, "/media/a b.mp4", MediaType.VIDEO, TimeSpan.FromSeconds(30) },
+                    new object[] { insert.ScreenIndex, insert.EmerMedia.Path, insert.EmerMedia.Type, insert.Duration });
+                Assert.Equal(new object[] { 2, MediaType.TEXT, "Road closed", PlayPosition.FromDownToTop, 200, 3, TimeSpan.FromSeconds(60) },
+                    new object[] { notify.ScreenIndex, notify.TextMedia.Type, ((BasicMedia)notify.TextMedia).Name, notify.NotificationProp.PlayPosition,
+                        notify.NotificationProp.WidthOrHeight, notify.NotificationProp.PlayTimes, notify.NotificationProp.Duration });
 
                 Assert.Equal(new[] { "ERR password", null }, Talk(port, "login pw", "pause 0"));
                 Assert.Equal(new[] { 0, 3 }, paused);

@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Nova.MediaItem;
+using SelmeTro.Common;
 
 namespace SelmeTro.Net
 {
@@ -21,6 +23,12 @@ namespace SelmeTro.Net
     ///   stop &lt;screen&gt;                 StopPlayEvent
     ///   start &lt;screen&gt;                StartPlayEvent
     ///   play &lt;screen&gt; &lt;program file&gt;[|&lt;media folder&gt;]   StartPlayProgarmEvent
+    ///   emergency &lt;screen&gt; &lt;seconds&gt; &lt;media file&gt;        EmerInsertEvent
+    ///   notify &lt;screen&gt; &lt;position&gt; &lt;pixels&gt; &lt;mode&gt; &lt;times&gt; &lt;seconds&gt; &lt;text or media file&gt;
+    ///                                 SendNotifyEvent; position is a PlayPosition name (FullScreen,
+    ///                                 FromTopToDown, FromDownToTop, FromLeftToRight, FromRightToLeft),
+    ///                                 mode BreakDirectOff or BreakAlwaysDisplay; an existing file
+    ///                                 of a supported kind is played, anything else is shown as text
     ///   screenshot                    DoScreenShotEvent         -> "OK &lt;image file&gt;"
     ///   settime &lt;yyyy-MM-dd HH:mm:ss&gt; SetTimeEvent (local time)
     ///   screeninfo &lt;screen&gt;           DoScreenInfoEvent         -> "OK &lt;playing media&gt;"
@@ -40,6 +48,8 @@ namespace SelmeTro.Net
         public event ScreenCommandEventHandler StopPlayEvent;
         public event ScreenCommandEventHandler StartPlayEvent;
         public event PlayPlayProgramEventHander StartPlayProgarmEvent;
+        public event EmergencyInsertEventHandler EmerInsertEvent;
+        public event SendNotifyEventHandler SendNotifyEvent;
         public event DateTimeEventHandler SetTimeEvent;
         public event ScreenShotEventHandler DoScreenShotEvent;
         public event ScreenInfoEventHandler DoScreenInfoEvent;
@@ -267,6 +277,10 @@ namespace SelmeTro.Net
                         return this.RaiseScreenCommand(this.StartPlayEvent, argument);
                     case "play":
                         return this.RaisePlayProgram(argument);
+                    case "emergency":
+                        return this.RaiseEmergencyInsert(argument);
+                    case "notify":
+                        return this.RaiseSendNotify(argument);
                     case "screenshot":
                         return this.RaiseScreenShot();
                     case "settime":
@@ -315,6 +329,64 @@ namespace SelmeTro.Net
             return Answer(args, null);
         }
 
+        private string RaiseEmergencyInsert(string argument)
+        {
+            string[] parts = argument.Split(new[] { ' ' }, 3);
+            int screenIndex;
+            int seconds;
+            if (parts.Length < 3 || !TryParseScreen(parts[0], out screenIndex))
+                return "ERR screen";
+            if (!int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out seconds))
+                return "ERR seconds";
+            FileMedia media = CreateFileMedia(parts[2].Trim());
+            if (media == null)
+                return "ERR media file";
+            EmergencyInsertEventHandler handler = this.EmerInsertEvent;
+            if (handler == null)
+                return "ERR no handler";
+            EmergencyInsertEventArgs args = new EmergencyInsertEventArgs(screenIndex, media, TimeSpan.FromSeconds(seconds));
+            handler(this, args);
+            return Answer(args, null);
+        }
+
+        private string RaiseSendNotify(string argument)
+        {
+            string[] parts = argument.Split(new[] { ' ' }, 7);
+            int screenIndex;
+            if (parts.Length < 7 || !TryParseScreen(parts[0], out screenIndex))
+                return "ERR screen";
+            NotificationProperty property = new NotificationProperty();
+            PlayPosition position;
+            RemoteNotificationPlayModeType mode;
+            int pixels, times, seconds;
+            if (!Enum.TryParse(parts[1], true, out position) || !Enum.IsDefined(typeof(PlayPosition), position))
+                return "ERR position";
+            if (!Enum.TryParse(parts[3], true, out mode) || !Enum.IsDefined(typeof(RemoteNotificationPlayModeType), mode))
+                return "ERR mode";
+            if (!int.TryParse(parts[2], NumberStyles.None, CultureInfo.InvariantCulture, out pixels)
+                || !int.TryParse(parts[4], NumberStyles.None, CultureInfo.InvariantCulture, out times)
+                || !int.TryParse(parts[5], NumberStyles.None, CultureInfo.InvariantCulture, out seconds))
+                return "ERR number";
+            property.PlayPosition = position;
+            property.WidthOrHeight = pixels;
+            property.PlayMode = mode;
+            property.PlayTimes = times;
+            property.Duration = TimeSpan.FromSeconds(seconds);
+
+            string content = parts[6].Trim();
+            IMedia media = File.Exists(content) ? CreateFileMedia(content) : null;
+            if (media == null)
+            {
+                media = new BasicMedia { Type = MediaType.TEXT, Name = content };
+            }
+            SendNotifyEventHandler handler = this.SendNotifyEvent;
+            if (handler == null)
+                return "ERR no handler";
+            SendNotifyEventArgs args = new SendNotifyEventArgs(screenIndex, media, property);
+            handler(this, args);
+            return Answer(args, null);
+        }
+
         private string RaiseScreenShot()
         {
             ScreenShotEventHandler handler = this.DoScreenShotEvent;
@@ -358,6 +430,18 @@ namespace SelmeTro.Net
             ScreenPlayProgramModeArgs args = new ScreenPlayProgramModeArgs();
             handler(this, args);
             return Answer(args, args.PlayProgramMode.ToString());
+        }
+
+        /// <summary>
+        /// The media of a file (null for a kind not supported), leaving the editor's last media
+        /// folder as it was.
+        /// </summary>
+        private static FileMedia CreateFileMedia(string path)
+        {
+            string defaultDir = FileMediaCreator.FileDefaultDir;
+            FileMedia media = FileMediaCreator.CreateFileMedia(path);
+            FileMediaCreator.FileDefaultDir = defaultDir;
+            return media;
         }
 
         private static bool TryParseScreen(string text, out int screenIndex)

@@ -1,5 +1,6 @@
 using System;
 using GallaRex;
+using Nova.MediaItem;
 
 namespace SelmeTro.Net
 {
@@ -16,6 +17,53 @@ namespace SelmeTro.Net
     public delegate void ScreenInfoEventHandler(object sender, ScreenInfoEventArgs args);
 
     public delegate void ScreenPlayProgramModeEventHandler(object sender, ScreenPlayProgramModeArgs args);
+
+    public delegate void EmergencyInsertEventHandler(object sender, EmergencyInsertEventArgs args);
+
+    public delegate void SendNotifyEventHandler(object sender, SendNotifyEventArgs args);
+
+    #endregion
+
+    #region 通知的播放方式
+
+    /// <summary>
+    /// Where a notification plays on the screen: the whole screen, or a band of WidthOrHeight
+    /// pixels entering from one side.
+    /// </summary>
+    public enum PlayPosition
+    {
+        FullScreen,
+        FromTopToDown,
+        FromDownToTop,
+        FromLeftToRight,
+        FromRightToLeft,
+    }
+
+    /// <summary>
+    /// Whether a notification ends at once when it has played (BreakDirectOff) or stays shown.
+    /// </summary>
+    public enum RemoteNotificationPlayModeType
+    {
+        BreakDirectOff,
+        BreakAlwaysDisplay,
+    }
+
+    /// <summary>
+    /// How a remote notification plays.
+    /// </summary>
+    public class NotificationProperty
+    {
+        public PlayPosition PlayPosition { get; set; }
+
+        /// <summary>The band's height (top, bottom) or width (left, right), in pixels.</summary>
+        public int WidthOrHeight { get; set; }
+
+        public RemoteNotificationPlayModeType PlayMode { get; set; }
+
+        public int PlayTimes { get; set; }
+
+        public TimeSpan Duration { get; set; }
+    }
 
     #endregion
 
@@ -104,6 +152,48 @@ namespace SelmeTro.Net
     public class ScreenPlayProgramModeArgs : TcpCommandEventArgs
     {
         public PlayProgramType PlayProgramMode { get; set; }
+    }
+
+    /// <summary>
+    /// Play a media file on a screen as an emergency insert for Duration.
+    /// </summary>
+    public class EmergencyInsertEventArgs : TcpCommandEventArgs
+    {
+        public EmergencyInsertEventArgs(int screenIndex, FileMedia emerMedia, TimeSpan duration)
+        {
+            this.ScreenIndex = screenIndex;
+            this.EmerMedia = emerMedia;
+            this.Duration = duration;
+        }
+
+        public int ScreenIndex { get; private set; }
+
+        public FileMedia EmerMedia { get; private set; }
+
+        public TimeSpan Duration { get; private set; }
+    }
+
+    /// <summary>
+    /// Show a notification (a text, or a media file) on a screen as NotificationProp says.
+    /// </summary>
+    public class SendNotifyEventArgs : TcpCommandEventArgs
+    {
+        public SendNotifyEventArgs(int screenIndex, IMedia textMedia, NotificationProperty notificationProp)
+        {
+            this.ScreenIndex = screenIndex;
+            this.TextMedia = textMedia;
+            this.NotificationProp = notificationProp;
+        }
+
+        public int ScreenIndex { get; private set; }
+
+        /// <summary>
+        /// The notification: a file media, or for a text a BasicMedia of Type TEXT whose Name is
+        /// the text.
+        /// </summary>
+        public IMedia TextMedia { get; private set; }
+
+        public NotificationProperty NotificationProp { get; private set; }
     }
 
     #endregion
