@@ -54,7 +54,7 @@ namespace Nova.Runtime.InteropServices
                     if (process.Handle.ToInt32() == hProcess)
                         return process;
                 }
-                catch (System.Exception)
+                catch (Exception)
                 {
                     // a process of another user has no handle for us
                 }
