@@ -9,7 +9,8 @@ using System.Windows.Forms;
 
 namespace Nova.Hook
 {
-    using Message = System.Windows.Forms.Message;
+    using Control = global::System.Windows.Forms.Control;
+    using Message = global::System.Windows.Forms.Message;
 
     public class KeyboardHook : IMessageFilter
     {
