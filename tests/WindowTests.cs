@@ -364,5 +364,25 @@ namespace GallaRex.Tests
                 Assert.False(tip.Visible);
             }
         }
+        [Fact]
+        public void RemoteScreenManageHidesWhenTheUserClosesItAndKeepsItsPosition()
+        {
+            SysConfig.LoadDefault();
+            SelmeTro.UI.Form_RemoteScreenManage form = new SelmeTro.UI.Form_RemoteScreenManage();
+            form.OpenBackForm();
+            form.Location = new Point(30, 40);
+            Assert.True(SysConfig.sysData.IsScreenManageFormLocValid);
+            Assert.Equal(new Point(30, 40), SysConfig.sysData.ScreenManageFormLocation);
+
+            form.Close();
+            Assert.False(form.IsDisposed);
+            Assert.False(form.Visible);
+            form.OpenBackForm();
+            Assert.True(form.Visible);
+
+            form.IsHideWhenUserClose = false;
+            form.Close();
+            Assert.True(form.IsDisposed);
+        }
     }
 }
