@@ -14,39 +14,26 @@ using System.Linq;
 using DevComponents.DotNetBar;
 using TemAndHumReader;
 using SelmeTro;
-using Nova.ProcessRelated;
 using Nova.Assistant;
 using Nova.Windows.Forms;
 using Nova.Resource.Language;
 using Nova.Xml;
 using Nova.Drawing;
 using Nova.Control.Clock;
-using Nova.Control.ImageAnimator;
 
 using SelmeTro;
-using SelmeTro.DataClass;
 using SelmeTro.Player;
-using Nova.Sign.UI;
-using Nova.Sign.Player;
-using Nova.Sign.Model;
-using Nova.Sign.Serializer;
 using SelmeTro.UI;
 using SelmeTro.Common;
 using Nova.PlayLog;
 using Nova.Hook;
-using Nova.System;
 using Nova.Systems;
 using Nova.Assistant;
-using SelmeTro.StatusManage;
 using Nova.Equipment.Protocol;
 
 using Nova.LCT;
-using Nova.LCT.PlaylistRecordControler;
-using PlayProgramType = SelmeTro.DataClass.PlayProgramType;
 using Nova.Net;
 using Nova.Dispatch;
-using Nova.LCT.GigabitSystem.Proxy;
-using Nova.LCT.GigabitSystem.DataClass;
 
 
 namespace GallaRex

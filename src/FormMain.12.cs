@@ -23,27 +23,21 @@ using SelmeTro.Player;
 using SelmeTro.UI;
 using Nova.Assistant;
 using Nova.LCT;
-using Nova.LCT.GigabitSystem.DataClass;
 using Nova.Message.Common;
 using Nova.Net;
 using Nova.Sender;
-using Nova.System;
 using Nova.Windows.Forms;
-using Nova.Computer;
 using Nova.Dispatch;
 using Nova.Drawing;
+using Nova.Control.Clock;
 using Nova.LCT.Message.Client;
 using Nova.Players;
 using Nova.Resource.Language;
-using Nova.Sign.UI;
-using SelmeTro.Player.Message.Server;
-using Nova.System.Computer;
 using Nova.Xml.Files;
 using Nova.FilePlayers;
 
 using ListItem = DevComponents.Editors.ComboItem;
 using ListControl = DevComponents.Editors.ComboBoxEx;
-using Nova.IO;
 
 namespace GallaRex
 {

@@ -9,12 +9,10 @@ using DevComponents.DotNetBar;
 using Nova.Dispatch;
 using Nova.FilePlayers;
 using Nova.Players;
-using Nova.Sign.UI;
 
 using Nova.Runtime.InteropServices;
 using SelmeTro;
 using SelmeTro.Common;
-using SelmeTro.CommonData;
 using SelmeTro.UI;
 using SelmeTro.Player;
 using Nova.Windows.Forms;

@@ -26,16 +26,12 @@ using Nova.Message.Common;
 using Nova.Message.Common.PlayControll;
 using Nova.PlayLog;
 using Nova.Windows.Forms;
-using Nova.LCT.GigabitSystem.DataClass;
 using Nova.Hook;
 using Nova.FilePlayers;
 using Nova.Dispatch;
 using Nova.Net;
 using Nova.Players;
-using Nova.Net.Devices;
-using Nova.IO;
 using Microsoft.Win32;
-using Nova.EquipmentMonitor;
 using Nova.Runtime;
 
 namespace GallaRex

@@ -11,18 +11,15 @@ using SelmeTro;
 using SelmeTro.UI;
 
 using Nova.Assistant;
-using Nova.Control.Assist;
 
 using Nova.ProcessInteraction;
 using Nova.LCT;
 using SelmeTro.Common;
 using System.Drawing;
-using SelmeTro.Common.ScreenEquipment;
 using SelmeTro.Net;
 using Nova.PlayLog;
 
 using Nova.FilePlayers;
-using Nova.Sign.UI;
 using Nova.Windows.Forms;
 using System.Resources;
 

@@ -5,14 +5,11 @@ using Nova.Net;
 using Nova.MediaItem;
 using Nova.FilePlayers;
 using Nova.Runtime;
-using Nova.LCT.GigabitSystem.DataClass;
 using Nova.Resource.Language;
 using SelmeTro.UI;
 using SelmeTro;
 using SelmeTro.Common;
-using Nova.ProcessInteraction.PlaySoftwareCommon;
 using Nova.Xml;
-using Nova.Sign.UI;
 using ProgressControls;
 
 namespace GallaRex

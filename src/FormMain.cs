@@ -10,38 +10,23 @@ using System.IO;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Nova.Controls;
 using Nova.Message.Common;
-using Nova.Sign;
-using Nova.Sign.UI;
 using SelmeTro;
 using SelmeTro.Common;
 using SelmeTro.UI;
 using SelmeTro.Player;
-using SelmeTro.Message;
 using Nova.Dispatch;
-using Nova.IO.Port.Device;
 using Nova.MediaItem;
 using Nova.FilePlayers;
 using Nova.Xml;
-using Nova.Player.ViewController;
 using Nova.Player.Effect;
-using Nova.Views.MediaWindow;
 using Nova.Runtime;
-using Nova.Utility;
 using Nova.Players;
 using Nova.Hook;
 using Nova.ProcessInteraction;
-using SelmeTro.Common.CommandLine;
-using Nova.FilePlayers.Threading;
-using Nova.Common;
 using Nova.LCT.GigabitSystem.Common;
-using Nova.LCT.GigabitSystem.DataClass;
-using Nova.PlayLog.Procotol;
 using Nova.PlayLog.CommunicateWithLogPlat;
 using Nova.LCT;
-using Nova.Display;
-using SelmeTro.ScreenPrintProcess;
 using Nova.Sender;
 using Nova.Assistant;
 
@@ -51,15 +36,9 @@ using System.Net.NetworkInformation;
 using Nova.Control;
 
 using Nova.Equipment.Protocol.TGProtocol;
-using Nova.Setting;
-using Nova.Display.VideoCaption;
-using Video_Caption;
 
-using Nova.Speech.StudioCommnunicator;
-using ConfigurationSetting;
 
 using SelmeTro;
-using SelmeTro.GatewayClient;
 
 
 namespace GallaRex

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SelmeTro.Common;
 using Nova.Windows.Forms;
 using Nova.Resource.Language;
-using SelmeTro.UI.PlayProgramEditor;
 using SelmeTro.Common;
 using DevComponents.DotNetBar;
 using Nova.Control.TimePointList;
