@@ -1,8 +1,12 @@
 // Stand-in for the PowerPoint automation interop (Interop.PowerPoint: Application,
-// Presentations, Presentation, Slides, PageSetup). There is no PowerPoint here: the application
-// keeps the presentations the code adds, with their slides and slide size, and whether it was made
-// visible or quit.
+// Presentations, Presentation, Slides, PageSetup, SlideShowSettings, SlideShowWindow, SlideShowView).
+// There is no PowerPoint here: the application keeps the presentations the code adds or opens (an
+// opened file must exist), with their slides and slide size, the slide shows run with the position
+// the code gives their windows (no slide is drawn), and whether it was made visible or quit. As
+// PowerPoint is one program, every Application object made before it quits is the same one.
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 
 namespace PowerPoint
@@ -50,7 +54,27 @@ namespace PowerPoint
             this.WithWindow = withWindow;
             this.Slides = new Slides();
             this.PageSetup = new PageSetup();
+            this.SlideShowSettings = new SlideShowSettings(this);
         }
+
+        internal Presentation(Presentations owner, string fileName, MsoTriState withWindow)
+            : this(owner, withWindow)
+        {
+            this.FullName = fileName;
+        }
+
+        internal Presentations Owner
+        {
+            get { return this._owner; }
+        }
+
+        /// <summary>The file it was opened from (empty for a new one).</summary>
+        public string FullName { get; private set; } = "";
+
+        public SlideShowSettings SlideShowSettings { get; private set; }
+
+        /// <summary>The window of the running slide show, null when none runs.</summary>
+        public SlideShowWindow SlideShowWindow { get; internal set; }
 
         public MsoTriState WithWindow { get; private set; }
 
@@ -60,15 +84,104 @@ namespace PowerPoint
 
         public void Close()
         {
+            if (this.SlideShowWindow != null)
+            {
+                this.SlideShowWindow.View.Exit();
+            }
             this._owner.Remove(this);
         }
     }
 
+    public class SlideShowSettings
+    {
+        private readonly Presentation _presentation;
+
+        internal SlideShowSettings(Presentation presentation)
+        {
+            this._presentation = presentation;
+        }
+
+        /// <summary>Starts the slide show (or gives the one running) and returns its window.</summary>
+        public SlideShowWindow Run()
+        {
+            if (this._presentation.SlideShowWindow == null)
+            {
+                SlideShowWindow window = new SlideShowWindow(this._presentation);
+                this._presentation.SlideShowWindow = window;
+                this._presentation.Owner.Application.SlideShowWindows.Add(window);
+            }
+            return this._presentation.SlideShowWindow;
+        }
+    }
+
+    public class SlideShowWindow
+    {
+        internal SlideShowWindow(Presentation presentation)
+        {
+            this.Presentation = presentation;
+            this.View = new SlideShowView(this);
+        }
+
+        public Presentation Presentation { get; private set; }
+
+        public SlideShowView View { get; private set; }
+
+        /// <summary>Position and size in points.</summary>
+        public float Left { get; set; }
+        public float Top { get; set; }
+        public float Width { get; set; }
+        public float Height { get; set; }
+    }
+
+    public class SlideShowView
+    {
+        private readonly SlideShowWindow _window;
+
+        internal SlideShowView(SlideShowWindow window)
+        {
+            this._window = window;
+        }
+
+        /// <summary>Ends the slide show: its window goes.</summary>
+        public void Exit()
+        {
+            if (this._window.Presentation.SlideShowWindow == this._window)
+            {
+                this._window.Presentation.SlideShowWindow = null;
+            }
+            this._window.Presentation.Owner.Application.SlideShowWindows.Remove(this._window);
+        }
+    }
+
+    public class SlideShowWindows : List<SlideShowWindow>
+    {
+    }
+
     public class Presentations : List<Presentation>
     {
+        internal Presentations(Application application)
+        {
+            this.Application = application;
+        }
+
+        internal Application Application { get; private set; }
+
         public Presentation Add(MsoTriState withWindow)
         {
             Presentation presentation = new Presentation(this, withWindow);
+            base.Add(presentation);
+            return presentation;
+        }
+
+        /// <summary>Opens the presentation file; a missing file fails as in PowerPoint.</summary>
+        public Presentation Open(string fileName, MsoTriState readOnly = MsoTriState.msoFalse, MsoTriState untitled = MsoTriState.msoFalse,
+                                 MsoTriState withWindow = MsoTriState.msoTrue)
+        {
+            if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
+            {
+                throw new COMException("PowerPoint could not open the file " + fileName);
+            }
+            Presentation presentation = new Presentation(this, Path.GetFullPath(fileName), withWindow);
             base.Add(presentation);
             return presentation;
         }
@@ -76,23 +189,62 @@ namespace PowerPoint
 
     public class Application
     {
-        public Application()
+        /// <summary>The running program's state, shared by its Application objects until it quits.</summary>
+        private class Program
         {
-            this.Presentations = new Presentations();
-            this.Visible = MsoTriState.msoFalse;
+            public Presentations Presentations;
+            public SlideShowWindows SlideShowWindows = new SlideShowWindows();
+            public MsoTriState Visible = MsoTriState.msoFalse;
         }
 
-        public Presentations Presentations { get; private set; }
+        private static readonly object _lock = new object();
+        private static Program _running;
+        private readonly Program _program;
 
-        public MsoTriState Visible { get; set; }
+        public Application()
+        {
+            lock (_lock)
+            {
+                if (_running == null)
+                {
+                    _running = new Program();
+                    _running.Presentations = new Presentations(this);
+                }
+                this._program = _running;
+            }
+        }
+
+        public Presentations Presentations
+        {
+            get { return this._program.Presentations; }
+        }
+
+        public SlideShowWindows SlideShowWindows
+        {
+            get { return this._program.SlideShowWindows; }
+        }
+
+        public MsoTriState Visible
+        {
+            get { return this._program.Visible; }
+            set { this._program.Visible = value; }
+        }
 
         public bool HasQuit { get; private set; }
 
         public void Quit()
         {
-            this.Presentations.Clear();
-            this.Visible = MsoTriState.msoFalse;
+            this._program.SlideShowWindows.Clear();
+            this._program.Presentations.Clear();
+            this._program.Visible = MsoTriState.msoFalse;
             this.HasQuit = true;
+            lock (_lock)
+            {
+                if (_running == this._program)
+                {
+                    _running = null;
+                }
+            }
         }
     }
 

@@ -27,5 +27,10 @@ namespace Nova.Equipment.Protocol.TGProtocol
         internal const uint ScanCardModelIDAddr = 0x00000000;
         internal const int ScanCardModelIDLength = 2;
         #endregion
+
+        #region 接收卡：录像（MT300/MT310；1字节：写1开始录像、写0停止，读出为卡的录像状态）
+        public const uint ScanCardRecordStateAddr = 0x00000100;
+        internal const int ScanCardRecordStateLength = 1;
+        #endregion
     }
 }

@@ -70,6 +70,40 @@ namespace Nova.Equipment.Protocol.TGProtocol
         }
         #endregion
 
+        #region 接收卡：录像
+        /// <summary>
+        /// 开始（true）或停止录像（发送卡地址、网口地址、接收卡序号）
+        /// </summary>
+        public static PackageRequestWriteData SetScanCardRecord(string portName, byte senderAddr, byte portAddr, ushort scanIndex, int timeOut, string tag,
+                                                                bool isRecording, object userData, CompletePackageRequestEventHandler callback)
+        {
+            PackageRequestWriteData request = Write(portName, senderAddr, AddressMapping.ScanCardRecordStateAddr, AddressMapping.ScanCardRecordStateLength,
+                                                    isRecording ? 1 : 0, timeOut, tag, false, userData, callback);
+            request.DeviceType = DeviceTypes.ScanCard;
+            request.PortAddr = portAddr;
+            request.ScanIndex = scanIndex;
+            return request;
+        }
+
+        public static PackageRequestReadData ReadScanCardRecord(string portName, byte senderAddr, byte portAddr, ushort scanIndex, int timeOut, string tag,
+                                                                object userData, CompletePackageRequestEventHandler callback)
+        {
+            return Read(portName, DeviceTypes.ScanCard, senderAddr, portAddr, scanIndex, AddressMapping.ScanCardRecordStateAddr, AddressMapping.ScanCardRecordStateLength,
+                        timeOut, tag, userData, callback);
+        }
+
+        /// <summary>
+        /// 解析接收卡的录像状态
+        /// </summary>
+        public static bool ParseScanCardRecord(PackageRequestReadData request, out bool isRecording)
+        {
+            int value;
+            bool res = ParseValue(request, AddressMapping.ScanCardRecordStateAddr, AddressMapping.ScanCardRecordStateLength, out value);
+            isRecording = value != 0;
+            return res;
+        }
+        #endregion
+
         #region DVI区域：读取（dviIndex 选DVI块）
         public static PackageRequestReadData ReadDviOffsetX(string portName, byte senderAddr, int timeOut, string tag, byte dviIndex, object userData, CompletePackageRequestEventHandler callback)
         {
