@@ -115,7 +115,6 @@ namespace GallaRex
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "播放PPT";
             this.Load += new System.EventHandler(this.Form_ConfigPlayPPT_Load);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form_ConfigPlayPPT_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

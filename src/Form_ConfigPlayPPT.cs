@@ -41,6 +41,8 @@ namespace GallaRex
         {
             InitializeComponent();
             this.DspScreenList = dspScreenList;
+            // The main window disposes this window at exit without closing it: the show ends with it.
+            this.Disposed += delegate { this.EndShow(); };
         }
 
         #endregion
@@ -120,6 +122,7 @@ namespace GallaRex
             catch (Exception)
             {
                 this.EndShow();
+                this.button_Stop.Enabled = false;
                 CustomMessageBox.ShowCustomMessageBox(this, this._langTable.GetLangText("PlayPPTFailed", "无法放映PPT文件,请确定是否安装power point!"));
                 return;
             }
@@ -129,11 +132,7 @@ namespace GallaRex
         private void button_Stop_Click(object sender, EventArgs e)
         {
             this.EndShow();
-        }
-
-        private void Form_ConfigPlayPPT_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            this.EndShow();
+            this.button_Stop.Enabled = false;
         }
 
         #endregion
@@ -181,7 +180,6 @@ namespace GallaRex
             }
             this._presentation = null;
             this._pptApp = null;
-            this.button_Stop.Enabled = false;
         }
 
         #endregion

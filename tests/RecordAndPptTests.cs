@@ -175,6 +175,12 @@ namespace GallaRex.Tests
                 DialogTests.Click(form, "button_Stop");
                 Assert.Empty(powerPoint.SlideShowWindows);
                 Assert.Empty(powerPoint.Presentations);
+
+                // Closing the window ends its show too.
+                DialogTests.Click(form, "button_Play");
+                Assert.Single(new PowerPoint.ApplicationClass().SlideShowWindows);
+                form.Close();
+                Assert.Empty(new PowerPoint.ApplicationClass().SlideShowWindows);
             }
             screens.ForEach(s => s.Dispose());
         }
