@@ -286,7 +286,7 @@ namespace GallaRex
                 {
                     return false;
                 }
-                if (curEditor.EmergencyPlayer.PlayState == EmergencyPlayState.Play)
+                if (curEditor.EmergencyPlayer.PlayState == EmergencyPlayState.Playing)
                 {
                     return true;
                 }
@@ -303,11 +303,6 @@ namespace GallaRex
         {
             //为了干掉存储点播节目单时标题前面参加的编辑符号
             ActiveControl = button_GetFocus;
-
-            timer_UpdateSignPlayInfo.Enabled = false;
-            timer_UpdateMiniPlayInfo.Enabled = false;
-            timer_WindowFront.Enabled = false;
-            //优化退出时间，timer处于启动状态点“重启计算机”，如果不停止timer无法重启
 
             //不能修改的话，直接退出
             if (!_bExitWithoutSave && _bFileCanEdit)
@@ -330,6 +325,12 @@ namespace GallaRex
                     SysConfig.SaveInfo();
                 }
             }
+
+            // The timers are stopped only once the close can no longer be cancelled.
+            timer_UpdateSignPlayInfo.Enabled = false;
+            timer_UpdateMiniPlayInfo.Enabled = false;
+            timer_WindowFront.Enabled = false;
+            //优化退出时间，timer处于启动状态点“重启计算机”，如果不停止timer无法重启
 
             // PicCol and RefreshPeriod are read from the monitor window before DisposeResource and
             // Close release it.
@@ -759,21 +760,20 @@ namespace GallaRex
             if (playSettingFrm.ShowDialog() == DialogResult.OK)
             {
                 bool bRestart = false;
-                // These four options are saved at once. Render and sync settings below may need a
-                // restart first.
+                // These four options are taken at once. Render and sync settings below may need a
+                // restart first; all are saved together after them.
                 SysConfig.sysData.IsPreventVideoStuck = playSettingFrm.PlaySettingUC.IsPreventVideoStuck;
                 SysConfig.sysData.ValidLogDays = playSettingFrm.LogSettingUC.LogValidDays;
                 SysConfig.sysData.IsAdvancedMode = playSettingFrm.PlaySettingUC.IsAdvancedMode;
                 SysConfig.sysData.IsSmoothing = playSettingFrm.PlaySettingUC.IsSmooth;//图片平滑
-                SysConfig.SaveInfo();
                 bool isRenderChanged = false;
                 if (SysConfig.sysData.IsNormalRender != playSettingFrm.PlaySettingUC.IsNormalRender)
                 {
                     isRenderChanged = true;
                 }
                 // With a play program running, the render change needs confirmation. If the user
-                // declines, IsNormalRender keeps its old value, while the four options above are
-                // already saved.
+                // declines, IsNormalRender keeps its old value and the four options above still
+                // change.
                 if (isRenderChanged && IsHasPlayProgramInPlay())
                 {
                     if (CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("NeedToRestart", "更改渲染模式需要重新启动播放,确定要更改吗?"), "", MessageBoxButtons.YesNo, MessageBoxIconType.Question) == DialogResult.Yes)
@@ -805,6 +805,7 @@ namespace GallaRex
                 {
                     SysConfig.sysData.IsSyncPlayMedia = playSettingFrm.PlaySettingUC.IsSyncPlayMedia;
                 }
+                SysConfig.SaveInfo();
 
                 UpdatePlayerProperty();
 

@@ -42,7 +42,7 @@ using Nova.Equipment.Protocol;
 
 using Nova.LCT;
 using Nova.LCT.PlaylistRecordControler;
-using PlayProgramType = SelmeTro.DataClass.PlayProgramType;
+using PlayProgramType = GallaRex.PlayProgramType;
 using Nova.Net;
 using Nova.Dispatch;
 using Nova.LCT.GigabitSystem.Proxy;
@@ -470,10 +470,10 @@ namespace GallaRex
                     formObj.Description = _startMode.ToString();
                 }
 
-                Hashtable hashTable;
+                Hashtable hashTable = null;
                 // Texts come from the AboutBox section, with the Chinese defaults used when a key
                 // is missing.
-                MultiLanguageUtils.ReadLanguageResource(LangFilePath, "AboutBox", out hashTable);
+                MultiLanguageUtils.ReadLanguageResource(LangFilePath, "AboutBox", ref hashTable);
                 formObj.FormTextTitle = GetLangInfoText(hashTable, "AboutBox", "关于") + " " + FormTitle;
                 formObj.OkButtonText = GetLangInfoText(hashTable, "okButton", "确定");
                 formObj.ProductName = FormTitle;

@@ -29,7 +29,6 @@ using Nova.Net;
 using Nova.Sender;
 using Nova.System;
 using Nova.Windows.Forms;
-using Nova.Computer;
 using Nova.Dispatch;
 using Nova.Drawing;
 using Nova.LCT.Message.Client;
@@ -319,7 +318,7 @@ namespace GallaRex
                 }
                 else if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
                 {
-                    CreateEditUI(screenIndex, PlayProgramType.SignPlayProgram);
+                    CreateEditUI(screenIndex, PlayProgramType.PlayProgram);
                     SetScreenEditType(screenIndex, PlayProgramType.PlayProgram);
                     _dspScreenInfList[screenIndex].PlayEditorType = PlayProgramType.PlayProgram;
                     _playProgramTab.SelectedIndex = screenIndex;
@@ -485,10 +484,10 @@ namespace GallaRex
         {
             if (_curPlayerIndexForCMenu != -1)  //界面数组个数为0时为-1
             {
-                // States other than Stop and Pause leave the menu items as they were.
+                // States other than Playing and Pause leave the menu items as they were.
                 switch (_dspScreenInfList[_curPlayerIndexForCMenu].EmergencyPlayer.PlayState)
                 {
-                    case EmergencyPlayState.Stop:
+                    case EmergencyPlayState.Playing:
                         {
                             toolStripMenuItem_ResumeEmerInsertPlay.Enabled = false;
                             toolStripMenuItem_PauseEmerInsertPlay.Enabled = true;
@@ -752,6 +751,7 @@ namespace GallaRex
             // FormMain_BmploadCompletedEvent answers pending play requests from there.
             if (!_virtualSenderHandshaker.IsVirtualSendingRuning())
             {
+                _monitorScreenPrintList[0].BmploadCompletedEvent -= new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
                 _monitorScreenPrintList[0].BmploadCompletedEvent += new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
                 _monitorScreenPrintList[0].BeginPrintScreen();
             }

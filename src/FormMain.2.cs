@@ -201,9 +201,8 @@ namespace GallaRex
         {
             switch (type)
             {
-                // toolStripButton_Refresh.Enabled is set twice in each case, and the later
-                // assignment is the one that holds. Refresh is therefore enabled only in the two
-                // playing states, the same states in which preview is disabled.
+                // Preview (button and menu item) is disabled in the two playing states, in which
+                // Refresh is enabled, and enabled in the others.
                 case PlayerState.Playing:
                     {
                         toolStripButton_Play.Visible = false;
@@ -213,7 +212,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = true;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = false;
+                        toolStripButton_Preview.Enabled = false;
                         toolStripMenuItem_Preview.Enabled = false;
                         toolStripButton_Refresh.Enabled = true;
                         toolStripMenuItem_Refresh.Enabled = true;
@@ -228,7 +227,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = true;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = false;
+                        toolStripButton_Preview.Enabled = false;
                         toolStripMenuItem_Preview.Enabled = false;
                         toolStripButton_Refresh.Enabled = true;
                         toolStripMenuItem_Refresh.Enabled = true;
@@ -244,7 +243,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
@@ -259,7 +258,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = false;
                         toolStripButton_Stop.Enabled = false;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
@@ -274,7 +273,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = false;
                         toolStripButton_Stop.Enabled = false;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
@@ -659,11 +658,11 @@ namespace GallaRex
             // settings.
             for (int i = 0; i < _dspScreenInfList.Count; i++)
             {
-                if (_dspScreenInfList[i].PlayerForList != null)
+                if (_dspScreenInfList[i].RegularPlayerForList != null)
                 {
-                    _dspScreenInfList[i].PlayerForList.IsVideoPreventStuck = SysConfig.sysData.IsPreventVideoStuck;
-                    _dspScreenInfList[i].PlayerForList.IsDrawEffectVerticalSync = SysConfig.sysData.IsEffectVSyncDraw;
-                    _dspScreenInfList[i].PlayerForList.IsDShowRenderInNormalMode = SysConfig.sysData.IsNormalRender;
+                    _dspScreenInfList[i].RegularPlayerForList.IsVideoPreventStuck = SysConfig.sysData.IsPreventVideoStuck;
+                    _dspScreenInfList[i].RegularPlayerForList.IsDrawEffectVerticalSync = SysConfig.sysData.IsEffectVSyncDraw;
+                    _dspScreenInfList[i].RegularPlayerForList.IsDShowRenderInNormalMode = SysConfig.sysData.IsNormalRender;
                 }
 
                 if (_dspScreenInfList[i].PlayerForInsertList != null)

@@ -31,12 +31,12 @@ namespace GallaRex
             IPlayProgramEditor playProgramEditor= this._dspScreenInfList[screenIndex].PlayProgramEditUC;
             Form disform = this._dspScreenInfList[screenIndex].DisplayScreen;
             // The window region is recorded before any check, so it is updated even when play
-            // returns Empty or Failure.
+            // returns EmptyProgram or Failure.
             this._dspScreenInfList[screenIndex].FormRegion = new Rectangle(disform.Location, disform.Size);
-            // An empty program is reported as Empty without asking the editor to start.
+            // An empty program is reported as EmptyProgram without asking the editor to start.
             if (!playProgramEditor.IsPlayProgramHasMedia())
             {
-                return StartPlayResult.Empty;
+                return StartPlayResult.EmptyProgram;
             }
             bool bstart = playProgramEditor.StartPlay();
             if (!bstart)
@@ -60,7 +60,7 @@ namespace GallaRex
                 // Enable the sign info timer and run one tick at once, so the info is shown
                 // without waiting for the first interval.
                 this.timer_UpdateSignPlayInfo.Enabled = true;
-                this.timer_UpdateSignMediaPlayInfo_Tick(null, null);
+                this.timer_UpdateSignPlayInfo_Tick(null, null);
             }
             return StartPlayResult.OK;
         }
@@ -755,7 +755,7 @@ namespace GallaRex
             {
                 string fileName = SysConfig.sysData.RecentPlaylistFile[i];
                 if ((SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList && Path.GetExtension(fileName) == PLAYLIST_EXTENSION)
-                    || (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayFile && Path.GetExtension(fileName) == PLAYFILE_EXTENSION)
+                    || (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram && Path.GetExtension(fileName) == PLAYFILE_EXTENSION)
                     || (SysConfig.sysData.PlayProgramMode == PlayProgramType.SignPlayProgram && Path.GetExtension(fileName) == SIGNPLAYFILE_EXTENSION))
                 {
                     // The item text is the full path, which the click handler loads directly.

@@ -800,9 +800,9 @@ namespace GallaRex
                 {
                     for (int i = 0; i < this._curMacAddrList.Count; ++i )
                     {
-                        // Entries read from the file are upper-cased, so a match needs the local
-                        // address list in upper case too.
-                        if (authedMacList.Contains(_curMacAddrList[i]))
+                        // Entries read from the file are upper-cased, so the local address is
+                        // upper-cased for the comparison.
+                        if (authedMacList.Contains(_curMacAddrList[i].ToUpper()))
                             return true;
                     }
                 }
@@ -1277,7 +1277,7 @@ namespace GallaRex
             var filePath = SysConfigData.LANG_PATH+"\\GallaRex."+lang+".resources";
 
             Hashtable ht = null;
-            MultiLanguageUtils.ReadLanguageResource(LangFilePath, "langFile", ref ht);
+            MultiLanguageUtils.ReadLanguageResource(filePath, "langFile", ref ht);
             return GetLangInfoText(ht, "DispScreenDefaultName", "显示屏");
         }
 

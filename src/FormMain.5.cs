@@ -266,9 +266,8 @@ namespace GallaRex
         void CopyAutoPlaylistForScreenInfo(AutoPlaylistForScreenInfo dstPlayList, 
             AutoPlaylistForScreenInfo srcPlaylist)
         {
-            if (dstPlayList == null)
+            if (dstPlayList != null)
             {
-                dstPlayList = new AutoPlaylistForScreenInfo();
                 dstPlayList.IsSelectProgram = srcPlaylist.IsSelectProgram;
                 dstPlayList.IsPlayPreProgram = srcPlaylist.IsPlayPreProgram;
             }
@@ -750,9 +749,8 @@ namespace GallaRex
             // 如果当前媒体开始播或继续播时，
             // 去掉文件名字前面的标记
 
-            if (e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Started
-                && e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Replayed
-                && e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Stoped)
+            if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Started
+                || e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Replayed)
             {
                 
                 {
@@ -853,6 +851,7 @@ namespace GallaRex
                 _saveLogThread.Start();
             }
 
+            lock (_windowPlayInfoDic) { _windowPlayInfoDic[index] = e; }
             PlayLogInfo info = new PlayLogInfo(index, bGlobalPage, e);
             _playLogInfoList.Add(info);
         }

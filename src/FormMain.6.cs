@@ -12,7 +12,6 @@ using Microsoft.Win32;
 using DevComponents.DotNetBar;
 
 using Nova.Assistant;
-using Nova.Computer;
 using Nova.Control.Assist;
 using Nova.Diagnostics;
 using Nova.Dispatch;
@@ -85,7 +84,7 @@ namespace GallaRex
 
             #region 对紧急插播的笔记本的"Ctrl + 字母"做处理，因为是否以下的快捷键是系统默认的
 			// This check runs whether or not Shift was held. Ctrl+S, Ctrl+Q and Ctrl+T all stop
-			// the insertion.
+			// the insertion, Ctrl+P pauses it and Ctrl+R resumes it.
 			if (IsEmergencyInsertInPlay(_curPlayerIndexForCMenu))
 			{
 				if (e.Control)
@@ -103,7 +102,7 @@ namespace GallaRex
 							toolStripMenuItem_PauseEmerInsertPlay_Click(null, EventArgs.Empty);
 							break;
 						case Keys.R:
-							toolStripMenuItem_RestartSetting_Click(null, EventArgs.Empty);
+							toolStripMenuItem_ResumeEmerInsertPlay_Click(null, EventArgs.Empty);
 							break;
 					}
 				}
@@ -255,9 +254,9 @@ namespace GallaRex
 							_dspScreenInfList[i].PlayerForInsertList.InvalidatePlayScreen();
 						}
 						// 暂停状态下终止紧急插播,刷新实时播出的窗口
-						else if (_dspScreenInfList[i].PlayerForList != null && _dspScreenInfList[i].PlayerForList.StateOfPlayer == PlayerState.Paused)
+						else if (_dspScreenInfList[i].RegularPlayerForList != null && _dspScreenInfList[i].RegularPlayerForList.StateOfPlayer == PlayerState.Paused)
 						{
-							_dspScreenInfList[i].PlayerForList.InvalidatePlayScreen();
+							_dspScreenInfList[i].RegularPlayerForList.InvalidatePlayScreen();
 						}
 					}
 
@@ -515,11 +514,16 @@ namespace GallaRex
             // 判断当前前窗口是否有方法需要调用(主要是禁用Alt + F4的操作)
             if(m.Msg == 0x0112)
             {
-                // 0x0112 is WM_SYSCOMMAND and 0xF060 is SC_CLOSE, which is sent for Alt+F4 and the
-                // close button. The message still goes on to base.WndProc after SetCursor.
-                if(m.WParam.ToInt32() == 0xF060)
+                // 0x0112 is WM_SYSCOMMAND. Command 8 is the "设置主窗口位置" item that
+                // SetupSystemMenu adds. 0xF060 is SC_CLOSE: with Alt held (Alt+F4) the message is
+                // dropped; the close button still closes the window.
+                if(m.WParam.ToInt32() == 8)
                 {
                     SetCursor();
+                }
+                else if ((m.WParam.ToInt32() & 0xFFF0) == 0xF060 && (Control.ModifierKeys & Keys.Alt) == Keys.Alt)
+                {
+                    return;
                 }
             }
             base.WndProc(ref m);
@@ -752,9 +756,9 @@ namespace GallaRex
 				// 运营模式下异常的处理
 				if (_bInOperMode)
 				{
-					// In operation mode the restart clears IsLoadUIInfo, unlike the non-UI path,
-					// which sets it. It also leaves the software dog running.
-					SysConfig.sysData.IsLoadUIInfo = false;    //设置加载U界面
+					// In operation mode the restart sets IsLoadUIInfo, like the non-UI path. It
+					// leaves the software dog running.
+					SysConfig.sysData.IsLoadUIInfo = true;    //设置加载U界面
 					SysConfig.SaveInfo();
 					Process.Start(System.Windows.Forms.Application.ExecutablePath, RESTART_INOPER_TAG);
 					Process.GetCurrentProcess().Kill();
@@ -927,8 +931,8 @@ namespace GallaRex
 					// 3、载入播放
 					editor = dsp.PlayProgramEditUC;
 					// The editor is read again after the possible mode switch. The path and media
-					// dir are remembered for the screen only when loading succeeds, but starting
-					// is attempted either way.
+					// dir are remembered for the screen, and playing starts, only when loading
+					// succeeds.
 					if (editor.LoadPlayProgram(args.PlayProgramPath, true, args.MediaDir))
 					{
 						// 主窗口
@@ -936,9 +940,9 @@ namespace GallaRex
 						SysConfig.sysData.ScreenList[args.ScreenIndex].LastNetRecvPlayProgram = args.PlayProgramPath;
 						SysConfig.sysData.ScreenList[args.ScreenIndex].RecvMediaDir = args.MediaDir;
 						SysConfig.SaveInfo();
+
+						OnTcpReceiver_StartPlayEvent(sender, new ScreenIndexEventArgs(args.ScreenIndex, true));
 					}
-                   
-					OnTcpReceiver_StartPlayEvent(sender, new ScreenIndexEventArgs(args.ScreenIndex, true));
                     
 					return;
 				}

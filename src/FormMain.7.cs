@@ -79,7 +79,7 @@ namespace GallaRex
             sysTime.wHour = (ushort)args.Time.Hour;
             sysTime.wMinute = (ushort)args.Time.Minute;
             sysTime.wSecond = (ushort)args.Time.Second;
-            APISystem.SetLocalTime(ref sysTime);
+            args.IsSuc = APISystem.SetLocalTime(ref sysTime);
         }
 
         /// <summary>
@@ -152,9 +152,9 @@ namespace GallaRex
                 // null media item or an out-of-range index is rejected.
                 if (media != null && args.ScreenIndex >= 0 && args.ScreenIndex < _dspScreenInfList.Count)
                 {
-                    // The cast depends on the mode. PlayList and None use UC_PlayProgram, and
+                    // The cast depends on the mode. PlayList and PlayProgram use UC_PlayProgram, and
                     // SignPlayProgram uses UC_PlayList. Any other mode is refused.
-                    if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList || SysConfig.sysData.PlayProgramMode == PlayProgramType.None)
+                    if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList || SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
                     {
                         UC_PlayProgram list = (UC_PlayProgram)_dspScreenInfList[args.ScreenIndex].PlayProgramEditUC;
 

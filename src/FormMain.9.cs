@@ -87,11 +87,10 @@ namespace GallaRex
                         
                     }
                 }
-                if (_uC_ViewSchule.Count > 0)
+                if (_uC_ViewSchule.Count > index)
                 {
-                    // The schedule buttons follow the first schedule view's visibility, whichever
-                    // tab is selected.
-                    if (_uC_ViewSchule[0].Visible)
+                    // The schedule buttons follow the selected screen's schedule view.
+                    if (_uC_ViewSchule[index].Visible)
                     {
                         SchedulButtonEnable(false);
                     }
@@ -384,12 +383,12 @@ namespace GallaRex
 
                         // Converted files are edited with the sign buttons off and media support
                         // on.
-                        if (_dspScreenInfList[screenCount].PlayEditorType != PlayProgramType.PlayList)
+                        if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayList)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
                         }
-                        else if (_dspScreenInfList[screenCount].PlayEditorType != PlayProgramType.PlayProgram)
+                        else if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayProgram)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
