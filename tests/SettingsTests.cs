@@ -5,6 +5,9 @@ using System.Reflection;
 using GallaRex;
 using Xunit;
 
+// Forms made on two threads at once crash Mono's drawing layer: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GallaRex.Tests
 {
     public class SettingsTests
@@ -51,7 +54,7 @@ namespace GallaRex.Tests
         public void TodaysPlansAreThoseInRangeOnThisWeekdayAndStillAheadAndTheEarliestIsArmed()
         {
             DateTime now = DateTime.Now;
-            if (now.Hour >= 22)
+            if (now.Hour >= 22 || now.Hour == 0)
                 return; // the plans below must stay within today
             string today = now.ToString("yyyy-MM-dd");
             string day = now.DayOfWeek.ToString();
@@ -65,7 +68,7 @@ namespace GallaRex.Tests
                 new ShutDownObj(PlanType.ReStart, today, today, day, in1h),
                 new ShutDownObj(PlanType.ShutDown, today, today, otherDay, in1h),
                 new ShutDownObj(PlanType.ShutDown, "2000-01-01", "2000-12-31", day, in1h),
-                new ShutDownObj(PlanType.ShutDown, today, today, day, now.Minute == 0 ? in2h : past),
+                new ShutDownObj(PlanType.ShutDown, today, today, day, past),
             };
             var timing = new ClassTimingDoPlan(plans);
             Assert.True(timing.IsHaveEffectivePlan());
