@@ -749,8 +749,8 @@ namespace GallaRex
             // 如果当前媒体开始播或继续播时，
             // 去掉文件名字前面的标记
 
-            if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Started
-                || e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Replayed)
+            if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Ready
+                || e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Updated)
             {
                 
                 {
@@ -939,19 +939,19 @@ namespace GallaRex
 
                 argForPlayRecord.Tag = _recordTag;
 
-                // Started maps to BeginToPlay, Stoped to Stop and Played to Playing. Every other
-                // process maps to PlayPause.
-                if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Started)
+                // It_Is_Ready (started) maps to BeginToPlay, It_Is_Invalid (stopped) to Stop and
+                // It_Is_Running (playing) to Playing. Every other process maps to PlayPause.
+                if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Ready)
                 {
                     argForPlayRecord.State = PlayState.BeginToPlay;
                 }
 
-                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Stoped)
+                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Invalid)
                 {
                     argForPlayRecord.State = PlayState.Stop;
                 }
 
-                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Played)
+                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Running)
                 {
                     argForPlayRecord.State = PlayState.Playing;
                 }

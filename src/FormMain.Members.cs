@@ -266,7 +266,7 @@ namespace GallaRex
         /// <summary>
         /// 软件狗(看门狗)客户端
         /// </summary>
-        private Nova.ProcessInteraction.SoftwareDogClient _monitorBySoftDog;
+        private Nova.ProcessInteraction.SoftwareDogMonitor _monitorBySoftDog;
 
         /// <summary>
         /// 播放统计系统(LogPlat.exe)
@@ -351,7 +351,7 @@ namespace GallaRex
             _remoteScrManageFrm = new SelmeTro.UI.Form_RemoteScreenManage();
             _logPlatCommunicator = new Nova.PlayLog.CommunicateWithLogPlat.LogPlatCommunicator(SysConfigData.LOGPLAT_PATH);
 
-            _monitorBySoftDog = new Nova.ProcessInteraction.SoftwareDogClient();
+            _monitorBySoftDog = new Nova.ProcessInteraction.SoftwareDogMonitor();
             _monitorBySoftDog.DogNoExist += new Nova.ProcessInteraction.SoftwareDogNoExistEventHandler(OnCurSoftware_DogNoExist);
             _monitorBySoftDog.RegisterToDog(SysConfigData.SOFTWAREDOG);
 
@@ -701,7 +701,8 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// 把播放方案和它用到的全部媒体文件备份到一个文件夹(备份、导出到U盘)
+        /// 把播放方案和它用到的全部媒体文件备份到一个文件夹(备份、导出到U盘): 方案文件写入该文件夹后,
+        /// 其中的媒体、页面背景和背景音乐复制到该文件夹, 方案文件里的路径改为复制后的文件
         /// </summary>
         private void BackUpProgramToDisk(IPlayProgramEditor editor, string backupFolder, string renamePrex)
         {
@@ -710,87 +711,116 @@ namespace GallaRex
                 Directory.CreateDirectory(backupFolder);
             }
 
-            // 媒体和页面背景的路径在备份时改为备份文件夹中的文件; 已存盘的方案备份完成后重新加载, 恢复原来的路径
-            bool bOnDisk = editor.IsPlayProgramOnDisk;
-            string programName = editor.PlayProgramName;
+            int screenIndex = GetScreenIndexFromEditUC(editor);
+            PlayProgramType type = (screenIndex >= 0) ? _dspScreenInfList[screenIndex].PlayEditorType : SysConfig.sysData.PlayProgramMode;
+            string extension = PLAYLIST_EXTENSION;
+            if (type == PlayProgramType.PlayProgram)
+            {
+                extension = PLAYFILE_EXTENSION;
+            }
+            else if (type == PlayProgramType.SignPlayProgram)
+            {
+                extension = SIGNPLAYFILE_EXTENSION;
+            }
 
+            string backupFile;
+            bool bSuc;
+            if (editor.IsPlayProgramOnDisk && !editor.IsPlayProgramChanged && File.Exists(editor.PlayProgramName))
+            {
+                // 已保存的方案直接复制, 编辑器仍对应原文件
+                backupFile = backupFolder + "\\" + Path.GetFileName(editor.PlayProgramName);
+                File.Copy(editor.PlayProgramName, backupFile, true);
+                bSuc = true;
+            }
+            else
+            {
+                string fileName = editor.IsPlayProgramOnDisk ? Path.GetFileName(editor.PlayProgramName) :
+                    GetLangInfoText("NewPlayProgram", "新建播放方案") + extension;
+                backupFile = backupFolder + "\\" + fileName;
+                bSuc = editor.SavePlayProgram(backupFile, _bMd5CodeInPlayProgram);
+            }
+
+            // 方案文件中的页面
             List<PageInfoOfPlaylist> pageList = new List<PageInfoOfPlaylist>();
-            UC_PlayProgram ucProgram = editor as UC_PlayProgram;
-            UC_PlayList ucSignList = editor as UC_PlayList;
-            if (ucProgram != null && ucProgram.PlayProgramData != null)
+            PlaylistData playlist = null;
+            PlayProgramFile playProgram = null;
+            SignPlayProgramFile signPlayProgram = null;
+            if (bSuc)
             {
-                foreach (TimedPlaylistData timeSegment in ucProgram.PlayProgramData)
+                if (extension == PLAYFILE_EXTENSION)
                 {
-                    if (timeSegment != null && timeSegment.PageList != null)
+                    playProgram = PlayProgramFile.Load(backupFile);
+                    if (playProgram != null)
                     {
-                        pageList.AddRange(timeSegment.PageList);
-                    }
-                }
-            }
-            else if (ucSignList != null && ucSignList.PageList != null)
-            {
-                pageList.AddRange(ucSignList.PageList);
-            }
-
-            bool bSuc = true;
-            foreach (PageInfoOfPlaylist page in pageList)
-            {
-                PagePropertyInfo propInf = page.PageProperty;
-                bool bPropInfChanged;
-                if (!BackupPageBackFile(ref propInf, backupFolder, renamePrex, out bPropInfChanged))
-                {
-                    bSuc = false;
-                    break;
-                }
-                if (bPropInfChanged)
-                {
-                    page.PageProperty = propInf;
-                }
-                foreach (WindowInfoOfPlaylist window in page.WindowList)
-                {
-                    foreach (IMedia media in window.MediaList)
-                    {
-                        if (!BackupMedia(media, backupFolder, renamePrex))
+                        foreach (TimedPlaylistData timeSegment in playProgram.TimedPlaylistList)
                         {
-                            bSuc = false;
-                            break;
+                            if (timeSegment.GlobalPage != null)
+                            {
+                                pageList.Add(timeSegment.GlobalPage);
+                            }
+                            pageList.AddRange(timeSegment.PageList);
                         }
                     }
-                    if (!bSuc)
+                }
+                else if (extension == SIGNPLAYFILE_EXTENSION)
+                {
+                    signPlayProgram = SignPlayProgramFile.Load(backupFile);
+                    if (signPlayProgram != null)
                     {
-                        break;
+                        pageList.AddRange(signPlayProgram.PageList);
                     }
                 }
-                if (!bSuc)
+                else
                 {
-                    break;
+                    playlist = PlaylistData.Load(backupFile);
+                    if (playlist != null)
+                    {
+                        if (playlist.GlobalPage != null)
+                        {
+                            pageList.Add(playlist.GlobalPage);
+                        }
+                        pageList.AddRange(playlist.PageList);
+                    }
+                }
+                bSuc = (playProgram != null || signPlayProgram != null || playlist != null);
+            }
+
+            // 复制媒体文件, 方案中的路径改为复制后的文件
+            for (int i = 0; bSuc && i < pageList.Count; i++)
+            {
+                PagePropertyInfo propInf = pageList[i].PageProperty;
+                bool bPropInfChanged;
+                bSuc = BackupPageBackFile(ref propInf, backupFolder, renamePrex, out bPropInfChanged);
+                pageList[i].PageProperty = propInf;
+                foreach (WindowInfoOfPlaylist window in pageList[i].WindowList)
+                {
+                    foreach (BasicMedia media in window.MediaList)
+                    {
+                        bSuc = bSuc && BackupMedia(media, backupFolder, renamePrex);
+                    }
                 }
             }
 
             if (bSuc)
             {
-                string extension = PLAYLIST_EXTENSION;
-                if (ucSignList != null)
+                if (playProgram != null)
                 {
-                    extension = SIGNPLAYFILE_EXTENSION;
+                    bSuc = playProgram.Save(backupFile);
                 }
-                else if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
+                else if (signPlayProgram != null)
                 {
-                    extension = PLAYFILE_EXTENSION;
+                    bSuc = signPlayProgram.Save(backupFile);
                 }
-                string fileName = bOnDisk ? Path.GetFileName(programName) : GetLangInfoText("NewPlayProgram", "新建播放方案") + extension;
-                bSuc = editor.SavePlayProgram(backupFolder + "\\" + fileName, _bMd5CodeInPlayProgram);
-            }
-
-            if (bOnDisk)
-            {
-                editor.LoadPlayProgram(programName);
+                else
+                {
+                    bSuc = playlist.Save(backupFile);
+                }
             }
             SetCurrentUIFileInfo();
 
             if (bSuc)
             {
-                CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("BackupSuccess", "备份完成!") + backupFolder);
+                CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("BackupSuccess", "备份完成:") + backupFolder);
             }
             else
             {
