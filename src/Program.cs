@@ -24,6 +24,10 @@ namespace GallaRex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The exception mode must be set before the first window is created.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
             // 读入配置(主文件或备份文件), 都不能读入时使用默认配置
             if (!SysConfig.LoadInfo())
@@ -43,10 +47,6 @@ namespace GallaRex
             }
             startingForm.Show();
             startingForm.Refresh();
-
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
-            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
             _mainForm = (args != null && args.Length > 0) ? new FormMain(args) : new FormMain();
             _mainForm.Shown += delegate
