@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Nova.Dispatch;
 using Nova.FilePlayers;
-using Nova.Sign.UI;
 using SelmeTro.Player;
 using SelmeTro.UI;
 

@@ -782,9 +782,8 @@ namespace GallaRex
                     bPreview = false;
                 }
 
-                // Both Active and Standby count as playing.
-                if (currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Active ||
-                    currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Standby
+                // Dispatching (playing a segment or waiting for the next one) counts as playing.
+                if (currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay
                     )
                 {
                     bPlaying = true;

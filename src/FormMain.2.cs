@@ -150,12 +150,12 @@ namespace GallaRex
         /// <param name="type"></param>
         private void InitPlayControl(DispatcherStatusType type)
         {
-            // Status types other than these three leave the controls as they are. In None the play
-            // button is hidden and pause and stop are live. In Playing the play button shows and
-            // pause is disabled.
+            // Status types other than these three leave the controls as they are. While dispatching
+            // the play button is hidden and pause and stop are live. When paused the play button
+            // shows and pause is disabled.
             switch (type)
             {
-                case DispatcherStatusType.None:
+                case DispatcherStatusType.DispatchPlay:
                     {
                         toolStripButton_Play.Visible = false;
                         toolStripMenuItem_Play.Enabled = false;
@@ -166,7 +166,7 @@ namespace GallaRex
                         toolStripButton_Stop.Enabled = true;
                         break;
                     }
-                case DispatcherStatusType.Playing:
+                case DispatcherStatusType.DispatchPause:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Apply.Visible = false;
@@ -177,7 +177,7 @@ namespace GallaRex
                         toolStripButton_Stop.Enabled = true;
                         break;
                     }
-                case DispatcherStatusType.Stop:
+                case DispatcherStatusType.DispatchStop:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Apply.Visible = false;
@@ -231,8 +231,8 @@ namespace GallaRex
                         toolStripMenuItem_Refresh.Enabled = true;
                         break;
                     }
-                // Pause differs from Free and Error only in leaving stop enabled.
-                case PlayerState.Pause:
+                // Paused differs from Stopped and Error only in leaving stop enabled.
+                case PlayerState.Paused:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Refresh.Visible = false;
@@ -247,7 +247,7 @@ namespace GallaRex
                         toolStripMenuItem_Refresh.Enabled = false;
                         break;
                     }
-                case PlayerState.Free:
+                case PlayerState.Stopped:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Refresh.Visible = false;
@@ -404,7 +404,7 @@ namespace GallaRex
             // An out-of-range index counts as no insert. An in-range screen must have an
             // EmergencyPlayer.
             if (_dspScreenInfList.Count > screenIndex &&
-                _dspScreenInfList[screenIndex].EmergencyPlayer.PlayState != EmergencyPlayState.None)
+                _dspScreenInfList[screenIndex].EmergencyPlayer.PlayState != EmergencyPlayState.Stop)
             {
                 return true;
             }
@@ -455,10 +455,10 @@ namespace GallaRex
 
             if (dspInfo.PlayEditorType == PlayProgramType.PlayList || dspInfo.PlayEditorType == PlayProgramType.PlayProgram)
             {
-                // None is treated like Playing here, in IsPlayingOrPreviewing and in
+                // Paused counts like dispatching here, in IsPlayingOrPreviewing and in
                 // RestartCurrentPlay; both count as active playback.
-                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Playing ||
-                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.None)
+                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPause ||
+                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay)
                 {
                     strWarning = SureToStopPlay(bRefresh);
 
@@ -480,7 +480,7 @@ namespace GallaRex
                 UC_PlayList signEditUc = ppEditUc as UC_PlayList;
                 SignPlaylistPlayer player = signEditUc.SignPlayListPlayer;
 
-                if (player.StateOfPlayer == PlayerState.Pause ||
+                if (player.StateOfPlayer == PlayerState.Paused ||
                     player.StateOfPlayer == PlayerState.Playing ||
                     player.StateOfPlayer == PlayerState.PlayingInSendCard)
                 {
@@ -513,8 +513,8 @@ namespace GallaRex
 
             if (dspInfo.PlayEditorType == PlayProgramType.PlayList || dspInfo.PlayEditorType == PlayProgramType.PlayProgram)
             {
-                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Playing ||
-                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.None)
+                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPause ||
+                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay)
                 {
                     return true;
                 }
@@ -524,7 +524,7 @@ namespace GallaRex
                 UC_PlayList signEditUc = ppEditUc as UC_PlayList;
                 SignPlaylistPlayer player = signEditUc.SignPlayListPlayer;
 
-                if (player.StateOfPlayer == PlayerState.Pause ||
+                if (player.StateOfPlayer == PlayerState.Paused ||
                     player.StateOfPlayer == PlayerState.Playing ||
                     player.StateOfPlayer == PlayerState.PlayingInSendCard)
                 {
@@ -628,8 +628,8 @@ namespace GallaRex
 
                 type = _dspScreenInfList[i].PlayProgramDispatcher.DispatchType;
 
-                if (type == DispatcherStatusType.Playing ||
-                    type == DispatcherStatusType.None)
+                if (type == DispatcherStatusType.DispatchPause ||
+                    type == DispatcherStatusType.DispatchPlay)
                 {
                     _dspScreenInfList[i].PlayProgramDispatcher.Stop();
                     // The sync setting is applied between Stop and Start so the restart uses the
@@ -637,9 +637,9 @@ namespace GallaRex
                     _dspScreenInfList[i].PlayProgramDispatcher.EnabletSyncPlayMedia(SysConfig.sysData.IsSyncPlayMedia);
                     _dspScreenInfList[i].PlayProgramDispatcher.Start();
 
-                    // A dispatcher that reported Playing is paused again after Start, so each one
-                    // goes back to the status it had. One that reported None is left started.
-                    if (type == DispatcherStatusType.Playing)
+                    // A dispatcher that was paused is paused again after Start, so each one goes
+                    // back to the status it had. One that was dispatching is left started.
+                    if (type == DispatcherStatusType.DispatchPause)
                     {
                         _dspScreenInfList[i].PlayProgramDispatcher.Pause();
                     }

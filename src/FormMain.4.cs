@@ -297,7 +297,7 @@ namespace GallaRex
                     if (_dspScreenInfList[i].PlayProgramDispatcher != null)
                     {
                         DispatcherStatusType status = _dspScreenInfList[i].PlayProgramDispatcher.DispatchType;
-                        if (status == DispatcherStatusType.Dispatching || status == DispatcherStatusType.Pause)
+                        if (status == DispatcherStatusType.DispatchPlay || status == DispatcherStatusType.DispatchPause)
                         {
                             bHasPlayFile = true;
                         }
@@ -315,7 +315,7 @@ namespace GallaRex
                     {
                         PlayerState status = ucSingPlaylist.SignPlayListPlayer.StateOfPlayer;
                         // Stoping counts as having a play file, like Playing and Pause.
-                        if (status == PlayerState.Playing || status == PlayerState.Pause || status == PlayerState.Stoping)
+                        if (status == PlayerState.Playing || status == PlayerState.Paused || status == PlayerState.Stoping)
                         {
                             bHasPlayFile = true;
                         }

@@ -388,7 +388,7 @@ namespace GallaRex
 				PlayerForPagePlaylistFile fp = (PlayerForPagePlaylistFile)sender;
 				// Only a paused or playing insertion gets the menu. Stopped or ended players are
 				// ignored.
-				if (fp != null && fp.StateOfPlayer != PlayerState.Stop && fp.StateOfPlayer != PlayerState.Ended)
+				if (fp != null && fp.StateOfPlayer != PlayerState.Stopped && fp.StateOfPlayer != PlayerState.Ended)
 				{
 					for (int i = 0; i < _dspScreenInfList.Count; i++)
 					{
@@ -973,11 +973,11 @@ namespace GallaRex
 						PlayProgramDispatcher pgmDispatcher = _dspScreenInfList[index].PlayProgramDispatcher;
 						// Only the Paused and Stopped states lead to an action. Any other state is
 						// reported as success without change.
-						if (pgmDispatcher.DispatchType == DispatcherStatusType.PlayProgramDispatcher_Paused)
+						if (pgmDispatcher.DispatchType == DispatcherStatusType.DispatchPause)
 						{
 							bResume = true;
 						}
-						else if (pgmDispatcher.DispatchType == DispatcherStatusType.PlayProgramDispatcher_Stopped)
+						else if (pgmDispatcher.DispatchType == DispatcherStatusType.DispatchStop)
 						{
 							bStart = true;
 						}
@@ -990,7 +990,7 @@ namespace GallaRex
 						{
 							bResume = true;
 						}
-						else if (player.StateOfPlayer == PlayerState.Stop || player.StateOfPlayer == PlayerState.Ended)
+						else if (player.StateOfPlayer == PlayerState.Stopped || player.StateOfPlayer == PlayerState.Ended)
 						{
 							bStart = true;
 						}

@@ -662,11 +662,11 @@ namespace GallaRex
                 // cast yields null.
                 UC_PlayList tmpPlayUC = playUC as UC_PlayList;
                 SignPlaylistPlayer signPlayer = tmpPlayUC.SignPlayListPlayer;
-                if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                if (signPlayer.StateOfPlayer == PlayerState.Paused)
                 {
                     bResume = true;
                 }
-                else if (signPlayer.StateOfPlayer == PlayerState.Stop
+                else if (signPlayer.StateOfPlayer == PlayerState.Stopped
                     || signPlayer.StateOfPlayer == PlayerState.Preview)
                 {
                     bStart = true;
@@ -772,11 +772,11 @@ namespace GallaRex
 
                 UC_PlayList playList = playUC as UC_PlayList;
                 SignPlaylistPlayer signPlayer = playList.SignPlayListPlayer;
-                if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                if (signPlayer.StateOfPlayer == PlayerState.Paused)
                 {
                     bResume = true;
                 }
-                else if (signPlayer.StateOfPlayer == PlayerState.Stop
+                else if (signPlayer.StateOfPlayer == PlayerState.Stopped
                     || signPlayer.StateOfPlayer == PlayerState.Preview)
                 {
                     bStart = true;
@@ -886,11 +886,11 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                        if (signPlayer.StateOfPlayer == PlayerState.Paused)
                         {
                             bResume = true;
                         }
-                        if (signPlayer.StateOfPlayer == PlayerState.Stop
+                        if (signPlayer.StateOfPlayer == PlayerState.Stopped
                             || signPlayer.StateOfPlayer == PlayerState.Preview)
                         {
                             bStart = true;
@@ -938,7 +938,7 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if (signPlayer.StateOfPlayer == PlayerState.Play)
+                        if (signPlayer.StateOfPlayer == PlayerState.Playing)
                         {
                             PausePlay(i);
                         }
@@ -974,7 +974,7 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if ((signPlayer.StateOfPlayer != PlayerState.Stop) &&
+                        if ((signPlayer.StateOfPlayer != PlayerState.Stopped) &&
                             (signPlayer.StateOfPlayer != PlayerState.Preview))
                         {
                             StopPlay(i);

@@ -538,7 +538,7 @@ namespace GallaRex
 
                 _dspScreenInfList[screenIndex].PlayList.UpdateLanguage(SysConfig.sysData.Lang, LangFilePath);
 
-                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.Normal);
+                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.NormalMode);
             }
             else if (type == PlayProgramType.SignPlayProgram)
             {
@@ -556,7 +556,7 @@ namespace GallaRex
                 _dspScreenInfList[screenIndex].SignPlayList.UpdateLanguage(SysConfig.sysData.Lang, LangFilePath);
                 _dspScreenInfList[screenIndex].SignPlayList.UpdateFont(_formFont);
 
-                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.Normal);
+                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.NormalMode);
             }
             else if (type == PlayProgramType.PlayProgram)
             {
@@ -572,7 +572,7 @@ namespace GallaRex
                 }
                 _dspScreenInfList[screenIndex].PlayProgram.UpdateLanguage(SysConfig.sysData.Lang, LangFilePath);
 
-                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.Normal);
+                _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.NormalMode);
             }
         }
 
@@ -605,7 +605,7 @@ namespace GallaRex
                 else
                 {
                     _dspScreenInfList[curScreenIndex].SignPlayList.CreateSimplyNewPlayProgram();
-                    _dspScreenInfList[curScreenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.Normal);
+                    _dspScreenInfList[curScreenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.NormalMode);
                     SignButtonEnable(true);
 
                     SupportMedia(true);

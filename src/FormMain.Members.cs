@@ -16,7 +16,6 @@ using SelmeTro.Player;
 using SelmeTro.UI;
 using Nova.Assistant;
 using Nova.LCT;
-using Nova.LCT.GigabitSystem.DataClass;
 using Nova.Message.Common;
 using Nova.Net;
 using Nova.Sender;
@@ -26,12 +25,10 @@ using Nova.Drawing;
 using Nova.LCT.Message.Client;
 using Nova.Players;
 using Nova.Resource.Language;
-using Nova.Sign.UI;
 using Nova.Xml;
 using Nova.Xml.Files;
 using Nova.MediaItem;
 using Nova.FilePlayers;
-using Nova.IO;
 
 namespace GallaRex
 {
@@ -905,7 +902,7 @@ namespace GallaRex
                 if (_dspScreenInfList[i].PlayEditorType == PlayProgramType.SignPlayProgram && player != null
                     && (player.StateOfPlayer == PlayerState.Playing
                         || player.StateOfPlayer == PlayerState.PlayingInSendCard
-                        || player.StateOfPlayer == PlayerState.Pause))
+                        || player.StateOfPlayer == PlayerState.Paused))
                 {
                     bSignPlaying = true;
                     break;

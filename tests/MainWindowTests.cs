@@ -63,7 +63,7 @@ namespace GallaRex.Tests
                 // The preview button follows the sign player's state (it was never set).
                 Call(form, "InitSignPlayControl", Nova.Players.PlayerState.Playing);
                 Assert.False(Get<ToolStripButton>(form, "toolStripButton_Preview").Enabled);
-                Call(form, "InitSignPlayControl", Nova.Players.PlayerState.Pause);
+                Call(form, "InitSignPlayControl", Nova.Players.PlayerState.Paused);
                 Assert.True(Get<ToolStripButton>(form, "toolStripButton_Preview").Enabled);
 
                 // Recent files of the professional mode are .plym files.
