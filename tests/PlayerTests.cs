@@ -5,10 +5,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Nova.Dispatch;
 using Nova.FilePlayers;
 using Nova.MediaItem;
 using Nova.Players;
 using Nova.Xml.Files;
+using SelmeTro;
+using SelmeTro.Player;
 using SelmeTro.UI;
 using Xunit;
 
@@ -190,6 +193,140 @@ namespace GallaRex.Tests
             WaitFor(() => log.Count("Red:It_Is_Running") == 3);
             player.Stop();
             Assert.True(Near(Center(this._display), Color.Black));
+        }
+
+        private static TimeSpan TimeOfDayIn(double seconds)
+        {
+            long ticks = (DateTime.Now.TimeOfDay + TimeSpan.FromSeconds(seconds)).Ticks;
+            return TimeSpan.FromTicks(((ticks % TimeSpan.TicksPerDay) + TimeSpan.TicksPerDay) % TimeSpan.TicksPerDay);
+        }
+
+        [Fact]
+        public void TheDispatcherSwitchesProgramAtATimeSegmentBoundaryAndRefusesAProgramWithoutSegments()
+        {
+            Rectangle all = new Rectangle(0, 0, 64, 48);
+            List<TimedPlaylistData> program = new List<TimedPlaylistData>
+            {
+                new TimedPlaylistData(Program("A", all, this.Picture("Red", Color.Red, 5)), new TimeSegmentInfoOfPlaylist(TimeOfDayIn(-1), TimeOfDayIn(0.6))),
+                new TimedPlaylistData(Program("B", all, this.Picture("Blue", Color.Blue, 5)), new TimeSegmentInfoOfPlaylist(TimeOfDayIn(0.6), TimeOfDayIn(30)))
+            };
+            PlayProgramDispatcher dispatcher = new PlayProgramDispatcher(0, new PlayerForPagePlaylistFile(this._display), new PlayerForPagePlaylistFile(this._display));
+            List<string> opers = new List<string>();
+            dispatcher.PlaylistOperEvent += delegate (object s, PlaylistOperEventArgs e)
+            {
+                lock (opers) opers.Add(((PlaylistDataDispatchInfo)e.PlaylistInfo).PlaylistData.Name + ":" + e.OperType);
+            };
+            List<DispatcherStatusType> states = new List<DispatcherStatusType>();
+            dispatcher.DispatchStatusChangedEvent += delegate (object s, DispatchStatusEventArgs e) { lock (states) states.Add(e.DispatchType); };
+
+            dispatcher.LoadPlayProgram(program);
+            DateTime start = DateTime.Now;
+            Assert.True(dispatcher.Start());
+            WaitFor(() => opers.Contains("A:Start"));
+            Assert.True(Near(Center(this._display), Color.Red));
+            WaitFor(() => opers.Contains("B:Start"));
+            Assert.InRange((DateTime.Now - start).TotalSeconds, 0.4, 3);
+            Assert.True(Near(Center(this._display), Color.Blue));
+            dispatcher.Stop();
+            WaitFor(() => states.Count == 2);
+            Assert.Equal(new[] { "A:Start", "A:Stop", "B:Start", "B:Stop" }, opers.ToArray());
+            Assert.Equal(new[] { DispatcherStatusType.DispatchPlay, DispatcherStatusType.DispatchStop }, states.ToArray());
+
+            dispatcher.LoadPlayProgram(new List<TimedPlaylistData>());
+            Assert.False(dispatcher.Start());
+            Assert.Equal(DispatcherStatusType.PlayError, dispatcher.DispatchType);
+        }
+
+        [Fact]
+        public void AnEmergencyInsertCoversTheScreenForItsDurationWhileNormalPlayIsPausedAndResumed()
+        {
+            PlayerForPagePlaylistFile normal = new PlayerForPagePlaylistFile(this._display);
+            EventLog log = new EventLog(normal);
+            EmergencyInsertPlayer emergency = new EmergencyInsertPlayer(this._display);
+            List<string> events = new List<string>();
+            // As FormMain.6 does: the started handler pauses normal play, the stopped one resumes it.
+            emergency.EmergencyInsertStartedEvent += delegate { lock (events) events.Add("Started"); normal.Pause(); };
+            emergency.EmergencyInsertPausedEvent += delegate { lock (events) events.Add("Paused"); };
+            emergency.EmergencyInsertStoppedEvent += delegate { lock (events) events.Add("Stopped"); normal.Resume(); };
+
+            normal.Play(Program("Prog", new Rectangle(0, 0, 64, 48), this.Picture("Red", Color.Red, 0.3), this.Picture("Blue", Color.Blue, 0.3)));
+            WaitFor(() => log.Count("Red:It_Is_Running") == 1);
+            Assert.True(emergency.StartEmergencyInsertPlay(this.Picture("Green", Color.Lime, 0), TimeSpan.FromSeconds(0.5)));
+            WaitFor(() => normal.StateOfPlayer == PlayerState.Paused);
+            Assert.True(Near(Center(this._display), Color.Lime));
+            emergency.PauseEmergencyInsertPlay();
+            Assert.Equal(EmergencyPlayState.Pause, emergency.PlayState);
+            Thread.Sleep(300);
+            emergency.StartEmergencyInsertPlay();
+            Assert.Equal(EmergencyPlayState.Playing, emergency.PlayState);
+            Assert.Equal(0, log.Count("Red:It_Is_OK"));
+
+            WaitFor(() => emergency.PlayState == EmergencyPlayState.Stop);
+            WaitFor(() => normal.StateOfPlayer == PlayerState.Playing);
+            Assert.True(Near(Center(this._display), Color.Red) || Near(Center(this._display), Color.Blue));
+            WaitFor(() => log.Count("Red:It_Is_OK") == 1);
+            normal.Stop();
+            Assert.Equal(new[] { "Started", "Paused", "Started", "Stopped" }, events.ToArray());
+        }
+
+        [Fact]
+        public void ANotificationShowsForItsCountThenGoesOffOrStaysAsItsModeSays()
+        {
+            NotificationPlayer notify = new NotificationPlayer(this._display);
+            Rectangle band = new Rectangle(0, 32, 64, 16);
+            Func<Color> bandPixel = () =>
+            {
+                using (Bitmap frame = new Bitmap(64, 48))
+                {
+                    this._display.DrawToBitmap(frame, new Rectangle(0, 0, 64, 48));
+                    return frame.GetPixel(1, 46);
+                }
+            };
+
+            DateTime start = DateTime.Now;
+            Assert.True(notify.PlayNotification(new NotificationInfo(Text("NEWS", 0.2), band, NotificationPlayModeType.BreakDirectOff, 2, TimeSpan.Zero)));
+            Thread.Sleep(250);
+            Assert.True(notify.IsPlaying);
+            Assert.True(Near(bandPixel(), Color.Navy));
+            Assert.True(Near(Center(this._display), Color.Black));
+            WaitFor(() => !notify.IsPlaying);
+            Assert.InRange((DateTime.Now - start).TotalSeconds, 0.38, 2);
+            Assert.True(Near(bandPixel(), Color.Black));
+
+            Assert.True(notify.PlayNotification(new NotificationInfo(Text("NEWS", 0.1), band, NotificationPlayModeType.BreakAlwaysDisplay, 1, TimeSpan.Zero)));
+            Thread.Sleep(400);
+            Assert.True(notify.IsPlaying);
+            Assert.True(Near(bandPixel(), Color.Navy));
+            notify.StopNotification();
+            Assert.True(Near(bandPixel(), Color.Black));
+        }
+
+        [Fact]
+        public void TheMonitorControllerDrawsAFrameOfAPlayingScreenIntoItsTile()
+        {
+            PlayerForPagePlaylistFile player = new PlayerForPagePlaylistFile(this._display);
+            MonitorDisplayControler controller = new MonitorDisplayControler(null, 0);
+            controller.DisplayFrm = this._display;
+            controller.FilePlayer = player;
+            bool loaded = false;
+            controller.BmploadCompletedEvent += delegate { loaded = true; };
+            using (Bitmap tile = new Bitmap(32, 24))
+            using (Graphics g = Graphics.FromImage(tile))
+            {
+                controller.MonitorGraphicBmp = g;
+                controller.MonitorScreenSize = tile.Size;
+                controller.ScreenShotFrameRate = 40;
+                controller.BeginPrintScreen();
+                Thread.Sleep(200);
+                Assert.False(loaded);
+
+                player.Play(Program("Prog", new Rectangle(0, 0, 64, 48), this.Picture("Red", Color.Red, 5)));
+                WaitFor(() => loaded);
+                controller.EndPrintScreen();
+                controller.Dispose();
+                player.Stop();
+                Assert.True(Near(tile.GetPixel(16, 12), Color.Red));
+            }
         }
     }
 }

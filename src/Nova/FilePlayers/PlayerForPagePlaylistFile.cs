@@ -208,30 +208,33 @@ namespace Nova.FilePlayers
         {
             this.Stop();
 
-            lock (this._lock)
+            List<PageInfoOfPlaylist> pages = new List<PageInfoOfPlaylist>();
+            if (playlist != null)
             {
-                this._playlist = playlist;
-                this._pages = new List<PageInfoOfPlaylist>();
-                if (playlist == null)
-                {
-                    this.RaisePageEvent(false, PageStatus.NoPlaylistFile, null, 0);
-                    this.SetState(PlayerState.Error);
-                    return false;
-                }
                 foreach (PageInfoOfPlaylist page in playlist.PageList)
                 {
                     if (page != null && GetPageDuration(page) > TimeSpan.Zero)
                     {
-                        this._pages.Add(page);
+                        pages.Add(page);
                     }
                 }
-                if (this._pages.Count == 0)
+            }
+            if (pages.Count == 0)
+            {
+                lock (this._lock)
                 {
-                    this.RaisePageEvent(false, PageStatus.NoPagePlaylistFile, null, 0);
+                    this.RaisePageEvent(false, playlist == null ? PageStatus.NoPlaylistFile : PageStatus.NoPagePlaylistFile, null, 0);
                     this.SetState(PlayerState.Error);
-                    return false;
                 }
+                return false;
+            }
 
+            // 先加入显示窗口(还没有页面时不画)，这样一进入Playing状态画面就在窗口上
+            this._display.AttachLayer(this);
+            lock (this._lock)
+            {
+                this._playlist = playlist;
+                this._pages = pages;
                 this._bStopRequested = false;
                 this._clockOffset = startPosition;
                 this._playClock.Reset();
@@ -269,7 +272,6 @@ namespace Nova.FilePlayers
                 this._playThread.Name = "PlayerForPagePlaylistFile";
                 this._playThread.Start();
             }
-            this._display.AttachLayer(this);
             return true;
         }
 

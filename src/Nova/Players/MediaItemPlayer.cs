@@ -253,7 +253,7 @@ namespace Nova.Players
         /// <summary>
         /// 文本媒体的文字：有文件时为文件的文字(.rtf取其纯文本)，否则为媒体名称
         /// </summary>
-        private static string GetMediaText(IMedia media)
+        internal static string GetMediaText(IMedia media)
         {
             FileMedia fileMedia = media as FileMedia;
             string path = fileMedia == null ? null : LocalPath(fileMedia.Path);
