@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace Nova.FontUpdate
 {
+    using Control = global::System.Windows.Forms.Control;
+
     public class WindowFontUpdate
     {
         private static readonly Dictionary<int, Font> _sentFonts = new Dictionary<int, Font>();

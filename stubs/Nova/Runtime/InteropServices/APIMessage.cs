@@ -8,7 +8,8 @@ using System.Windows.Forms;
 
 namespace Nova.Runtime.InteropServices
 {
-    using Message = System.Windows.Forms.Message;
+    using Control = global::System.Windows.Forms.Control;
+    using Message = global::System.Windows.Forms.Message;
 
     public static class APIMessage
     {
