@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Nova.Dispatch;
 using Nova.FilePlayers;
 using Nova.MediaItem;
@@ -326,6 +327,59 @@ namespace GallaRex.Tests
                 controller.Dispose();
                 player.Stop();
                 Assert.True(Near(tile.GetPixel(16, 12), Color.Red));
+            }
+        }
+
+        private class DraggedDisplay : DisplayForm
+        {
+            public void Drag(Point from, Point to)
+            {
+                this.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+                this.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+                this.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+            }
+        }
+
+        [Fact]
+        public void TheUserMovesAndResizesAnUnlockedWindowOnlyAndAModeChangeWaitsForTheLockToBeLifted()
+        {
+            using (DraggedDisplay display = new DraggedDisplay())
+            {
+                display.Bounds = new Rectangle(100, 100, 64, 48);
+                int changes = 0;
+                display.ScreenRegionChanged += delegate { changes++; };
+
+                display.Drag(new Point(10, 10), new Point(30, 20));
+                Assert.Equal(new Rectangle(120, 110, 64, 48), display.Bounds);
+                display.Drag(new Point(60, 45), new Point(80, 55));
+                Assert.Equal(new Size(84, 58), display.Size);
+                Assert.Equal(2, changes);
+
+                display.IsMouseCanChangeLoation = false;
+                display.IsMouseCanChangeSize = false;
+                display.Drag(new Point(10, 10), new Point(30, 20));
+                display.Drag(new Point(80, 55), new Point(90, 60));
+                display.IsMouseCanChangeLoation = true;
+                display.IsLockScreenMode = true;
+                display.Drag(new Point(10, 10), new Point(30, 20));
+                Assert.Equal(new Rectangle(120, 110, 84, 58), display.Bounds);
+                Assert.Equal(2, changes);
+
+                using (Bitmap tile = new Bitmap(4, 4))
+                {
+                    using (Graphics g = Graphics.FromImage(tile)) g.Clear(Color.Yellow);
+                    display.IsLockScreenMode = false;
+                    display.NormalTileBackImage = tile;
+                    display.EnterScreenMode(ScreenModeType.NormalMode);
+                    Assert.True(Near(Center(display), Color.Yellow));
+                    display.EnterScreenMode(ScreenModeType.SignMode);
+                    display.IsLockScreenMode = true;
+                    display.EnterScreenMode(ScreenModeType.NormalMode);
+                    Assert.True(Near(Center(display), Color.Black));
+                    display.IsLockScreenMode = false;
+                    display.EnterScreenMode(ScreenModeType.NormalMode);
+                    Assert.True(Near(Center(display), Color.Yellow));
+                }
             }
         }
     }
