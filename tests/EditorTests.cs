@@ -137,6 +137,28 @@ namespace GallaRex.Tests
         }
 
         [Fact]
+        public void ScheduleViewListsWhenEachPageOfASignProgramStarts()
+        {
+            string[] files = this.MediaFiles();
+            string fileName = this.FilePath("schedule.splym");
+            using (UC_PlayList editor = new UC_PlayList(this._displayForm, true))
+            using (UC_ViewSchule view = new UC_ViewSchule())
+            {
+                AddTwoMedia(editor.MediaEditor, files);
+                editor.AddPage();
+                editor.MediaEditor.AddMediaFiles(new[] { files[0] });
+                editor.SavePlayProgram(fileName, false);
+
+                Assert.False(view.ShowSchedule(files[0]));
+                Assert.True(view.ShowSchedule(fileName));
+                ListView schedule = (ListView)view.Controls["listView_Schedule"];
+                Assert.Equal(2, schedule.Items.Count);
+                Assert.Equal("00:00:35", schedule.Items[1].SubItems[1].Text);
+                Assert.Equal("00:00:10", schedule.Items[1].SubItems[2].Text);
+            }
+        }
+
+        [Fact]
         public void ProgramFromAnotherFolderPlaysItsMediaFromTheMediaFolder()
         {
             string[] files = this.MediaFiles();

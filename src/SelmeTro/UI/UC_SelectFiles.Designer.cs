@@ -97,7 +97,7 @@ namespace SelmeTro.UI
             // numericUpDown_Duration
             // 
             this.numericUpDown_Duration.Enabled = false;
-            this.numericUpDown_Duration.Location = new System.Drawing.Point(110, 4);
+            this.numericUpDown_Duration.Location = new System.Drawing.Point(130, 4);
             this.numericUpDown_Duration.Maximum = new decimal(new int[] {
             86400,
             0,
