@@ -211,7 +211,7 @@ namespace GallaRex
         /// <summary>
         /// 菜单和工具栏的点击交互(编辑器经由它点击主窗口的菜单)
         /// </summary>
-        private Nova.Control.Assist.ToolStripClicker _menuToolStripClicker;
+        private SelmeTro.UI.MenuToolStripClicker _menuToolStripClicker;
 
         #endregion
 

@@ -405,8 +405,9 @@ namespace SelmeTro.Net
             DateTimeEventHandler handler = this.SetTimeEvent;
             if (handler == null)
                 return "ERR no handler";
-            handler(this, new DateTimeEventArgs(time));
-            return "OK";
+            DateTimeEventArgs args = new DateTimeEventArgs(time);
+            handler(this, args);
+            return Answer(args, null);
         }
 
         private string RaiseScreenInfo(string argument)

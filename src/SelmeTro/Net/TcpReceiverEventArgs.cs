@@ -113,7 +113,7 @@ namespace SelmeTro.Net
     /// <summary>
     /// Set the clock to Time (local time). The answer is OK once the handler has run.
     /// </summary>
-    public class DateTimeEventArgs : EventArgs
+    public class DateTimeEventArgs : TcpCommandEventArgs
     {
         public DateTimeEventArgs(DateTime time)
         {
