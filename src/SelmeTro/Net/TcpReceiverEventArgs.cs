@@ -111,7 +111,7 @@ namespace SelmeTro.Net
     }
 
     /// <summary>
-    /// Set the clock to Time (local time). The answer is OK once the handler has run.
+    /// Set the clock to Time (local time). The answer is the handler's IsSuc.
     /// </summary>
     public class DateTimeEventArgs : TcpCommandEventArgs
     {
