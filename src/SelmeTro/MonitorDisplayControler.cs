@@ -16,6 +16,7 @@ namespace SelmeTro
     {
         #region 字段
 
+        private readonly Form _owner;
         private readonly int _screenIndex;
         private readonly object _graphicsLock = new object();
         private DisplayForm _displayFrm;
@@ -25,10 +26,12 @@ namespace SelmeTro
         #endregion
 
         /// <summary>
-        /// 主窗口owner中第screenIndex屏的监视
+        /// 主窗口owner中第screenIndex屏的监视。监视器小窗口的Graphics属于owner的界面线程，
+        /// 画面在那个线程上画(owner为null时在截屏线程上画)。
         /// </summary>
         public MonitorDisplayControler(Form owner, int screenIndex)
         {
+            this._owner = owner;
             this._screenIndex = screenIndex;
         }
 
@@ -99,6 +102,32 @@ namespace SelmeTro
         }
 
         protected override void OnFrameCaptured(Bitmap frame)
+        {
+            Form owner = this._owner;
+            if (owner == null || !owner.IsHandleCreated)
+            {
+                this.DrawFrame(frame);
+                return;
+            }
+            Bitmap copy = new Bitmap(frame);
+            try
+            {
+                owner.BeginInvoke(new MethodInvoker(delegate
+                {
+                    using (copy)
+                    {
+                        this.DrawFrame(copy);
+                    }
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                // 主窗口已关闭
+                copy.Dispose();
+            }
+        }
+
+        private void DrawFrame(Bitmap frame)
         {
             lock (this._graphicsLock)
             {

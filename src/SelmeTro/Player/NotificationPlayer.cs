@@ -30,7 +30,7 @@ namespace SelmeTro.Player
     {
         /// <summary>
         /// media在displayRect里播放：duration为正时播放这么长时间，否则播放playTimes遍
-        /// (每遍为媒体的时长，文本每遍从右到左滚过一次)
+        /// (每遍为媒体的时长，媒体没有时长时为duration；文本每遍从右到左滚过一次)
         /// </summary>
         public NotificationInfo(IMedia media, Rectangle displayRect, NotificationPlayModeType playMode, int playTimes, TimeSpan duration)
         {
@@ -97,12 +97,17 @@ namespace SelmeTro.Player
         #region 播放控制
 
         /// <summary>
-        /// 播放一条通知(替换正在播的)；媒体为空、没有时长或区域为空时返回false
+        /// 播放一条通知(替换正在播的)；媒体为空、媒体与通知都没有时长或区域为空时返回false
         /// </summary>
         public bool PlayNotification(NotificationInfo info)
         {
+            // 媒体没有时长时，一遍就是通知的整个时长
             TimeSpan passTime = MediaItemPlayer.GetMediaDuration(info == null ? null : info.Media);
-            if (info == null || passTime <= TimeSpan.Zero || info.DisplayRect.Width <= 0 || info.DisplayRect.Height <= 0)
+            if (passTime <= TimeSpan.Zero && info != null)
+            {
+                passTime = info.Duration;
+            }
+            if (info == null || info.Media == null || passTime <= TimeSpan.Zero || info.DisplayRect.Width <= 0 || info.DisplayRect.Height <= 0)
             {
                 return false;
             }
