@@ -297,7 +297,7 @@ namespace GallaRex
                     if (_dspScreenInfList[i].PlayProgramDispatcher != null)
                     {
                         DispatcherStatusType status = _dspScreenInfList[i].PlayProgramDispatcher.DispatchType;
-                        if (status == DispatcherStatusType.Dispatching || status == DispatcherStatusType.Pause)
+                        if (status == DispatcherStatusType.DispatchPlay || status == DispatcherStatusType.DispatchPause)
                         {
                             bHasPlayFile = true;
                         }
@@ -315,7 +315,7 @@ namespace GallaRex
                     {
                         PlayerState status = ucSingPlaylist.SignPlayListPlayer.StateOfPlayer;
                         // Stoping counts as having a play file, like Playing and Pause.
-                        if (status == PlayerState.Playing || status == PlayerState.Pause || status == PlayerState.Stoping)
+                        if (status == PlayerState.Playing || status == PlayerState.Paused || status == PlayerState.Stoping)
                         {
                             bHasPlayFile = true;
                         }
@@ -779,9 +779,9 @@ namespace GallaRex
                 {
                     for (int i = 0; i < this._curMacAddrList.Count; ++i )
                     {
-                        // Entries read from the file are upper-cased, so a match needs the local
-                        // address list in upper case too.
-                        if (authedMacList.Contains(_curMacAddrList[i]))
+                        // Entries read from the file are upper-cased, so the local address is
+                        // upper-cased for the comparison.
+                        if (authedMacList.Contains(_curMacAddrList[i].ToUpper()))
                             return true;
                     }
                 }
@@ -1256,7 +1256,7 @@ namespace GallaRex
             var filePath = SysConfigData.LANG_PATH+"\\GallaRex."+lang+".resources";
 
             Hashtable ht = null;
-            MultiLanguageUtils.ReadLanguageResource(LangFilePath, "langFile", ref ht);
+            MultiLanguageUtils.ReadLanguageResource(filePath, "langFile", ref ht);
             return GetLangInfoText(ht, "DispScreenDefaultName", "显示屏");
         }
 

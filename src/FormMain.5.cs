@@ -262,9 +262,8 @@ namespace GallaRex
         void CopyAutoPlaylistForScreenInfo(AutoPlaylistForScreenInfo dstPlayList, 
             AutoPlaylistForScreenInfo srcPlaylist)
         {
-            if (dstPlayList == null)
+            if (dstPlayList != null)
             {
-                dstPlayList = new AutoPlaylistForScreenInfo();
                 dstPlayList.IsSelectProgram = srcPlaylist.IsSelectProgram;
                 dstPlayList.IsPlayPreProgram = srcPlaylist.IsPlayPreProgram;
             }
@@ -746,9 +745,8 @@ namespace GallaRex
             // 如果当前媒体开始播或继续播时，
             // 去掉文件名字前面的标记
 
-            if (e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Started
-                && e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Replayed
-                && e.MediaPlayEventArgs.plyProcess != SingleMissionProcess.Stoped)
+            if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Ready
+                || e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Updated)
             {
                 
                 {
@@ -849,6 +847,7 @@ namespace GallaRex
                 _saveLogThread.Start();
             }
 
+            lock (_windowPlayInfoDic) { _windowPlayInfoDic[index] = e; }
             PlayLogInfo info = new PlayLogInfo(index, bGlobalPage, e);
             _playLogInfoList.Add(info);
         }
@@ -936,19 +935,19 @@ namespace GallaRex
 
                 argForPlayRecord.Tag = _recordTag;
 
-                // Started maps to BeginToPlay, Stoped to Stop and Played to Playing. Every other
-                // process maps to PlayPause.
-                if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Started)
+                // It_Is_Ready (started) maps to BeginToPlay, It_Is_Invalid (stopped) to Stop and
+                // It_Is_Running (playing) to Playing. Every other process maps to PlayPause.
+                if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Ready)
                 {
                     argForPlayRecord.State = PlayState.BeginToPlay;
                 }
 
-                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Stoped)
+                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Invalid)
                 {
                     argForPlayRecord.State = PlayState.Stop;
                 }
 
-                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.Played)
+                else if (e.MediaPlayEventArgs.plyProcess == SingleMissionProcess.It_Is_Running)
                 {
                     argForPlayRecord.State = PlayState.Playing;
                 }

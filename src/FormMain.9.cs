@@ -84,11 +84,10 @@ namespace GallaRex
                         
                     }
                 }
-                if (_uC_ViewSchule.Count > 0)
+                if (_uC_ViewSchule.Count > index)
                 {
-                    // The schedule buttons follow the first schedule view's visibility, whichever
-                    // tab is selected.
-                    if (_uC_ViewSchule[0].Visible)
+                    // The schedule buttons follow the selected screen's schedule view.
+                    if (_uC_ViewSchule[index].Visible)
                     {
                         SchedulButtonEnable(false);
                     }
@@ -381,12 +380,12 @@ namespace GallaRex
 
                         // Converted files are edited with the sign buttons off and media support
                         // on.
-                        if (_dspScreenInfList[screenCount].PlayEditorType != PlayProgramType.PlayList)
+                        if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayList)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
                         }
-                        else if (_dspScreenInfList[screenCount].PlayEditorType != PlayProgramType.PlayProgram)
+                        else if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayProgram)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
@@ -663,11 +662,11 @@ namespace GallaRex
                 // cast yields null.
                 UC_PlayList tmpPlayUC = playUC as UC_PlayList;
                 SignPlaylistPlayer signPlayer = tmpPlayUC.SignPlayListPlayer;
-                if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                if (signPlayer.StateOfPlayer == PlayerState.Paused)
                 {
                     bResume = true;
                 }
-                else if (signPlayer.StateOfPlayer == PlayerState.Stop
+                else if (signPlayer.StateOfPlayer == PlayerState.Stopped
                     || signPlayer.StateOfPlayer == PlayerState.Preview)
                 {
                     bStart = true;
@@ -773,11 +772,11 @@ namespace GallaRex
 
                 UC_PlayList playList = playUC as UC_PlayList;
                 SignPlaylistPlayer signPlayer = playList.SignPlayListPlayer;
-                if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                if (signPlayer.StateOfPlayer == PlayerState.Paused)
                 {
                     bResume = true;
                 }
-                else if (signPlayer.StateOfPlayer == PlayerState.Stop
+                else if (signPlayer.StateOfPlayer == PlayerState.Stopped
                     || signPlayer.StateOfPlayer == PlayerState.Preview)
                 {
                     bStart = true;
@@ -887,11 +886,11 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if (signPlayer.StateOfPlayer == PlayerState.Pause)
+                        if (signPlayer.StateOfPlayer == PlayerState.Paused)
                         {
                             bResume = true;
                         }
-                        if (signPlayer.StateOfPlayer == PlayerState.Stop
+                        if (signPlayer.StateOfPlayer == PlayerState.Stopped
                             || signPlayer.StateOfPlayer == PlayerState.Preview)
                         {
                             bStart = true;
@@ -939,7 +938,7 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if (signPlayer.StateOfPlayer == PlayerState.Play)
+                        if (signPlayer.StateOfPlayer == PlayerState.Playing)
                         {
                             PausePlay(i);
                         }
@@ -975,7 +974,7 @@ namespace GallaRex
                     SignPlaylistPlayer signPlayer = ((UC_PlayList)_dspScreenInfList[i].PlayProgramEditUC).SignPlayListPlayer;
                     if (signPlayer != null)
                     {
-                        if ((signPlayer.StateOfPlayer != PlayerState.Stop) &&
+                        if ((signPlayer.StateOfPlayer != PlayerState.Stopped) &&
                             (signPlayer.StateOfPlayer != PlayerState.Preview))
                         {
                             StopPlay(i);
