@@ -136,4 +136,11 @@ namespace Nova.FilePlayers
     {
         public IMedia Media { get; set; }
     }
+
+    /// <summary>
+    /// 即将播放页面背景音乐的事件参数
+    /// </summary>
+    public class PreparePlayBackMusicEventArgs : EventArgs
+    {
+    }
 }
