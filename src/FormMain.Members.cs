@@ -75,6 +75,11 @@ namespace GallaRex
         private const int HANDSHAKE_PERIOD = 2;
 
         /// <summary>
+        /// 播放窗口多少毫秒不响应视为卡死
+        /// </summary>
+        private const int PLAYER_NORESPONSE_TIMEOUT = 30000;
+
+        /// <summary>
         /// 皮肤列表文件
         /// </summary>
         private static readonly string SKIN_LISTFILE = SysConfigData.SKIN_PATH + "\\Skin.xml";
@@ -342,7 +347,7 @@ namespace GallaRex
             _screenNormalLayoutImg = LoadImageFile(BACKGROUND_PATH);
 
             #region 控制窗口和服务
-            _menuToolStripClicker = new Nova.Control.Assist.ToolStripClicker();
+            _menuToolStripClicker = new SelmeTro.UI.MenuToolStripClicker();
             _notifyCtrlFrm = new SelmeTro.UI.NotificationUI.Form_NotificationControl();
             _emergencyInsertCtrlFrm = new SelmeTro.UI.Form_EmergencyInsertControl();
             _remoteScrManageFrm = new SelmeTro.UI.Form_RemoteScreenManage();
@@ -352,7 +357,7 @@ namespace GallaRex
             _monitorBySoftDog.DogNoExist += new Nova.ProcessInteraction.SoftwareDogNoExistEventHandler(OnCurSoftware_DogNoExist);
             _monitorBySoftDog.RegisterToDog(SysConfigData.SOFTWAREDOG);
 
-            _playerMonitor = new Nova.Players.PlayerMonitor();
+            _playerMonitor = new Nova.Players.PlayerMonitor(_screenFormList, PLAYER_NORESPONSE_TIMEOUT);
             _playerMonitor.NoResponseEvent += new NoResponsePlayerEventHandler(OnPlayerMonitor_NoResponseEvent);
 
             _humitureReader = new TemAndHumReader.HumitureReader();

@@ -79,7 +79,7 @@ namespace SelmeTro.UI
             this.textBox_MediaPath.Text = media.Path;
             this.numericUpDown_Duration.Value = Math.Max(this.numericUpDown_Duration.Minimum,
                 Math.Min(this.numericUpDown_Duration.Maximum, (decimal)duration.TotalSeconds));
-            return this._player.PlayEmergencyInsert(media, duration);
+            return this._player.StartEmergencyInsertPlay(media, duration);
         }
 
         public void SetLanguageTable(Hashtable langTable)
