@@ -457,10 +457,10 @@ namespace GallaRex
                     formObj.Description = _startMode.ToString();
                 }
 
-                Hashtable hashTable;
+                Hashtable hashTable = null;
                 // Texts come from the AboutBox section, with the Chinese defaults used when a key
                 // is missing.
-                MultiLanguageUtils.ReadLanguageResource(LangFilePath, "AboutBox", out hashTable);
+                MultiLanguageUtils.ReadLanguageResource(LangFilePath, "AboutBox", ref hashTable);
                 formObj.FormTextTitle = GetLangInfoText(hashTable, "AboutBox", "关于") + " " + FormTitle;
                 formObj.OkButtonText = GetLangInfoText(hashTable, "okButton", "确定");
                 formObj.ProductName = FormTitle;
@@ -782,9 +782,8 @@ namespace GallaRex
                     bPreview = false;
                 }
 
-                // Both Active and Standby count as playing.
-                if (currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Active ||
-                    currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Standby
+                // Dispatching (playing a segment or waiting for the next one) counts as playing.
+                if (currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay
                     )
                 {
                     bPlaying = true;

@@ -313,7 +313,7 @@ namespace GallaRex
                 }
                 else if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
                 {
-                    CreateEditUI(screenIndex, PlayProgramType.SignPlayProgram);
+                    CreateEditUI(screenIndex, PlayProgramType.PlayProgram);
                     SetScreenEditType(screenIndex, PlayProgramType.PlayProgram);
                     _dspScreenInfList[screenIndex].PlayEditorType = PlayProgramType.PlayProgram;
                     _playProgramTab.SelectedIndex = screenIndex;
@@ -479,10 +479,10 @@ namespace GallaRex
         {
             if (_curPlayerIndexForCMenu != -1)  //界面数组个数为0时为-1
             {
-                // States other than Stop and Pause leave the menu items as they were.
+                // States other than Playing and Pause leave the menu items as they were.
                 switch (_dspScreenInfList[_curPlayerIndexForCMenu].EmergencyPlayer.PlayState)
                 {
-                    case EmergencyPlayState.Stop:
+                    case EmergencyPlayState.Playing:
                         {
                             toolStripMenuItem_ResumeEmerInsertPlay.Enabled = false;
                             toolStripMenuItem_PauseEmerInsertPlay.Enabled = true;
@@ -746,6 +746,7 @@ namespace GallaRex
             // FormMain_BmploadCompletedEvent answers pending play requests from there.
             if (!_virtualSenderHandshaker.IsVirtualSendingRuning())
             {
+                _monitorScreenPrintList[0].BmploadCompletedEvent -= new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
                 _monitorScreenPrintList[0].BmploadCompletedEvent += new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
                 _monitorScreenPrintList[0].BeginPrintScreen();
             }

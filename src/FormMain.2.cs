@@ -150,12 +150,12 @@ namespace GallaRex
         /// <param name="type"></param>
         private void InitPlayControl(DispatcherStatusType type)
         {
-            // Status types other than these three leave the controls as they are. In None the play
-            // button is hidden and pause and stop are live. In Playing the play button shows and
-            // pause is disabled.
+            // Status types other than these three leave the controls as they are. While dispatching
+            // the play button is hidden and pause and stop are live. When paused the play button
+            // shows and pause is disabled.
             switch (type)
             {
-                case DispatcherStatusType.None:
+                case DispatcherStatusType.DispatchPlay:
                     {
                         toolStripButton_Play.Visible = false;
                         toolStripMenuItem_Play.Enabled = false;
@@ -166,7 +166,7 @@ namespace GallaRex
                         toolStripButton_Stop.Enabled = true;
                         break;
                     }
-                case DispatcherStatusType.Playing:
+                case DispatcherStatusType.DispatchPause:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Apply.Visible = false;
@@ -177,7 +177,7 @@ namespace GallaRex
                         toolStripButton_Stop.Enabled = true;
                         break;
                     }
-                case DispatcherStatusType.Stop:
+                case DispatcherStatusType.DispatchStop:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Apply.Visible = false;
@@ -199,9 +199,8 @@ namespace GallaRex
         {
             switch (type)
             {
-                // toolStripButton_Refresh.Enabled is set twice in each case, and the later
-                // assignment is the one that holds. Refresh is therefore enabled only in the two
-                // playing states, the same states in which preview is disabled.
+                // Preview (button and menu item) is disabled in the two playing states, in which
+                // Refresh is enabled, and enabled in the others.
                 case PlayerState.Playing:
                     {
                         toolStripButton_Play.Visible = false;
@@ -211,7 +210,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = true;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = false;
+                        toolStripButton_Preview.Enabled = false;
                         toolStripMenuItem_Preview.Enabled = false;
                         toolStripButton_Refresh.Enabled = true;
                         toolStripMenuItem_Refresh.Enabled = true;
@@ -226,14 +225,14 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = true;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = false;
+                        toolStripButton_Preview.Enabled = false;
                         toolStripMenuItem_Preview.Enabled = false;
                         toolStripButton_Refresh.Enabled = true;
                         toolStripMenuItem_Refresh.Enabled = true;
                         break;
                     }
-                // Pause differs from Free and Error only in leaving stop enabled.
-                case PlayerState.Pause:
+                // Paused differs from Stopped and Error only in leaving stop enabled.
+                case PlayerState.Paused:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Refresh.Visible = false;
@@ -242,13 +241,13 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = true;
                         toolStripButton_Stop.Enabled = true;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
                         break;
                     }
-                case PlayerState.Free:
+                case PlayerState.Stopped:
                     {
                         toolStripButton_Play.Visible = true;
                         toolStripButton_Refresh.Visible = false;
@@ -257,7 +256,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = false;
                         toolStripButton_Stop.Enabled = false;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
@@ -272,7 +271,7 @@ namespace GallaRex
                         toolStripMenuItem_Pause.Enabled = false;
                         toolStripMenuItem_Stop.Enabled = false;
                         toolStripButton_Stop.Enabled = false;
-                        toolStripButton_Refresh.Enabled = true;
+                        toolStripButton_Preview.Enabled = true;
                         toolStripMenuItem_Preview.Enabled = true;
                         toolStripButton_Refresh.Enabled = false;
                         toolStripMenuItem_Refresh.Enabled = false;
@@ -405,7 +404,7 @@ namespace GallaRex
             // An out-of-range index counts as no insert. An in-range screen must have an
             // EmergencyPlayer.
             if (_dspScreenInfList.Count > screenIndex &&
-                _dspScreenInfList[screenIndex].EmergencyPlayer.PlayState != EmergencyPlayState.None)
+                _dspScreenInfList[screenIndex].EmergencyPlayer.PlayState != EmergencyPlayState.Stop)
             {
                 return true;
             }
@@ -456,10 +455,10 @@ namespace GallaRex
 
             if (dspInfo.PlayEditorType == PlayProgramType.PlayList || dspInfo.PlayEditorType == PlayProgramType.PlayProgram)
             {
-                // None is treated like Playing here, in IsPlayingOrPreviewing and in
+                // Paused counts like dispatching here, in IsPlayingOrPreviewing and in
                 // RestartCurrentPlay; both count as active playback.
-                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Playing ||
-                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.None)
+                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPause ||
+                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay)
                 {
                     strWarning = SureToStopPlay(bRefresh);
 
@@ -481,7 +480,7 @@ namespace GallaRex
                 UC_PlayList signEditUc = ppEditUc as UC_PlayList;
                 SignPlaylistPlayer player = signEditUc.SignPlayListPlayer;
 
-                if (player.StateOfPlayer == PlayerState.Pause ||
+                if (player.StateOfPlayer == PlayerState.Paused ||
                     player.StateOfPlayer == PlayerState.Playing ||
                     player.StateOfPlayer == PlayerState.PlayingInSendCard)
                 {
@@ -514,8 +513,8 @@ namespace GallaRex
 
             if (dspInfo.PlayEditorType == PlayProgramType.PlayList || dspInfo.PlayEditorType == PlayProgramType.PlayProgram)
             {
-                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.Playing ||
-                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.None)
+                if (dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPause ||
+                    dspInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay)
                 {
                     return true;
                 }
@@ -525,7 +524,7 @@ namespace GallaRex
                 UC_PlayList signEditUc = ppEditUc as UC_PlayList;
                 SignPlaylistPlayer player = signEditUc.SignPlayListPlayer;
 
-                if (player.StateOfPlayer == PlayerState.Pause ||
+                if (player.StateOfPlayer == PlayerState.Paused ||
                     player.StateOfPlayer == PlayerState.Playing ||
                     player.StateOfPlayer == PlayerState.PlayingInSendCard)
                 {
@@ -629,8 +628,8 @@ namespace GallaRex
 
                 type = _dspScreenInfList[i].PlayProgramDispatcher.DispatchType;
 
-                if (type == DispatcherStatusType.Playing ||
-                    type == DispatcherStatusType.None)
+                if (type == DispatcherStatusType.DispatchPause ||
+                    type == DispatcherStatusType.DispatchPlay)
                 {
                     _dspScreenInfList[i].PlayProgramDispatcher.Stop();
                     // The sync setting is applied between Stop and Start so the restart uses the
@@ -638,9 +637,9 @@ namespace GallaRex
                     _dspScreenInfList[i].PlayProgramDispatcher.EnabletSyncPlayMedia(SysConfig.sysData.IsSyncPlayMedia);
                     _dspScreenInfList[i].PlayProgramDispatcher.Start();
 
-                    // A dispatcher that reported Playing is paused again after Start, so each one
-                    // goes back to the status it had. One that reported None is left started.
-                    if (type == DispatcherStatusType.Playing)
+                    // A dispatcher that was paused is paused again after Start, so each one goes
+                    // back to the status it had. One that was dispatching is left started.
+                    if (type == DispatcherStatusType.DispatchPause)
                     {
                         _dspScreenInfList[i].PlayProgramDispatcher.Pause();
                     }
@@ -657,11 +656,11 @@ namespace GallaRex
             // settings.
             for (int i = 0; i < _dspScreenInfList.Count; i++)
             {
-                if (_dspScreenInfList[i].PlayerForList != null)
+                if (_dspScreenInfList[i].RegularPlayerForList != null)
                 {
-                    _dspScreenInfList[i].PlayerForList.IsVideoPreventStuck = SysConfig.sysData.IsPreventVideoStuck;
-                    _dspScreenInfList[i].PlayerForList.IsDrawEffectVerticalSync = SysConfig.sysData.IsEffectVSyncDraw;
-                    _dspScreenInfList[i].PlayerForList.IsDShowRenderInNormalMode = SysConfig.sysData.IsNormalRender;
+                    _dspScreenInfList[i].RegularPlayerForList.IsVideoPreventStuck = SysConfig.sysData.IsPreventVideoStuck;
+                    _dspScreenInfList[i].RegularPlayerForList.IsDrawEffectVerticalSync = SysConfig.sysData.IsEffectVSyncDraw;
+                    _dspScreenInfList[i].RegularPlayerForList.IsDShowRenderInNormalMode = SysConfig.sysData.IsNormalRender;
                 }
 
                 if (_dspScreenInfList[i].PlayerForInsertList != null)
