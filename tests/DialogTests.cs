@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using GallaRex;
-#if FORMMAIN_IN_BUILD
 using GallaRex.SettingForm;
-#endif
 using SelmeTro.UI;
 using Xunit;
 
@@ -110,9 +108,6 @@ namespace GallaRex.Tests
             Assert.Equal("", weather[1].WeatherName);
             Assert.Equal("1.gif", weather[1].WeatherIcon);
         }
-
-#if FORMMAIN_IN_BUILD
-        // These dialogs read FormMain's static members: they join the test build with FormMain.
 
         [Fact]
         public void SettingOfDispScreenChangesTheScreenCountAndWritesBackTheScreenList()
@@ -283,6 +278,5 @@ namespace GallaRex.Tests
                 Assert.Equal("2.5Gbps", Find<Label>(form, "label_NetSpeed").Text);
             }
         }
-#endif
     }
 }

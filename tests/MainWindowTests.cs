@@ -1,5 +1,3 @@
-#if FORMMAIN_IN_BUILD
-// The main window joins the test build with FormMain (define FORMMAIN_IN_BUILD).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,4 +100,3 @@ namespace GallaRex.Tests
         }
     }
 }
-#endif

@@ -61,6 +61,11 @@ namespace SelmeTro.Player
 
         // 通知在显示窗口上的叠加次序：最上层
         private const int NOTIFICATION_LAYER = 3;
+        /// <summary>
+        /// 没有时长的媒体(如文字)按次数播放时一遍的时长
+        /// </summary>
+        private static readonly TimeSpan DEFAULT_PASS_TIME = TimeSpan.FromSeconds(10);
+
         private const int REFRESH_MS = 40;
 
         private readonly DisplayForm _display;
@@ -101,11 +106,11 @@ namespace SelmeTro.Player
         /// </summary>
         public bool PlayNotification(NotificationInfo info)
         {
-            // 媒体没有时长时，一遍就是通知的整个时长
+            // 媒体没有时长时，一遍就是通知的整个时长；按次数播放时一遍为默认时长
             TimeSpan passTime = MediaItemPlayer.GetMediaDuration(info == null ? null : info.Media);
             if (passTime <= TimeSpan.Zero && info != null)
             {
-                passTime = info.Duration;
+                passTime = info.Duration > TimeSpan.Zero ? info.Duration : DEFAULT_PASS_TIME;
             }
             if (info == null || info.Media == null || passTime <= TimeSpan.Zero || info.DisplayRect.Width <= 0 || info.DisplayRect.Height <= 0)
             {
