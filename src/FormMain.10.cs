@@ -311,6 +311,14 @@ namespace GallaRex
                 }
             }
 
+            // 主窗口位置, 下次启动时恢复
+            if (this.WindowState == FormWindowState.Normal)
+            {
+                SysConfig.sysData.MainFormLocation = this.Location;
+                SysConfig.sysData.IsMainFormLocationValid = true;
+                SysConfig.SaveInfo();
+            }
+
             // The timers are stopped only once the close can no longer be cancelled.
             timer_UpdateSignPlayInfo.Enabled = false;
             timer_UpdateMiniPlayInfo.Enabled = false;

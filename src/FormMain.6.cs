@@ -411,9 +411,13 @@ namespace GallaRex
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-			if (!_formLoadOver)
+			// Not re-entered: under Mono each nested DoEvents can meet a new message (WM_SETCURSOR)
+			// and the nesting never ends (stack overflow at start).
+			if (!_formLoadOver && !_bInWndProcDoEvents)
 			{	// 保证在界面未load完成之前响应操作使程序提前初始化有值的问题
+				_bInWndProcDoEvents = true;
 				Application.DoEvents();
+				_bInWndProcDoEvents = false;
 			}
 
             #region 窗口显示改变

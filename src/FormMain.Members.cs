@@ -163,6 +163,11 @@ namespace GallaRex
         /// </summary>
         private bool _formLoadOver = false;
 
+        /// <summary>
+        /// WndProc在窗口加载完成之前处理消息(DoEvents)时为true
+        /// </summary>
+        private bool _bInWndProcDoEvents = false;
+
         private DateTime _softwareStartTime = DateTime.Now;
         private bool _bRestartWhenException = false;
         private bool _bExitWithoutSave = false;

@@ -327,6 +327,13 @@ namespace GallaRex
         private void FormInit()
         {
             UseEffectCollection.LoadDefaultEffect();
+            // 主窗口回到上次关闭时的位置(该位置仍在可用的屏幕上时); 在窗口建立之前设置
+            if (SysConfig.sysData.IsMainFormLocationValid
+                && IsFormLocationvalid(new Rectangle(SysConfig.sysData.MainFormLocation, this.Size)))
+            {
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = SysConfig.sysData.MainFormLocation;
+            }
         } 
         #endregion
 
