@@ -462,14 +462,29 @@ namespace GallaRex
         {
             // The restart settings are copied back and saved only on OK. The dialog is disposed in
             // both cases.
+            // With a day unit of 1 the timer restarts at the time list's points: the dialog edits
+            // the first of them.
+            if (SysConfig.sysData.RestartTimeList == null)
+            {
+                SysConfig.sysData.RestartTimeList = new List<TimeSpan>();
+            }
+            List<TimeSpan> dailyTimes = SysConfig.sysData.RestartDayUnit <= 1 ? SysConfig.sysData.RestartTimeList : null;
             Form_RestartSetting dlg = new Form_RestartSetting();
             dlg.IsRestartAtTime = SysConfig.sysData.IsRestartAtTime;
-            dlg.RestartTime = SysConfig.sysData.RestartTime;
+            dlg.RestartTime = (dailyTimes != null && dailyTimes.Count > 0) ? dailyTimes[0] : SysConfig.sysData.RestartTime;
             UpdateFontInLangEnvir(dlg);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 SysConfig.sysData.IsRestartAtTime = dlg.IsRestartAtTime;
                 SysConfig.sysData.RestartTime = dlg.RestartTime;
+                if (dailyTimes != null)
+                {
+                    if (dailyTimes.Count == 0)
+                    {
+                        dailyTimes.Add(dlg.RestartTime);
+                    }
+                    dailyTimes[0] = dlg.RestartTime;
+                }
                 SysConfig.SaveInfo();
             }
             dlg.Dispose();

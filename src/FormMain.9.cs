@@ -44,7 +44,8 @@ namespace GallaRex
         private void playProgramTab_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = _playProgramTab.SelectedIndex;
-            if (index >= 0)
+            // Mono selects a first tab as AddScreen inserts it, before the screen's lists hold it.
+            if (index >= 0 && index < _screenFormList.Count)
             {
                 // Every tab is set to image 1 first, so the selected tab is the only one left with
                 // image 0.

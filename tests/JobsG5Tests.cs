@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GallaRex;
+using Xunit;
+
+namespace GallaRex.Tests
+{
+    /// <summary>The settings jobs of the main window (start-up, restart, play, preview, lock, plans, clock, weather, sensor).</summary>
+    public class JobsG5Tests
+    {
+        #region 辅助
+
+        /// <summary>FormMain as Program.Main builds it, with the given screens.</summary>
+        private static FormMain Start(PlayProgramType mode = PlayProgramType.PlayList, int screens = 1)
+        {
+            SysConfig.LoadDefault();
+            SysConfig.sysData.NotShowTip = true;
+            SysConfig.sysData.PlayProgramMode = mode;
+            for (int i = 1; i <= screens; i++)
+            {
+                SysConfig.sysData.ScreenList.Add(new ScreenInfo { Name = "LED-" + i, X = 250 * i });
+            }
+            FormMain form = new FormMain();
+            form.Show();
+            Application.DoEvents();
+            // The tests tick the timer themselves: a restart reached by the real timer would end the test run.
+            Get<System.Windows.Forms.Timer>(form, "timer_DeleteOverdueLog").Enabled = false;
+            return form;
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+        }
+
+        private static T Get<T>(FormMain form, string field)
+        {
+            return (T)typeof(FormMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Clicks a menu item and answers the modal windows it opens.</summary>
+        private static List<Form> Menu(FormMain form, string item, Action<Form> answer)
+        {
+            return Modal.Answer(() => Get<ToolStripMenuItem>(form, item).PerformClick(), answer);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return DialogTests.Find<T>(parent, name);
+        }
+
+        /// <summary>A user's click on a check box or radio button (toggles it and raises Click).</summary>
+        private static void UserClick(Control box)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        private static void Tick(FormMain form)
+        {
+            Call(form, "timer_DeleteOverdueLog_Tick", null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs the main timer's tick once; true when it goes into the restart. The restart is stopped
+        /// in its wait before the new instance starts (the thread is interrupted once the settings
+        /// for the next start are written), so the test process is never restarted.
+        /// </summary>
+        private static bool TickReachesRestart(FormMain form)
+        {
+            SysConfig.sysData.IsLoadUIInfo = false;
+            Thread ui = Thread.CurrentThread;
+            bool done = false;
+            bool reached = false;
+            Thread watch = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    if (SysConfig.sysData.IsLoadUIInfo)
+                    {
+                        reached = true;
+                        ui.Interrupt();
+                    }
+                    Thread.Sleep(1);
+                }
+            });
+            watch.Start();
+            try
+            {
+                Tick(form);
+            }
+            catch (TargetInvocationException e)
+            {
+                Assert.IsType<ThreadInterruptedException>(e.InnerException);
+            }
+            Volatile.Write(ref done, true);
+            while (watch.IsAlive)
+            {
+                try
+                {
+                    watch.Join();
+                }
+                catch (ThreadInterruptedException)
+                {
+                }
+            }
+            try
+            {
+                Thread.Sleep(1);
+            }
+            catch (ThreadInterruptedException)
+            {
+            }
+            return reached;
+        }
+
+        private static TimeSpan Now()
+        {
+            DateTime now = DateTime.Now;
+            return new TimeSpan(now.Hour, now.Minute, now.Second);
+        }
+
+        private static void WaitUntil(TimeSpan at)
+        {
+            while (Now() < at)
+            {
+                Thread.Sleep(20);
+            }
+        }
+
+        #endregion
+
+        [Fact]
+        public void StartUpSettingsAreKeptAndTheTimerRestartsAndExitsAtTheirTimes()
+        {
+            using (FormMain form = Start(PlayProgramType.PlayProgram, 1))
+            {
+                string program = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "auto.plym");
+                Menu(form, "toolStripMenuItem_StartSetting", dlg =>
+                {
+                    UserClick(Find<CheckBox>(dlg, "checkBox_AutoPlay"));
+                    Assert.True(Find<Panel>(dlg, "panel_Screen").Enabled);
+                    Control browse = dlg.Controls.Find("UC_BrowseFile", true)[0];
+                    UserClick(Find<CheckBox>(browse, "checkBox_SelectPlay"));
+                    Find<TextBox>(browse, "textBox_FilePath").Text = program;
+                    UserClick(Find<CheckBox>(dlg, "checkBox_ExitTime"));
+                    Assert.True(Find<DateTimePicker>(dlg, "dateTimePicker_ExitTime").Enabled);
+                    Find<DateTimePicker>(dlg, "dateTimePicker_ExitTime").Value = new DateTime(2001, 1, 1, 23, 30, 0);
+                    Find<NumericUpDown>(dlg, "numericUpDown_DayUnit").Value = 1;
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.True(SysConfig.sysData.IsAutoPlay);
+                Assert.Equal(new[] { program }, SysConfig.sysData.AutoPlayprogramForScreen.Select(a => a.selectPath));
+                Assert.True(SysConfig.sysData.AutoPlayprogramForScreen[0].IsSelectProgram);
+                Assert.True(SysConfig.sysData.IsAutoExit);
+                Assert.Equal(new TimeSpan(23, 30, 0), SysConfig.sysData.ExitTime);
+                // Daily restart at the time points of the list (seeded with the restart time).
+                Assert.True(SysConfig.sysData.IsRestartAtTime);
+                Assert.Equal(new[] { new TimeSpan(2, 0, 0) }, SysConfig.sysData.RestartTimeList);
+
+                SysConfig.sysData.IsAutoExit = false;
+                TimeSpan at = Now().Add(TimeSpan.FromSeconds(1));
+                SysConfig.sysData.RestartTimeList = new List<TimeSpan> { at.Add(TimeSpan.FromHours(1)), at };
+                WaitUntil(at);
+                Assert.True(TickReachesRestart(form));
+
+                SysConfig.sysData.IsRestartAtTime = false;
+                SysConfig.sysData.IsAutoExit = true;
+                SysConfig.sysData.ExitTime = Now().Add(TimeSpan.FromSeconds(1));
+                WaitUntil(SysConfig.sysData.ExitTime);
+                Tick(form);
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void TheRestartTimeOfTheRestartSettingIsTheOneTheTimerRestartsAt()
+        {
+            using (FormMain form = Start())
+            {
+                SysConfig.sysData.IsRestartAtTime = false;
+                TimeSpan at = Now().Add(TimeSpan.FromSeconds(2));
+                Menu(form, "toolStripMenuItem_RestartSetting", dlg =>
+                {
+                    UserClick(Find<CheckBox>(dlg, "checkBox_RestartSomeTime"));
+                    Assert.True(Find<DateTimePicker>(dlg, "dateTimePicker_RetartTime").Enabled);
+                    Find<DateTimePicker>(dlg, "dateTimePicker_RetartTime").Value = new DateTime(2011, 1, 1) + at;
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.True(SysConfig.sysData.IsRestartAtTime);
+                Assert.Equal(at, SysConfig.sysData.RestartTime);
+                // With the default day unit of 1 the timer reads the list of time points.
+                WaitUntil(at);
+                Assert.True(TickReachesRestart(form));
+            }
+        }
+        [Fact]
+        public void PlaySettingsReachThePlayersAndPreviewSettingsTheDisplayWindows()
+        {
+            using (FormMain form = Start())
+            {
+                Menu(form, "toolStripMenuItem_PlaySetting", dlg =>
+                {
+                    Find<NumericUpDown>(dlg, "numericUpDown_LogValidDays").Value = 7;
+                    UserClick(Find<RadioButton>(dlg, "radioButton_RegularMode"));
+                    UserClick(Find<CheckBox>(dlg, "checkBox_Sharpen"));
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.Equal(7, SysConfig.sysData.ValidLogDays);
+                Assert.False(SysConfig.sysData.IsAdvancedMode);
+                Assert.Equal(Nova.Players.PictureDrawType.DrawToRBuffer, Nova.Players.MediaItemPlayer.PictureScrollDrawType);
+                Assert.False(Nova.Players.MediaItemPlayer.IsSmoothing);
+
+                Menu(form, "toolStripMenuItem_MediaPreviewSetting", dlg =>
+                {
+                    UserClick(Find<RadioButton>(dlg, "radioButton_PlayOneTimes"));
+                    UserClick(Find<RadioButton>(dlg, "radioButton_BlackScreen"));
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                SelmeTro.UI.DisplayForm screen = (SelmeTro.UI.DisplayForm)Get<List<Form>>(form, "_screenFormList")[0];
+                Assert.False(screen.IsCyclePreview);
+                Assert.False(screen.IsKeepLastFrameAfterStop);
+                Assert.False(SysConfig.sysData.IsMediaCyclePreview);
+            }
+        }
+
+        [Fact]
+        public void TheLockKeepsTheKeysUntilEscAndTheSetPasswordUnlock()
+        {
+            using (FormMain form = Start())
+            {
+                Menu(form, "toolStripMenuItem_LockSetting", dlg =>
+                {
+                    Find<TextBox>(dlg, "textBox_Password").Text = "12ab";
+                    Find<TextBox>(dlg, "textBox_Confirm").Text = "12ab";
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.Equal("12ab", SysConfig.sysData.UnLockPassword);
+
+                Menu(form, "ToolStripMenuItem_Lock", dlg => DialogTests.Click(dlg, "button_OK"));
+                Assert.True(SysConfig.sysData.IsComputerLock);
+                KeyPasswordWindow window = Get<KeyPasswordWindow>(form, "_keyPasswordWindow");
+                // Keys of the whole system reach the program through its keyboard hook.
+                Nova.Hook.KeyboardHook hook = Get<Nova.Hook.KeyboardHook>(form, "_hook");
+                Action<int, int> key = (msg, wParam) =>
+                {
+                    Message m = Message.Create(IntPtr.Zero, msg, (IntPtr)wParam, IntPtr.Zero);
+                    Assert.True(hook.PreFilterMessage(ref m));
+                };
+                key(0x0101, (int)Keys.Escape);
+                Assert.True(window.Visible);
+                foreach (char c in "12ab")
+                {
+                    key(0x0102, c);
+                }
+                key(0x0101, (int)Keys.Enter);
+                Assert.False(window.Visible);
+                Assert.False(SysConfig.sysData.IsComputerLock);
+            }
+        }
+    }
+}
