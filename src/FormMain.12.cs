@@ -187,9 +187,9 @@ namespace GallaRex
 
             //更新当前的UI文件信息信息              
             SetCurrentUIFileInfo();
-            // Only "en" shows temperatures in Fahrenheit. Every other language uses Celsius.
+            // Only English ("en", "en-US") shows temperatures in Fahrenheit. Every other language uses Celsius.
             MediaItemPlayer.WeatherLang = SysConfig.sysData.Lang;
-            if (SysConfig.sysData.Lang == "en")
+            if (SysConfig.sysData.Lang == "en" || SysConfig.sysData.Lang.StartsWith("en-"))
             {
                 MediaItemPlayer.IsFahrenheitTemperature = true;
             }

@@ -262,5 +262,135 @@ namespace GallaRex.Tests
                 Assert.False(SysConfig.sysData.IsComputerLock);
             }
         }
+        [Fact]
+        public void AShutDownPlanAddedFromTheMenuIsArmedByTheScheduler()
+        {
+            DateTime now = DateTime.Now;
+            if (now.Hour >= 22)
+            {
+                return; // the plan below must stay within today
+            }
+            using (FormMain form = Start())
+            {
+                ClassTimingDoPlan timing = Get<ClassTimingDoPlan>(form, "_timingDoPlan");
+                try
+                {
+                    Menu(form, "toolStripMenuItem_ShutDownPlan", dlg =>
+                    {
+                        Find<ComboBox>(dlg, "comboBoxOperStyle").SelectedIndex = 1;
+                        Find<CheckBox>(dlg, "checkBox" + now.DayOfWeek).Checked = true;
+                        Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = now.AddHours(1);
+                        DialogTests.Click(dlg, "button_OK");
+                    });
+                    ShutDownObj plan = Assert.Single(SysConfig.sysData.PlanList);
+                    Assert.Equal(PlanType.ReStart, plan.PlanStyle);
+                    Assert.Same(SysConfig.sysData.PlanList, timing.PlanList);
+                    // The scheduler's next scan arms it (the command runs only at its second).
+                    timing.Stop();
+                    typeof(ClassTimingDoPlan).GetMethod("DoPlanOnTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timing, new object[] { null });
+                    List<TodayPlan> today = (List<TodayPlan>)typeof(ClassTimingDoPlan).GetField("_todayPlan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timing);
+                    Assert.Equal(now.AddHours(1).ToString("HH:mm:ss"), Assert.Single(today).PlanTime);
+                }
+                finally
+                {
+                    timing.Stop();
+                    SysConfig.sysData.PlanList.Clear();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheClockSyncSettingsAreKept()
+        {
+            using (FormMain form = Start())
+            {
+                SysConfig.sysData.IsCycleAdjustTime = false;
+                Menu(form, "toolStripMenuItem_GetTimeFromNet", dlg =>
+                {
+                    UserClick(Find<CheckBox>(dlg, "checkBox_PeriodSetTime"));
+                    Assert.True(Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Enabled);
+                    Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Value = 30;
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.True(SysConfig.sysData.IsCycleAdjustTime);
+                Assert.Equal(30, SysConfig.sysData.AdjustTimePeriod);
+            }
+        }
+
+        [Fact]
+        public void AnEditedWeatherDescriptionIsSavedAndShownAgain()
+        {
+            using (FormMain form = Start())
+            {
+                // Each window answers the modal windows it opens (a timer does not tick inside its own tick).
+                Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                {
+                    DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
+                    Assert.Equal(8, grid.Rows.Count);
+                    grid.Rows[0].Selected = true;
+                    Modal.Answer(() => DialogTests.Click(f, "buttonEditor"), edit =>
+                    {
+                        if (edit == f)
+                        {
+                            return;
+                        }
+                        Find<TextBox>(edit, "textBox_English").Text = "Bright";
+                        DialogTests.Click(edit, "button_OK");
+                    });
+                    Assert.Equal("Bright", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    // Under Mono the closed editor stays the active form (no window manager here).
+                    f.Activate();
+                    Modal.Answer(() => DialogTests.Click(f, "button_Save"), box =>
+                    {
+                        if (box != f)
+                        {
+                            box.DialogResult = DialogResult.Yes;
+                        }
+                    });
+                    f.Close();
+                });
+                Assert.Equal("晴", Nova.Net.WeatherFromYahoo.WeatherInfoDic[0].WeatherName);
+
+                Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                {
+                    Assert.Equal("Bright", Find<DataGridView>(f, "dataGridView_WeatherInfo").Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    f.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void TheSensorSettingGoesToTheReaderAndEnglishShowsFahrenheit()
+        {
+            using (FormMain form = Start())
+            {
+                Menu(form, "toolStripMenuItem_HumitureSensorSetting", dlg =>
+                {
+                    Find<ComboBox>(dlg, "comboBox_PortName").Text = "COM7";
+                    Find<ComboBox>(dlg, "comboBox_BaudRate").Text = "9600";
+                    Find<NumericUpDown>(dlg, "numericUpDown_Address").Value = 3;
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                SerialHumitureSensor sensor = Assert.IsType<SerialHumitureSensor>(SysConfig.sysData.HumitureSensor);
+                Assert.Equal(new object[] { "COM7", 9600, 3 }, new object[] { sensor.PortName, sensor.BaudRate, sensor.Address });
+                TemAndHumReader.HumitureReader reader = Get<TemAndHumReader.HumitureReader>(form, "_humitureReader");
+                Assert.Equal("COM7", Assert.IsType<SerialHumitureSensor>(reader.Sensor).PortName);
+                Assert.True(reader.IsReading);
+
+                try
+                {
+                    form.ChangeLanguage("(en-US)");
+                    Assert.Equal("en-US", SysConfig.sysData.Lang);
+                    Assert.True(Nova.Players.MediaItemPlayer.IsFahrenheitTemperature);
+                }
+                finally
+                {
+                    FormMain.LangFilePath = "";
+                    FormMain.InfoTable = null;
+                    Nova.Windows.Forms.CustomMessageBox.LangFileName = null;
+                    Nova.Players.MediaItemPlayer.IsFahrenheitTemperature = false;
+                }
+            }
+        }
     }
 }
