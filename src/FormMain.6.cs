@@ -934,7 +934,9 @@ namespace GallaRex
 						SysConfig.sysData.ScreenList[args.ScreenIndex].RecvMediaDir = args.MediaDir;
 						SysConfig.SaveInfo();
 
-						OnTcpReceiver_StartPlayEvent(sender, new ScreenIndexEventArgs(args.ScreenIndex, true));
+						ScreenIndexEventArgs startArgs = new ScreenIndexEventArgs(args.ScreenIndex, true);
+						OnTcpReceiver_StartPlayEvent(sender, startArgs);
+						args.IsSuc = startArgs.IsSuc;
 					}
                     
 					return;

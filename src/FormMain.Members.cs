@@ -460,7 +460,8 @@ namespace GallaRex
             InitDoubleOperMenuItem();
             #endregion
 
-            // 本机MAC地址和当前的盘符(用于U盘即插即播)
+            // 本机MAC地址和当前的盘符(用于U盘即插即播); U盘授权清单解密到临时文件夹
+            Directory.CreateDirectory(SysConfigData.TEMPORARY_PATH);
             _curMacAddrList = new List<string>();
             Nova.Computer.GetMacAddress(ref _curMacAddrList);
             _lastLogicalDevices = Environment.GetLogicalDrives();
