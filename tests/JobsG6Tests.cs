@@ -149,7 +149,28 @@ namespace GallaRex.Tests
                 Assert.Equal(new[] { FormMain.PlayLogPath + "\\Screen1" }, logPlat.ScreenLogPaths);
                 Assert.Equal(new[] { Get<List<Form>>(form, "_screenFormList")[0].Text }, logPlat.ScreenNames);
                 Assert.False(string.IsNullOrEmpty(logPlat.ClientName));
-                form.Close();
+
+                // A missing dog is started again.
+                string dogPath = SysConfigData.SOFTWAREDOG_PATH;
+                string marker = this.FilePath("dog");
+                SysConfigData.SOFTWAREDOG_PATH = this.FilePath("dog.sh");
+                File.WriteAllText(SysConfigData.SOFTWAREDOG_PATH, "#!/bin/sh\ntouch " + marker + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + SysConfigData.SOFTWAREDOG_PATH).WaitForExit();
+                try
+                {
+                    dog.Period = 100;
+                    dog.RegisterToDog(SysConfigData.SOFTWAREDOG);
+                    for (int i = 0; i < 100 && !File.Exists(marker); i++)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(File.Exists(marker));
+                    form.Close();
+                }
+                finally
+                {
+                    SysConfigData.SOFTWAREDOG_PATH = dogPath;
+                }
             }
             // Leaving unregisters from the dog.
             Assert.Null(dog.DogName);
@@ -329,6 +350,15 @@ namespace GallaRex.Tests
                 });
                 Assert.True(File.Exists(this.FilePath("udisk/PlayProgram/a.png")));
                 Assert.True(File.Exists(this.FilePath("udisk/PlayProgram/authr.cng")));
+
+                // A drive that comes or goes is told from the drive lists.
+                MethodInfo changed = typeof(FormMain).GetMethod("GetAddedOrRemovedDisk", BindingFlags.Instance | BindingFlags.NonPublic);
+                object[] args = { new[] { "C:\\" }, new[] { "C:\\", "E:\\" }, null };
+                Assert.True((bool)changed.Invoke(form, args));
+                Assert.Equal("E:\\", args[2]);
+                args = new object[] { new[] { "C:\\", "F:\\" }, new[] { "C:\\" }, null };
+                Assert.True((bool)changed.Invoke(form, args));
+                Assert.Equal("F:\\", args[2]);
 
                 // The U-disk arrives: its authorised program plays on screen 1.
                 editor.CreateSimplyNewPlayProgram();
