@@ -142,6 +142,7 @@ namespace GallaRex.Tests
                 string program = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "auto.plym");
                 Menu(form, "toolStripMenuItem_StartSetting", dlg =>
                 {
+                    UserClick(Find<CheckBox>(dlg, "checkBox_AutoRun"));
                     UserClick(Find<CheckBox>(dlg, "checkBox_AutoPlay"));
                     Assert.True(Find<Panel>(dlg, "panel_Screen").Enabled);
                     Control browse = dlg.Controls.Find("UC_BrowseFile", true)[0];
@@ -152,6 +153,18 @@ namespace GallaRex.Tests
                     Find<DateTimePicker>(dlg, "dateTimePicker_ExitTime").Value = new DateTime(2001, 1, 1, 23, 30, 0);
                     Find<NumericUpDown>(dlg, "numericUpDown_DayUnit").Value = 1;
                     DialogTests.Click(dlg, "button_OK");
+                });
+                // Auto-run is registered, shown again, and can be switched off.
+                Menu(form, "toolStripMenuItem_StartSetting", dlg =>
+                {
+                    Assert.True(Find<CheckBox>(dlg, "checkBox_AutoRun").Checked);
+                    UserClick(Find<CheckBox>(dlg, "checkBox_AutoRun"));
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Menu(form, "toolStripMenuItem_StartSetting", dlg =>
+                {
+                    Assert.False(Find<CheckBox>(dlg, "checkBox_AutoRun").Checked);
+                    DialogTests.Click(dlg, "button_Cancel");
                 });
                 Assert.True(SysConfig.sysData.IsAutoPlay);
                 Assert.Equal(new[] { program }, SysConfig.sysData.AutoPlayprogramForScreen.Select(a => a.selectPath));
