@@ -285,9 +285,10 @@ namespace GallaRex
                     return;
                 }
 
-                // The index returned by AddScreen is used to insert into ScreenList, which keeps
-                // the configuration list aligned with _dspScreenInfList.
-                int screenIndex = AddScreen(displayCount + 1);
+                // The screen is appended, as the monitor controller and AutoPlayprogramForScreen
+                // below are; the index returned by AddScreen is used to insert into ScreenList,
+                // which keeps the configuration list aligned with _dspScreenInfList.
+                int screenIndex = AddScreen(_dspScreenInfList.Count);
                 SysConfig.sysData.ScreenList.Insert(screenIndex, screenInfo);
 
                 // A monitor controller is created only when the monitor view exists. It receives

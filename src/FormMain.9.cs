@@ -44,7 +44,9 @@ namespace GallaRex
         private void playProgramTab_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = _playProgramTab.SelectedIndex;
-            if (index >= 0)
+            // A tab is inserted before its screen's entries (AddScreen), and Mono selects the
+            // first tab as it is inserted: such a tab has no screen yet.
+            if (index >= 0 && index < _screenFormList.Count)
             {
                 // Every tab is set to image 1 first, so the selected tab is the only one left with
                 // image 0.
