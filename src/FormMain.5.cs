@@ -1046,7 +1046,10 @@ namespace GallaRex
             {
                 for (int i = 0; i < _dspScreenInfList.Count; i++)
                 {
-                    SysConfig.sysData.ScreenList[i].X = _dspScreenInfList[i].DisplayScreen.Left;
+                    // In backup play the window sits one primary screen to the right (as in
+                    // ReloadScreenFormInfo), so that offset is not saved.
+                    SysConfig.sysData.ScreenList[i].X = _dspScreenInfList[i].DisplayScreen.Left -
+                        (SysConfig.sysData.IsBackupPlay ? Screen.PrimaryScreen.Bounds.Width : 0);
                     SysConfig.sysData.ScreenList[i].Y = _dspScreenInfList[i].DisplayScreen.Top;
                     SysConfig.sysData.ScreenList[i].Width = _dspScreenInfList[i].DisplayScreen.Width;
                     SysConfig.sysData.ScreenList[i].Height = _dspScreenInfList[i].DisplayScreen.Height;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -119,6 +121,105 @@ namespace GallaRex.Tests
                 Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_CMS_Hide"));
                 Assert.False(screens[1].Visible);
                 Assert.False(SysConfig.sysData.ScreenList[1].IsVisible);
+                form.Close();
+            }
+        }
+
+        private static void Raise(Control control, string handler, EventArgs e)
+        {
+            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+            Application.DoEvents();
+        }
+
+        /// <summary>Drags a display window by the mouse from (20, 20) by (dx, dy).</summary>
+        private static void Drag(Form screen, int dx, int dy)
+        {
+            Raise(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 20, 0));
+            Raise(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 20 + dx, 20 + dy, 0));
+            Raise(screen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20 + dx, 20 + dy, 0));
+        }
+
+        [Fact]
+        public void KeysOnADisplayWindowLockAndHideItAndAMovedWindowIsSaved()
+        {
+            using (FormMain form = Start(PlayProgramType.PlayProgram, "LED-1", "LED-2"))
+            {
+                List<Form> screens = Get<List<Form>>(form, "_screenFormList");
+                Drag(screens[1], 30, 40);
+                Assert.Equal(40, screens[1].Left);
+                SysConfig.LoadInfo();
+                Assert.Equal(40, SysConfig.sysData.ScreenList[1].X);
+                Assert.Equal(50, SysConfig.sysData.ScreenList[1].Y);
+
+                // Shift+L locks the window: it no longer moves.
+                Raise(screens[1], "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.L));
+                Assert.True(SysConfig.sysData.ScreenList[1].IsLocked);
+                Drag(screens[1], 30, 40);
+                Assert.Equal(40, screens[1].Left);
+
+                // Shift+H hides it, and that is kept.
+                Raise(screens[1], "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.H));
+                Assert.False(screens[1].Visible);
+                SysConfig.LoadInfo();
+                Assert.False(SysConfig.sysData.ScreenList[1].IsVisible);
+                Assert.True(screens[0].Visible);
+
+                // Shift+H in the main window hides all windows, and shows them all again.
+                Raise(form, "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.H));
+                Assert.False(screens[0].Visible);
+                Raise(form, "OnKeyDown", new KeyEventArgs(Keys.Shift | Keys.H));
+                Assert.True(screens[0].Visible && screens[1].Visible);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ShowHideAllBackgroundPlayMiniModeAndTheMainWindowOffTheScreens()
+        {
+            using (FormMain form = Start(PlayProgramType.PlayList, "LED-1"))
+            {
+                List<Form> screens = Get<List<Form>>(form, "_screenFormList");
+                ContextMenuStrip menu = Get<ContextMenuStrip>(form, "contextMenuStrip_Main");
+                ToolStripMenuItem showHide = Get<ToolStripMenuItem>(form, "toolStripMenuItem_ShowHideDisplay");
+                Raise(menu, "OnOpening", new CancelEventArgs());
+                Assert.Equal("隐藏全部窗口", showHide.Text);
+                Click(showHide);
+                Assert.False(screens[0].Visible || SysConfig.sysData.ScreenList[0].IsVisible);
+                Raise(menu, "OnOpening", new CancelEventArgs());
+                Assert.Equal("显示全部窗口", showHide.Text);
+                Click(Get<ToolStripButton>(form, "toolStripButton_ShowScreen"));
+                Assert.True(screens[0].Visible);
+
+                // Background play moves the windows one primary screen to the right; a window
+                // moved there keeps its place in the settings without that offset.
+                ToolStripMenuItem backPlay = Get<ToolStripMenuItem>(form, "toolStripMenuItem_BackPlay");
+                Click(backPlay);
+                Assert.Equal(10 + Screen.PrimaryScreen.Bounds.Width, screens[0].Left);
+                Drag(screens[0], 5, 0);
+                Assert.Equal(15, SysConfig.sysData.ScreenList[0].X);
+                Click(backPlay);
+                Assert.Equal(15, screens[0].Left);
+
+                // Mini mode folds the editor away and back.
+                int height = form.Height;
+                Click(Get<ToolStripButton>(form, "toolStripButton_Mini"));
+                Assert.True(form.Height < height);
+                Click(Get<ToolStripButton>(form, "toolStripButton_Mini"));
+                Assert.Equal(height, form.Height);
+
+                // A screen that starts playing moves the main window off it when it covers it.
+                screens[0].Bounds = new Rectangle(0, 0, 600, 400);
+                form.Bounds = new Rectangle(50, 50, 300, 200);
+                typeof(FormMain).GetMethod("DoSingleAvoidCover", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { screens[0] });
+                Assert.False(form.Bounds.IntersectsWith(screens[0].Bounds));
+
+                // "Set main window position" in the system menu: the next left click places it.
+                Message command = Message.Create(form.Handle, 0x0112, (IntPtr)8, IntPtr.Zero);
+                typeof(FormMain).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { command });
+                Message up = Message.Create(screens[0].Handle, 0x0202, IntPtr.Zero, (IntPtr)((7 << 16) | 5));
+                Get<Nova.Hook.KeyboardHook>(form, "_mouseHook").PreFilterMessage(ref up);
+                Assert.Equal(screens[0].PointToScreen(new Point(5, 7)), form.Location);
                 form.Close();
             }
         }
