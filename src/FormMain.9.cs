@@ -44,7 +44,8 @@ namespace GallaRex
         private void playProgramTab_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = _playProgramTab.SelectedIndex;
-            if (index >= 0)
+            // Mono selects the first tab while AddScreen inserts it, before its screen is listed.
+            if (index >= 0 && index < _screenFormList.Count)
             {
                 // Every tab is set to image 1 first, so the selected tab is the only one left with
                 // image 0.
