@@ -27,13 +27,12 @@ namespace GallaRex
         /// <summary>
         /// 保存当前的播放方案，并继续进行下一步操作
         /// 只要当保存是没有取消，都返回true
-        /// 如果点击了取消，则返回false
+        /// 如果点击了取消或保存失败，则返回false
         /// </summary>
         private bool SavePlaylistAndContinue(int screenIndex)
         {
-            // Returns false only when the user picks Cancel. Answering No, cancelling the file
-            // dialog, and a failed save all return true, so the caller goes on. A failed save only
-            // shows a message.
+            // Returns false when the user picks Cancel or the save fails, so the caller stops and
+            // the program is kept. Answering No and cancelling the file dialog return true.
             IPlayProgramEditor ppEditUc = _dspScreenInfList[screenIndex].PlayProgramEditUC;
 
             if (!ppEditUc.IsPlayProgramChanged)
@@ -73,6 +72,7 @@ namespace GallaRex
                     if (!ppEditUc.SavePlayProgram(ppEditUc.PlayProgramName, _bMd5CodeInPlayProgram))
                     {
                         CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("SaveFailed", "保存失败!"));
+                        return false;
                     }
                 }
                 else
@@ -138,6 +138,7 @@ namespace GallaRex
                     if (!ppEditUc.SavePlayProgram(strFileName, _bMd5CodeInPlayProgram))
                     {
                         CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("SaveFailed", "保存失败!"));
+                        return false;
                     }
                 }
             }

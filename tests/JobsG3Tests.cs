@@ -133,5 +133,119 @@ namespace GallaRex.Tests
             // The sign mode leaves audio and video off for the next tests
             SelmeTro.Common.FileMediaCreator.IsSupportAudio = SelmeTro.Common.FileMediaCreator.IsSupportFile = true;
         }
+
+        private static object Call(FormMain form, string method, params object[] args)
+        {
+            return typeof(FormMain).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(form, args);
+        }
+
+        private static string Playing(FormMain form, int screen)
+        {
+            object[] args = { screen, null };
+            Call(form, "GetCurrentPlayMedia", args);
+            return Path.GetFileName((string)args[1]);
+        }
+
+        private static string[] Pictures(TempFolderTests test, Func<string, string> path)
+        {
+            string[] pictures = { path("a.png"), path("b.png") };
+            foreach (string picture in pictures)
+            {
+                using (Bitmap bmp = new Bitmap(8, 8))
+                {
+                    bmp.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+                }
+            }
+            return pictures;
+        }
+
+        private static void New(FormMain form, DialogResult answer = DialogResult.Yes)
+        {
+            Answer(() => ((ToolStripSplitButton)Get<ToolStripItem>(form, "toolStripSplitButton_New")).PerformButtonClick(), "", answer);
+        }
+
+        [Fact]
+        public void ASaveIsOfferedBeforeAChangedProgramIsLeftAndRecentFilesReopen()
+        {
+            string[] pictures = Pictures(this, this.FilePath);
+            string file = this.FilePath("p.pgst");
+            using (FormMain form = Start(PlayProgramType.PlayList))
+            {
+                UC_PlayProgram editor = (UC_PlayProgram)Editor(form, 0);
+                editor.MediaEditor.AddMediaFiles(new[] { pictures[0] });
+                Click(form, "toolStripButton_Save", file);
+                editor.MediaEditor.AddMediaFiles(new[] { pictures[1] });
+                New(form, DialogResult.Cancel);
+                Assert.True(editor.IsPlayProgramChanged);
+
+                // A failed save keeps the program (it was dropped)
+                File.Delete(file);
+                Directory.CreateDirectory(file);
+                New(form);
+                Assert.Equal(file, editor.PlayProgramName);
+                Assert.True(editor.IsPlayProgramChanged);
+                Directory.Delete(file);
+                New(form);
+                Assert.False(editor.IsPlayProgramHasMedia());
+
+                ToolStripMenuItem recent = (ToolStripMenuItem)Get<ToolStripItem>(form, "toolStripMenuItem_RencentPlyProgram");
+                Assert.Equal(file, recent.DropDownItems[0].Text);
+                Answer(() => recent.DropDownItems[0].PerformClick());
+                Assert.Equal(2, editor.PlayProgramData[0].PageList[0].WindowList[0].MediaList.Count);
+                Assert.False(editor.IsPlayProgramChanged);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void PlayControlsFollowTheSelectedScreenMediaPlayForTheirDurationsAndOldLogsGo()
+        {
+            string[] pictures = Pictures(this, this.FilePath);
+            string logFolder = FormMain.PlayLogPath.Replace('\\', '/') + "/Screen1/";
+            Directory.CreateDirectory(logFolder);
+            File.WriteAllText(logFolder + "2000-1-1.plylog", "");
+            using (FormMain form = Start(PlayProgramType.PlayProgram))
+            {
+                TabControl tabs = Get<TabControl>(form, "_playProgramTab");
+                IList<DisplayScreenInfo> screens = Get<IList<DisplayScreenInfo>>(form, "_dspScreenInfList");
+                Func<string> states = () => screens[0].PlayProgramDispatcher.DispatchType + " " + screens[1].PlayProgramDispatcher.DispatchType;
+                for (int i = 0; i < 2; i++)
+                {
+                    tabs.SelectedIndex = i;
+                    UC_PlayProgram editor = (UC_PlayProgram)Editor(form, i);
+                    editor.MediaEditor.AddMediaFiles(pictures);
+                    editor.MediaEditor.SelectMedia(0);
+                    ((NumericUpDown)editor.MediaEditor.Controls.Find("numericUpDown_Duration", true)[0]).Value = 1;
+                    Click(form, "toolStripButton_Play");
+                }
+                // The first picture plays for its second, then the second one
+                Wait(1700);
+                Assert.Equal(new[] { "b.png", "b.png" }, new[] { Playing(form, 0), Playing(form, 1) });
+                tabs.SelectedIndex = 0;
+                Click(form, "toolStripButton_Pause");
+                Wait(300);
+                Assert.Equal("DispatchPause DispatchPlay", states());
+                Assert.True(Get<ToolStripItem>(form, "toolStripButton_Play").Visible);
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                Assert.False(Get<ToolStripItem>(form, "toolStripButton_Play").Visible, "tab 1 plays");
+                Click(form, "toolStripMenuItem_PauseAll");
+                Assert.Equal("DispatchPause DispatchPause", states());
+                Click(form, "toolStripMenuItem_PlayAll");
+                Assert.Equal("DispatchPlay DispatchPlay", states());
+                Click(form, "toolStripMenuItem_StopAll");
+                Assert.Equal("DispatchStop DispatchStop", states());
+
+                New(form, DialogResult.No);
+                Assert.Equal(new[] { "播放方案为空，请添加页面和媒体!" }, Answer(() => Get<ToolStripItem>(form, "toolStripButton_Play").PerformClick()));
+                // Ten minutes later the timer deletes the logs older than ValidLogDays (30) days
+                typeof(FormMain).GetField("_lastLogDetectTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, DateTime.Now.AddMinutes(-11));
+                Wait(700);
+                Answer(() => form.Close(), "", DialogResult.No);
+            }
+            Assert.False(File.Exists(logFolder + "2000-1-1.plylog"));
+            Assert.True(File.Exists(logFolder + DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + ".plylog"));
+        }
     }
 }
