@@ -501,6 +501,8 @@ namespace GallaRex
 
             SetCurrentUIFileInfo();
             _playerMonitor.StartMonitorPlayer();
+            // 读取发送卡的帧率、图像源和DVI区域(显示屏都已显示): 结果由ServerAndCardInfoReplyEvent送回
+            _virtualSenderHandshaker.ReadServerConnectionAndCardInfo();
 
             if (SysConfig.sysData.IsComputerLock)
             {

@@ -182,7 +182,14 @@ namespace SelmeTro.Player
         private void SetPlayState(EmergencyPlayState state, EventHandler handler)
         {
             this._playState = state;
-            this._eventQueue.Enqueue(delegate { if (handler != null) handler(this, EventArgs.Empty); });
+            // 主窗口的处理函数直接操作界面: 事件在显示窗口的界面线程上(按次序)引发
+            Action raise = delegate { if (handler != null) handler(this, EventArgs.Empty); };
+            if (this._display.IsHandleCreated && !this._display.IsDisposed)
+            {
+                this._display.BeginInvoke(raise);
+                return;
+            }
+            this._eventQueue.Enqueue(raise);
         }
 
         /// <summary>
