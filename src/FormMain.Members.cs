@@ -465,7 +465,8 @@ namespace GallaRex
             InitDoubleOperMenuItem();
             #endregion
 
-            // 本机MAC地址和当前的盘符(用于U盘即插即播)
+            // 本机MAC地址和当前的盘符(用于U盘即插即播); U盘授权清单解密到临时文件夹
+            Directory.CreateDirectory(SysConfigData.TEMPORARY_PATH);
             _curMacAddrList = new List<string>();
             Nova.Computer.GetMacAddress(ref _curMacAddrList);
             _lastLogicalDevices = Environment.GetLogicalDrives();
@@ -506,6 +507,8 @@ namespace GallaRex
 
             SetCurrentUIFileInfo();
             _playerMonitor.StartMonitorPlayer();
+            // 读取发送卡的帧率、图像源和DVI区域(显示屏都已显示): 结果由ServerAndCardInfoReplyEvent送回
+            _virtualSenderHandshaker.ReadServerConnectionAndCardInfo();
 
             if (SysConfig.sysData.IsComputerLock)
             {
