@@ -135,6 +135,8 @@ namespace GallaRex.Tests
                 Assert.Equal("Add Screen...", Text(form, "toolStripMenuItem_AddScreen"));
                 Assert.Equal("Professional Play Program", Text(form, "ToolStripMenuItem_Profession"));
                 Assert.Equal("New play program", Text(form, "toolStripStatusLabel_CurFileName"));
+                ToolStrip editorBar = (ToolStrip)((Control)Editor(form)).Controls.Find("toolStrip_Edit", true)[0];
+                Assert.Equal("Add Media", editorBar.Items["toolStripButton_AddMedia"].Text);
                 string title = null;
                 Modal.Answer(() => Get<ToolStripItem>(form, "toolStripMenuItem_DispWindowSetting").PerformClick(), dialog =>
                 {
@@ -146,6 +148,7 @@ namespace GallaRex.Tests
                 languages.Cast<ToolStripItem>().Single(i => i.Text.EndsWith("(zh-CN)")).PerformClick();
                 Assert.Equal("文件(&F)", Text(form, "toolStripMenuItem_File"));
                 Assert.Equal("添加显示屏...", Text(form, "toolStripMenuItem_AddScreen"));
+                Assert.Equal("添加媒体", editorBar.Items["toolStripButton_AddMedia"].Text);
                 Assert.Equal("新建播放方案", Text(form, "toolStripStatusLabel_CurFileName"));
                 form.Close();
             }
