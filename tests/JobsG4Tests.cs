@@ -69,6 +69,10 @@ namespace GallaRex.Tests
             string path = this.FilePath(name);
             using (Bitmap bmp = new Bitmap(8, 8))
             {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.Red);
+                }
                 bmp.Save(path);
             }
             return path;
@@ -142,7 +146,7 @@ namespace GallaRex.Tests
         }
 
         [Fact]
-        public void TheMainWindowLinksToTheSenderCardAndFollowsItsDviAreaAndFrameRate()
+        public void TheMainWindowLinksToTheSenderCardFollowsItsDviAreaAndFrameRateAndRecords()
         {
             MarsServerProvider.Start();
             MarsServerProvider.SetCard("COM3", 0x4101, 0x9108);     // VQ600 with an MT300 behind it
@@ -170,6 +174,23 @@ namespace GallaRex.Tests
                     WaitFor(() => screen0.Width == 640);
                     tool.SendRequestWriteData(TGProtocolParser.SetVirtualFrameRate("COM3", 0xFF, 1000, "", true, 15, null, null));
                     WaitFor(() => printer.ScreenShotFrameRate == 15);
+
+                    // Job 28: the record window records screen 0's program once its play shows.
+                    this.PlayOnScreen0(form);
+                    bool recorded = false;
+                    Modal.Answer(() => Get<ToolStripButton>(form, "toolStripButton_RecordControl").PerformClick(), record =>
+                    {
+                        Assert.Equal("Form_RecordVideo", record.GetType().Name);
+                        Assert.NotEqual(0, DialogTests.Find<ComboBox>(record, "comboBox_Time").Items.Count);
+                        Label state = DialogTests.Find<Label>(record, "label_State");
+                        DialogTests.Click(record, "button_Start");
+                        WaitFor(() => state.Text == "正在录像");
+                        DialogTests.Click(record, "button_Stop");
+                        WaitFor(() => state.Text == "录像已停止");
+                        recorded = true;
+                        record.Close();
+                    });
+                    Assert.True(recorded);
                     Close(form);
                 }
             }
@@ -177,6 +198,60 @@ namespace GallaRex.Tests
             {
                 tool.Terminate();
                 MarsServerProvider.SetCard(null, 0, 0);
+            }
+        }
+    
+        [Fact]
+        public void NotificationWindowPlaysATextBannerOnAScreenOfTheMainWindow()
+        {
+            using (FormMain form = StartMain())
+            {
+                Get<ToolStripMenuItem>(form, "toolStripMenuItem_Notification").PerformClick();
+                SelmeTro.UI.NotificationUI.Form_NotificationControl window =
+                    Get<SelmeTro.UI.NotificationUI.Form_NotificationControl>(form, "_notifyCtrlFrm");
+                Assert.True(window.Visible);
+                ComboBox screens = DialogTests.Find<ComboBox>(window, "comboBox_Screen");
+                Assert.Equal(Get<List<Form>>(form, "_screenFormList")[0].Text, screens.Items[0]);
+                screens.SelectedIndex = 0;
+                DialogTests.Find<ComboBox>(window, "comboBox_Position").SelectedIndex = 2;
+                DialogTests.Find<TextBox>(window, "textBox_Text").Text = "Closing at 18:00";
+                DialogTests.Click(window, "button_Play");
+                Assert.True(window.NotifyPlayerlist[0].IsPlaying);
+                DialogTests.Click(window, "button_Stop");
+                Assert.False(window.NotifyPlayerlist[0].IsPlaying);
+                Close(form);
+            }
+        }
+
+        /// <summary>The colour the monitor window shows at the middle of a tile.</summary>
+        private static Color TileCentre(Control tile)
+        {
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.CopyFromScreen(tile.PointToScreen(new Point(tile.Width / 2, tile.Height / 2)), Point.Empty, new Size(1, 1));
+                return bmp.GetPixel(0, 0);
+            }
+        }
+
+        [Fact]
+        public void MonitorWindowShowsThePlayingScreenAgainAfterTheUserClosedIt()
+        {
+            using (FormMain form = StartMain())
+            {
+                this.PlayOnScreen0(form);
+                for (int round = 0; round < 2; round++)
+                {
+                    Get<ToolStripMenuItem>(form, "toolStripMenuItem_Monitor").PerformClick();
+                    Form_MonitorDisplay monitor = Get<Form_MonitorDisplay>(form, "_monitorDisplay");
+                    Assert.True(monitor.Visible);
+                    List<UC_SingleDisplayWindow> tiles = Get<List<UC_SingleDisplayWindow>>(monitor, "_displayList");
+                    Assert.Single(tiles);
+                    WaitFor(() => TileCentre(tiles[0].DisplayControl).ToArgb() == Color.Red.ToArgb());
+                    monitor.Close();
+                    Assert.False(monitor.Visible);
+                }
+                Close(form);
             }
         }
     }
