@@ -5,17 +5,9 @@ using System.Windows.Forms;
 
 namespace DevComponents.Editors
 {
-    /// <summary>An item of a ComboBoxEx: its text is what the list shows.</summary>
+    /// <summary>An item of a ComboBoxEx.</summary>
     public class ComboItem
     {
-        public string Text { get; set; }
-
-        public object Value { get; set; }
-
-        public override string ToString()
-        {
-            return this.Text ?? string.Empty;
-        }
     }
 
     /// <summary>A combo box holding ComboItems.</summary>

@@ -1,6 +1,5 @@
 // Stand-in for the Excel automation interop (Interop.Excel: ApplicationClass, Workbooks,
-// Workbook). There is no Excel here: the application keeps the workbooks the code adds, and
-// whether it was made visible or quit.
+// Workbook). There is no Excel here: the application keeps the workbooks the code adds.
 using System.Collections.Generic;
 
 namespace Excel
@@ -14,14 +13,10 @@ namespace Excel
     {
         private readonly Workbooks _owner;
 
-        internal Workbook(Workbooks owner, object template)
+        internal Workbook(Workbooks owner)
         {
             this._owner = owner;
-            this.Template = template;
         }
-
-        /// <summary>The template the workbook was made from.</summary>
-        public object Template { get; private set; }
 
         /// <summary>Closes the workbook (the arguments: save changes, file name, route).</summary>
         public void Close(object saveChanges, object filename, object routeWorkbook)
@@ -35,7 +30,7 @@ namespace Excel
         /// <summary>Adds a new workbook made from <paramref name="template"/>.</summary>
         public Workbook Add(object template)
         {
-            Workbook workbook = new Workbook(this, template);
+            Workbook workbook = new Workbook(this);
             base.Add(workbook);
             return workbook;
         }
@@ -52,13 +47,9 @@ namespace Excel
 
         public bool Visible { get; set; }
 
-        public bool HasQuit { get; private set; }
-
         public void Quit()
         {
             this.Workbooks.Clear();
-            this.Visible = false;
-            this.HasQuit = true;
         }
     }
 }

@@ -2,7 +2,7 @@
 // Presentations, Presentation, Slides, PageSetup, SlideShowSettings, SlideShowWindow, SlideShowView).
 // There is no PowerPoint here: the application keeps the presentations the code adds or opens (an
 // opened file must exist), with their slides and slide size, the slide shows run with the position
-// the code gives their windows (no slide is drawn), and whether it was made visible or quit. As
+// the code gives their windows (no slide is drawn). As
 // PowerPoint is one program, every Application object made before it quits is the same one.
 using System.Collections.Generic;
 using System.IO;
@@ -18,12 +18,6 @@ namespace PowerPoint
 
     public class Slide
     {
-        public Slide(PpSlideLayout layout)
-        {
-            this.Layout = layout;
-        }
-
-        public PpSlideLayout Layout { get; private set; }
     }
 
     public class Slides : List<Slide>
@@ -31,7 +25,7 @@ namespace PowerPoint
         /// <summary>Inserts a slide of <paramref name="layout"/> at <paramref name="index"/> (from 1).</summary>
         public Slide Add(int index, PpSlideLayout layout)
         {
-            Slide slide = new Slide(layout);
+            Slide slide = new Slide();
             base.Insert(index - 1, slide);
             return slide;
         }
@@ -48,17 +42,16 @@ namespace PowerPoint
     {
         private readonly Presentations _owner;
 
-        internal Presentation(Presentations owner, MsoTriState withWindow)
+        internal Presentation(Presentations owner)
         {
             this._owner = owner;
-            this.WithWindow = withWindow;
             this.Slides = new Slides();
             this.PageSetup = new PageSetup();
             this.SlideShowSettings = new SlideShowSettings(this);
         }
 
-        internal Presentation(Presentations owner, string fileName, MsoTriState withWindow)
-            : this(owner, withWindow)
+        internal Presentation(Presentations owner, string fileName)
+            : this(owner)
         {
             this.FullName = fileName;
         }
@@ -75,8 +68,6 @@ namespace PowerPoint
 
         /// <summary>The window of the running slide show, null when none runs.</summary>
         public SlideShowWindow SlideShowWindow { get; internal set; }
-
-        public MsoTriState WithWindow { get; private set; }
 
         public Slides Slides { get; private set; }
 
@@ -168,20 +159,19 @@ namespace PowerPoint
 
         public Presentation Add(MsoTriState withWindow)
         {
-            Presentation presentation = new Presentation(this, withWindow);
+            Presentation presentation = new Presentation(this);
             base.Add(presentation);
             return presentation;
         }
 
         /// <summary>Opens the presentation file; a missing file fails as in PowerPoint.</summary>
-        public Presentation Open(string fileName, MsoTriState readOnly = MsoTriState.msoFalse, MsoTriState untitled = MsoTriState.msoFalse,
-                                 MsoTriState withWindow = MsoTriState.msoTrue)
+        public Presentation Open(string fileName, MsoTriState readOnly, MsoTriState untitled, MsoTriState withWindow)
         {
             if (string.IsNullOrEmpty(fileName) || !File.Exists(fileName))
             {
                 throw new COMException("PowerPoint could not open the file " + fileName);
             }
-            Presentation presentation = new Presentation(this, Path.GetFullPath(fileName), withWindow);
+            Presentation presentation = new Presentation(this, Path.GetFullPath(fileName));
             base.Add(presentation);
             return presentation;
         }
@@ -194,7 +184,6 @@ namespace PowerPoint
         {
             public Presentations Presentations;
             public SlideShowWindows SlideShowWindows = new SlideShowWindows();
-            public MsoTriState Visible = MsoTriState.msoFalse;
         }
 
         private static readonly object _lock = new object();
@@ -224,20 +213,12 @@ namespace PowerPoint
             get { return this._program.SlideShowWindows; }
         }
 
-        public MsoTriState Visible
-        {
-            get { return this._program.Visible; }
-            set { this._program.Visible = value; }
-        }
-
-        public bool HasQuit { get; private set; }
+        public MsoTriState Visible { get; set; }
 
         public void Quit()
         {
             this._program.SlideShowWindows.Clear();
             this._program.Presentations.Clear();
-            this._program.Visible = MsoTriState.msoFalse;
-            this.HasQuit = true;
             lock (_lock)
             {
                 if (_running == this._program)

@@ -1,6 +1,6 @@
 // Stand-in for the Word automation interop (Interop.Word: ApplicationClass, Documents, Document,
 // PageSetup). There is no Word here: the application keeps the documents the code adds, with the
-// page setup the code sets, and whether it was made visible or quit.
+// page setup the code sets.
 using System.Collections.Generic;
 
 namespace Word
@@ -62,14 +62,10 @@ namespace Word
 
         public bool Visible { get; set; }
 
-        public bool HasQuit { get; private set; }
-
         /// <summary>Quits, closing every document (the arguments: save changes, format, route).</summary>
         public void Quit(ref object saveChanges, ref object originalFormat, ref object routeDocument)
         {
             this.Documents.Clear();
-            this.Visible = false;
-            this.HasQuit = true;
         }
     }
 }

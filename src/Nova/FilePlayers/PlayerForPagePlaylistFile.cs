@@ -47,7 +47,6 @@ namespace Nova.FilePlayers
             public TimeSpan CycleTime;
             public int QueuePos;
             public MediaItemPlayer Current;
-            public TimeSpan MediaStart;
             public TimeSpan MediaEnd;
             public DateTime MediaWallStart;
         }
@@ -60,7 +59,6 @@ namespace Nova.FilePlayers
             public bool IsGlobal;
             public PageInfoOfPlaylist Page;
             public int PageIndex;
-            public TimeSpan PageStart;
             public TimeSpan PageEnd;
             public Image Background;
             public List<WindowRun> Windows = new List<WindowRun>();
@@ -86,7 +84,6 @@ namespace Nova.FilePlayers
         private TimeSpan _clockOffset;
         private Thread _playThread;
         private bool _bStopRequested;
-        private DateTime _lastActiveTime = DateTime.Now;
 
         private int _layerOrder;
         private bool _bLayerVisible = true;
@@ -143,14 +140,6 @@ namespace Nova.FilePlayers
         }
 
         /// <summary>
-        /// 播放所在的显示窗口
-        /// </summary>
-        internal DisplayForm Display
-        {
-            get { return this._display; }
-        }
-
-        /// <summary>
         /// 在显示窗口上的叠加次序(插播时段、紧急插播在常规播放之上)
         /// </summary>
         internal int LayerOrder
@@ -179,14 +168,6 @@ namespace Nova.FilePlayers
         {
             get { return this._bLoopPlay; }
             set { this._bLoopPlay = value; }
-        }
-
-        /// <summary>
-        /// 播放线程最后一次活动的时刻(播放器监控用)
-        /// </summary>
-        internal DateTime LastActiveTime
-        {
-            get { return this._lastActiveTime; }
         }
 
         #endregion
@@ -396,7 +377,6 @@ namespace Nova.FilePlayers
             {
                 while (!this._bStopRequested)
                 {
-                    this._lastActiveTime = DateTime.Now;
                     if (this._state == PlayerState.Paused)
                     {
                         Monitor.Wait(this._lock, HEARTBEAT_MS);
@@ -566,7 +546,6 @@ namespace Nova.FilePlayers
             run.IsGlobal = isGlobal;
             run.Page = page;
             run.PageIndex = pageIndex;
-            run.PageStart = pageStart;
             run.PageEnd = isGlobal ? TimeSpan.MaxValue : pageStart + GetPageDuration(page);
             run.Background = MediaItemPlayer.LoadImage(page.PageProperty.BackgroundImagePath);
             for (int i = 0; i < page.WindowList.Count; i++)
@@ -614,7 +593,6 @@ namespace Nova.FilePlayers
                 return;
             }
             BasicMedia media = w.Queue[w.QueuePos];
-            w.MediaStart = at;
             w.MediaEnd = at + media.PlayDuration.TimeSpan;
             w.MediaWallStart = DateTime.Now - (now - at);
 

@@ -63,16 +63,6 @@ namespace Nova.Xml
         }
         #endregion
 
-        #region 属性
-        /// <summary>
-        /// 文件的根节点；打开失败时为null
-        /// </summary>
-        protected XmlElement Root
-        {
-            get { return this._document == null ? null : this._document.DocumentElement; }
-        }
-        #endregion
-
         #region 公共函数
         /// <summary>
         /// 写回改动并关闭；打开失败的文件不被改写

@@ -68,30 +68,6 @@ namespace SelmeTro.Net
 
         #endregion
 
-        #region 属性
-
-        /// <summary>
-        /// Whether the receiver listens.
-        /// </summary>
-        public bool IsReceiving
-        {
-            get { return this._listener != null; }
-        }
-
-        /// <summary>
-        /// The end point listened on (its port is the one given, or the one chosen for port 0).
-        /// </summary>
-        public IPEndPoint LocalEndPoint
-        {
-            get
-            {
-                TcpListener listener = this._listener;
-                return listener == null ? null : (IPEndPoint)listener.LocalEndpoint;
-            }
-        }
-
-        #endregion
-
         #region 启动和停止
 
         /// <summary>

@@ -209,11 +209,6 @@ namespace SelmeTro.UI
             set { this._bMouseCanChangeSize = value; }
         }
 
-        internal ScreenModeType ScreenMode
-        {
-            get { return this._screenMode; }
-        }
-
         internal bool IsDrawEffectVerticalSync
         {
             get { return this._bDrawEffectVerticalSync; }

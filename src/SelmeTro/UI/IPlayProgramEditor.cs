@@ -56,11 +56,6 @@ namespace SelmeTro.UI
         bool IsPlayProgramHasMedia();
 
         /// <summary>
-        /// 新建一个只有一页的空方案
-        /// </summary>
-        void CreateSimplyNewPlayProgram();
-
-        /// <summary>
         /// 打开方案文件；失败时保留当前方案
         /// </summary>
         bool LoadPlayProgram(string fileName);
@@ -97,10 +92,5 @@ namespace SelmeTro.UI
         /// </summary>
         void StopPreview();
         #endregion
-
-        /// <summary>
-        /// 按语言文件更新界面文字
-        /// </summary>
-        void UpdateLanguage(string lang, string langFilePath);
     }
 }

@@ -1,8 +1,6 @@
 // Stand-in for the Direct3D drawing panel of the player library: only its WM_PAINT constant and
 // the BeginPaint/EndPaint pair, which validate a window's update region. No Win32 here: the paint
 // is validated by WinForms itself, so the pair records nothing and returns.
-using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Nova.Players
@@ -11,16 +9,11 @@ namespace Nova.Players
     {
         public const int WM_PAINT = 0x000F;
 
-        [StructLayout(LayoutKind.Sequential)]
+        /// <summary>
+        /// The paint information BeginPaint fills in (none is read here).
+        /// </summary>
         public struct PAINTSTRUCT
         {
-            public int hdc;
-            public int fErase;
-            public Rectangle rcPaint;
-            public int fRestore;
-            public int fIncUpdate;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-            public byte[] rgbReserved;
         }
 
         public static int BeginPaint(int hWnd, ref PAINTSTRUCT ps)

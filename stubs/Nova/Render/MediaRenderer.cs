@@ -1,6 +1,6 @@
 // Stand-in for the player library's video, Flash and audio renderers (DirectShow/Flash decoding is
 // not available here). It decodes nothing: it shows the media's name and plays for the media's
-// duration, keeping the position from the Play/Pause/Stop calls it is given.
+// duration, keeping the position from the Play/Pause/Resume calls it is given.
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -20,16 +20,6 @@ namespace Nova.Render
             this._duration = duration;
         }
 
-        public string MediaName
-        {
-            get { return this._mediaName; }
-        }
-
-        public TimeSpan Duration
-        {
-            get { return this._duration; }
-        }
-
         /// <summary>
         /// Play position, at most the duration.
         /// </summary>
@@ -40,11 +30,6 @@ namespace Nova.Render
                 TimeSpan pos = this._startPosition + this._clock.Elapsed;
                 return pos > this._duration ? this._duration : pos;
             }
-        }
-
-        public bool IsEnded
-        {
-            get { return this.Position >= this._duration; }
         }
 
         /// <summary>
@@ -64,12 +49,6 @@ namespace Nova.Render
         public void Resume()
         {
             this._clock.Start();
-        }
-
-        public void Stop()
-        {
-            this._clock.Reset();
-            this._startPosition = TimeSpan.Zero;
         }
 
         /// <summary>

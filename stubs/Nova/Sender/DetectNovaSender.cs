@@ -13,16 +13,10 @@ namespace Nova.Sender
         }
 
         /// <summary>
-        /// Whether the detection was ended.
-        /// </summary>
-        public bool IsTerminated { get; private set; }
-
-        /// <summary>
-        /// Ends the detection.
+        /// Ends the detection (none runs here).
         /// </summary>
         public void TerminateDetect()
         {
-            this.IsTerminated = true;
         }
     }
 }

@@ -1,8 +1,7 @@
 // Stand-in for the Win32 message calls of the Nova runtime library (SendMessage with plain int
 // arguments). There is no Win32 here: a window of this process gets the message in its WndProc;
-// a message to any other window is recorded and answered 0.
+// a message to any other window is answered 0.
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -13,16 +12,6 @@ namespace Nova.Runtime.InteropServices
 
     public static class APIMessage
     {
-        private static readonly List<Message> _sentMessages = new List<Message>();
-
-        /// <summary>
-        /// Messages sent to windows that are not in this process.
-        /// </summary>
-        public static List<Message> SentMessages
-        {
-            get { return _sentMessages; }
-        }
-
         /// <summary>
         /// Sends a message and returns the window's answer.
         /// </summary>
@@ -31,13 +20,7 @@ namespace Nova.Runtime.InteropServices
             Message m = Message.Create(new IntPtr(hWnd), msg, new IntPtr(wParam), new IntPtr(lParam));
             Control target = hWnd == 0 ? null : Control.FromHandle(new IntPtr(hWnd));
             if (target == null)
-            {
-                lock (_sentMessages)
-                {
-                    _sentMessages.Add(m);
-                }
                 return 0;
-            }
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             object[] args = new object[] { m };
             if (target.InvokeRequired)

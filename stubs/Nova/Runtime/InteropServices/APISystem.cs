@@ -93,15 +93,6 @@ namespace Nova.Runtime.InteropServices
         #region 光标
 
         private static readonly Dictionary<IntPtr, Cursor> _cursors = new Dictionary<IntPtr, Cursor>();
-        private static readonly Dictionary<uint, IntPtr> _systemCursors = new Dictionary<uint, IntPtr>();
-
-        /// <summary>
-        /// The system cursors set by <see cref="SetSystemCursor"/>, by cursor id (OCR_NORMAL ...).
-        /// </summary>
-        public static Dictionary<uint, IntPtr> SystemCursors
-        {
-            get { return _systemCursors; }
-        }
 
         /// <summary>
         /// The cursor shown now.
@@ -151,7 +142,6 @@ namespace Nova.Runtime.InteropServices
                 cursor = new Cursor(hcur);
                 _cursors[hcur] = cursor;
             }
-            _systemCursors[id] = hcur;
             foreach (Form form in Application.OpenForms)
             {
                 form.Cursor = cursor;
