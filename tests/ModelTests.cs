@@ -134,7 +134,7 @@ namespace GallaRex.Tests
             PlaylistData playlist = new PlaylistData();
             playlist.PageList.Add(SamplePage("p1"));
             Assert.True(playlist.Save(this.FilePath("morning.pgst")));
-            Assert.True(PlayProgramConverter.PgstToPlayProgram(this.FilePath("morning.pgst"), this.FilePath("a.plym")));
+            Assert.True(SelmeTro.UI.UC_PlayProgram.PgstToPlayProgram(this.FilePath("morning.pgst"), this.FilePath("a.plym")));
             TimedPlaylistData allDay = Assert.Single(PlayProgramFile.Load(this.FilePath("a.plym")).TimedPlaylistList);
             Assert.Equal("morning", allDay.Name);
             TimeSegmentInfoOfPlaylist segment = Assert.IsType<TimeSegmentInfoOfPlaylist>(allDay.TimeInf);
@@ -150,7 +150,7 @@ namespace GallaRex.Tests
             screen1.ItemList.Add(new ScheduleItemInfo { PlaylistFile = this.FilePath("morning.pgst"), StartTime = new TimeSpan(18, 0, 0), StopTime = new TimeSpan(20, 0, 0) });
             schedule.ScreenList.Add(screen1);
             Assert.True(schedule.Save(this.FilePath("old.sch")));
-            Assert.True(PlayProgramConverter.SchToPlayProgram(1, this.FilePath("old.sch"), this.FilePath("b.plym")));
+            Assert.True(SelmeTro.UI.UC_PlayProgram.SchToPlayProgram(1, this.FilePath("old.sch"), this.FilePath("b.plym")));
             List<TimedPlaylistData> segments = PlayProgramFile.Load(this.FilePath("b.plym")).TimedPlaylistList;
             Assert.Equal(2, segments.Count);
             Assert.Equal(new TimeSpan(12, 0, 0), ((TimeSegmentInfoOfPlaylist)segments[0].TimeInf).StopTime);
@@ -158,10 +158,10 @@ namespace GallaRex.Tests
             AssertSamplePage(segments[1].PageList[0], "p1");
 
             // A screen without a schedule, or a schedule naming a missing playlist, does not convert.
-            Assert.False(PlayProgramConverter.SchToPlayProgram(2, this.FilePath("old.sch"), this.FilePath("c.plym")));
+            Assert.False(SelmeTro.UI.UC_PlayProgram.SchToPlayProgram(2, this.FilePath("old.sch"), this.FilePath("c.plym")));
             screen1.ItemList[0].PlaylistFile = "gone.pgst";
             schedule.Save(this.FilePath("old.sch"));
-            Assert.False(PlayProgramConverter.SchToPlayProgram(1, this.FilePath("old.sch"), this.FilePath("c.plym")));
+            Assert.False(SelmeTro.UI.UC_PlayProgram.SchToPlayProgram(1, this.FilePath("old.sch"), this.FilePath("c.plym")));
             Assert.False(File.Exists(this.FilePath("c.plym")));
         }
     }

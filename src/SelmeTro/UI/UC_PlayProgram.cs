@@ -215,19 +215,64 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
-        /// .pgst节目单转为.plym方案
+        /// .pgst节目单转为只有一个全天时段的.plym方案
         /// </summary>
         public static bool PgstToPlayProgram(string pgstFile, string playProgramFile)
         {
-            return PlayProgramConverter.PgstToPlayProgram(pgstFile, playProgramFile);
+            PlaylistData playlist = PlaylistData.Load(pgstFile);
+            if (playlist == null)
+            {
+                return false;
+            }
+            if (string.IsNullOrEmpty(playlist.Name))
+            {
+                playlist.Name = Path.GetFileNameWithoutExtension(pgstFile);
+            }
+            PlayProgramFile program = new PlayProgramFile();
+            program.TimedPlaylistList.Add(new TimedPlaylistData(playlist,
+                new TimeSegmentInfoOfPlaylist(TimeSpan.Zero, TimeSpan.FromDays(1))));
+            return program.Save(playProgramFile);
         }
 
         /// <summary>
-        /// .sch排程中第screenIndex个显示屏的排程转为.plym方案
+        /// .sch排程中第screenIndex个显示屏的排程转为.plym方案：每项为一个常规时段；
+        /// 该屏没有排程或某个节目单读不出时失败
         /// </summary>
         public static bool SchToPlayProgram(int screenIndex, string schFile, string playProgramFile)
         {
-            return PlayProgramConverter.SchToPlayProgram(screenIndex, schFile, playProgramFile);
+            ScheduleFile schedule = ScheduleFile.Load(schFile);
+            if (schedule == null)
+            {
+                return false;
+            }
+            ScreenScheduleInfo screenSchedule = schedule.ScreenList.Find(s => s.ScreenIndex == screenIndex);
+            if (screenSchedule == null)
+            {
+                return false;
+            }
+            string schDir = Path.GetDirectoryName(schFile);
+            PlayProgramFile program = new PlayProgramFile();
+            foreach (ScheduleItemInfo item in screenSchedule.ItemList)
+            {
+                if (string.IsNullOrEmpty(item.PlaylistFile))
+                {
+                    return false;
+                }
+                string pgstFile = Path.IsPathRooted(item.PlaylistFile) || string.IsNullOrEmpty(schDir)
+                    ? item.PlaylistFile : Path.Combine(schDir, item.PlaylistFile);
+                PlaylistData playlist = PlaylistData.Load(pgstFile);
+                if (playlist == null)
+                {
+                    return false;
+                }
+                if (string.IsNullOrEmpty(playlist.Name))
+                {
+                    playlist.Name = Path.GetFileNameWithoutExtension(pgstFile);
+                }
+                program.TimedPlaylistList.Add(new TimedPlaylistData(playlist,
+                    new TimeSegmentInfoOfPlaylist(item.StartTime, item.StopTime)));
+            }
+            return program.Save(playProgramFile);
         }
 
         public void UpdateLanguage(string lang, string langFilePath)
