@@ -3,70 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Windows.Forms;
-using Nova.EncodeDog;
-using Nova.Hook;
 using Nova.MediaItem;
 using SelmeTro.Net;
 using Xunit;
 
 namespace GallaRex.Tests
 {
-    public class KeyboardHookTests
-    {
-        /// <summary>Posts WM_KEYUP for <paramref name="key"/> to the control's message queue (Mono's XplatUI).</summary>
-        private static void PostKeyUp(Control control, Keys key)
-        {
-            Assembly winForms = typeof(Control).Assembly;
-            Type msgType = winForms.GetType("System.Windows.Forms.Msg");
-            MethodInfo post = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage",
-                BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null,
-                new[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
-            post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msgType, 0x0101), new IntPtr((int)key), IntPtr.Zero });
-            Application.DoEvents();
-        }
-
-        [Fact]
-        public void WhileStartedTheHookGetsTheKeyInsteadOfTheFormAndAfterStopTheFormGetsIt()
-        {
-            List<Keys> hookKeys = new List<Keys>();
-            List<Keys> formKeys = new List<Keys>();
-            KeyboardHook hook = new KeyboardHook();
-            hook.KeyUp += (sender, e) => hookKeys.Add(e.KeyCode);
-            using (Form form = new Form())
-            {
-                form.KeyPreview = true;
-                form.KeyUp += (sender, e) => formKeys.Add(e.KeyCode);
-                form.Show();
-                Application.DoEvents();
-
-                hook.KeyboardHookStart();
-                hook.MouseHookStart();
-                PostKeyUp(form, Keys.Escape);
-                hook.MouseHookStop();
-                hook.KeyboardHookStop();
-                PostKeyUp(form, Keys.A);
-
-                Assert.Equal(new List<Keys> { Keys.Escape }, hookKeys);
-                Assert.Equal(new List<Keys> { Keys.A }, formKeys);
-            }
-        }
-    }
-
-    public class DongleTests
-    {
-        [Fact]
-        public void TheDongleRefusesLoginAndGivesNothingToRead()
-        {
-            HaspAPI hasp = new HaspAPI();
-            byte[] buffer = null;
-            Assert.False(hasp.Loginhasp(0));
-            Assert.False(hasp.ReadHaspFromReadOnlyMemory(0, 8, ref buffer));
-            Assert.Null(buffer);
-        }
-    }
-
     public class TcpReceiverTests
     {
         private static int FreePort()

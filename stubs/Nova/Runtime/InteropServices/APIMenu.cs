@@ -22,7 +22,7 @@ namespace Nova.Runtime.InteropServices
         /// <summary>
         /// One item of a system menu kept here.
         /// </summary>
-        public class MenuItem
+        private class MenuItem
         {
             public int Flags;
             public int Id;
@@ -38,7 +38,7 @@ namespace Nova.Runtime.InteropServices
         /// <summary>
         /// The items of a system menu handle given by <see cref="GetSystemMenu"/>.
         /// </summary>
-        public static List<MenuItem> GetMenuItems(IntPtr hMenu)
+        private static List<MenuItem> GetMenuItems(IntPtr hMenu)
         {
             List<MenuItem> items;
             return _menus.TryGetValue(hMenu, out items) ? items : null;
