@@ -526,8 +526,8 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// Saves one screen's program to a path the user chooses. In specific-directory, list and
-        /// sign modes this is always screen 0. Only program mode saves the selected tab's screen.
+        /// Saves one screen's program to a path the user chooses. In list and sign modes this is
+        /// always screen 0. Program mode saves the selected tab's screen.
         /// </summary>
         private void toolStripButton_SaveAs_Click(object sender, EventArgs e)
         {
@@ -538,6 +538,7 @@ namespace GallaRex
 
             if (_bFileInSpecDir == true)                        // 如果只从指定的目录打开文件
             {
+                screenIndex = GetScreenCount(0);
                 using (Form_SetFileName FormOpenFile = new Form_SetFileName())
                 {
                     FormOpenFile.SpecificDir = _specificDir;      // 设置指定文件夹目录

@@ -22,16 +22,22 @@ namespace GallaRex.Tests
             return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        /// <summary>Answers the modal windows of an action: file dialogs and the convert dialog get the path, message boxes the given answer.</summary>
-        private static List<string> Answer(Action action, string path = "", DialogResult box = DialogResult.Yes)
+        /// <summary>Answers the modal windows of an action: file dialogs and the convert dialog get the path, message boxes the given answers in turn (Yes).</summary>
+        private static List<string> Answer(Action action, string path = "", params DialogResult[] boxes)
         {
             List<string> texts = new List<string>();
+            int boxCount = 0;
             Modal.Answer(action, f =>
             {
                 texts.Add(f.GetType().Name == "CustomMessageBoxForm" ? f.Controls["label_Text"].Text : f.GetType().Name);
                 if (f.GetType().Name == "CustomMessageBoxForm")
                 {
-                    f.DialogResult = box;
+                    f.DialogResult = boxes.Length == 0 ? DialogResult.Yes : boxes[Math.Min(boxCount++, boxes.Length - 1)];
+                }
+                else if (f is Form_SetFileName)
+                {
+                    f.Controls.Find("textBox_FileName", true)[0].Text = path;
+                    ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick();
                 }
                 else if (f is Form_ChooseFilePath)
                 {
@@ -51,9 +57,9 @@ namespace GallaRex.Tests
             return texts;
         }
 
-        private static void Click(FormMain form, string item, string path = "", DialogResult box = DialogResult.Yes)
+        private static void Click(FormMain form, string item, string path = "")
         {
-            Answer(() => Get<ToolStripItem>(form, item).PerformClick(), path, box);
+            Answer(() => Get<ToolStripItem>(form, item).PerformClick(), path);
         }
 
         private static void Wait(int milliseconds)
@@ -109,6 +115,11 @@ namespace GallaRex.Tests
                 Click(form, "toolStripButton_Save", file);
                 Assert.True(File.Exists(file), "saved");
                 Assert.False(Editor(form, screen).IsPlayProgramChanged, "changed after save");
+                if (mode == PlayProgramType.SignPlayProgram)
+                {
+                    Click(form, "toolStripButton_Preview");
+                    Assert.True(Editor(form, screen).IsPreviewing, "preview");
+                }
                 Assert.Empty(Answer(() => form.Close()));
             }
             using (FormMain form = Start(mode))
@@ -166,12 +177,33 @@ namespace GallaRex.Tests
         }
 
         [Fact]
-        public void ASaveIsOfferedBeforeAChangedProgramIsLeftAndRecentFilesReopen()
+        public void TheEditModeDialogAsksToRestartASaveIsOfferedBeforeAChangedProgramIsLeftAndRecentFilesReopen()
         {
             string[] pictures = Pictures(this, this.FilePath);
             string file = this.FilePath("p.pgst");
             using (FormMain form = Start(PlayProgramType.PlayList))
             {
+                // The dialog shows the current mode; another mode asks to restart, and declined the mode stays
+                foreach (bool sign in new[] { false, true })
+                {
+                    List<string> texts = new List<string>();
+                    Modal.Answer(() => Get<ToolStripItem>(form, "ToolStripMenuItem_EditModeSetting").PerformClick(), f =>
+                    {
+                        Form_ConfigEditMode modeForm = f as Form_ConfigEditMode;
+                        if (modeForm == null)
+                        {
+                            texts.Add(f.Controls["label_Text"].Text);
+                            f.DialogResult = DialogResult.No;
+                            return;
+                        }
+                        Assert.True(modeForm.radioButton_SimPlayProgram.Checked);
+                        modeForm.radioButton_SignPlaylist.Checked = sign;
+                        ((Button)f.Controls["button_OK"]).PerformClick();
+                    });
+                    Assert.Equal(sign ? new[] { "确定要重启Studio?" } : new string[0], texts);
+                }
+                Assert.Equal(PlayProgramType.PlayList, SysConfig.sysData.PlayProgramMode);
+
                 UC_PlayProgram editor = (UC_PlayProgram)Editor(form, 0);
                 editor.MediaEditor.AddMediaFiles(new[] { pictures[0] });
                 Click(form, "toolStripButton_Save", file);
@@ -194,6 +226,16 @@ namespace GallaRex.Tests
                 Answer(() => recent.DropDownItems[0].PerformClick());
                 Assert.Equal(2, editor.PlayProgramData[0].PageList[0].WindowList[0].MediaList.Count);
                 Assert.False(editor.IsPlayProgramChanged);
+
+                // Refresh reloads the playing program from its file, unsaved edits dropped, and plays on
+                Click(form, "toolStripButton_Play");
+                editor.MediaEditor.SelectMedia(0);
+                editor.MediaEditor.RemoveSelectedMedia();
+                Assert.Equal(2, Answer(() => Get<ToolStripItem>(form, "toolStripButton_Refresh").PerformClick(), "", DialogResult.Yes, DialogResult.No).Count);
+                Wait(300);
+                Assert.Equal(2, editor.PlayProgramData[0].PageList[0].WindowList[0].MediaList.Count);
+                Assert.True(editor.IsPlaying);
+                Click(form, "toolStripButton_Stop");
                 form.Close();
             }
         }
@@ -236,6 +278,13 @@ namespace GallaRex.Tests
                 Assert.Equal("DispatchPlay DispatchPlay", states());
                 Click(form, "toolStripMenuItem_StopAll");
                 Assert.Equal("DispatchStop DispatchStop", states());
+
+                // Saved into the fixed folder, the selected screen's program is saved (it was screen 0's)
+                typeof(FormMain).GetField("_bFileInSpecDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                typeof(FormMain).GetField("_specificDir", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, this.FilePath(""));
+                Click(form, "toolStripButton_Save", "fixed");
+                Assert.True(Editor(form, 1).IsPlayProgramOnDisk);
+                Assert.False(Editor(form, 0).IsPlayProgramOnDisk);
 
                 New(form, DialogResult.No);
                 Assert.Equal(new[] { "播放方案为空，请添加页面和媒体!" }, Answer(() => Get<ToolStripItem>(form, "toolStripButton_Play").PerformClick()));
