@@ -187,9 +187,9 @@ namespace GallaRex
 
             //更新当前的UI文件信息信息              
             SetCurrentUIFileInfo();
-            // Only "en" shows temperatures in Fahrenheit. Every other language uses Celsius.
+            // Only English ("en", "en-US") shows temperatures in Fahrenheit. Every other language uses Celsius.
             MediaItemPlayer.WeatherLang = SysConfig.sysData.Lang;
-            if (SysConfig.sysData.Lang == "en")
+            if (SysConfig.sysData.Lang == "en" || SysConfig.sysData.Lang.StartsWith("en-"))
             {
                 MediaItemPlayer.IsFahrenheitTemperature = true;
             }
@@ -285,9 +285,10 @@ namespace GallaRex
                     return;
                 }
 
-                // The index returned by AddScreen is used to insert into ScreenList, which keeps
-                // the configuration list aligned with _dspScreenInfList.
-                int screenIndex = AddScreen(displayCount + 1);
+                // The screen is appended, as the monitor controller and AutoPlayprogramForScreen
+                // below are; the index returned by AddScreen is used to insert into ScreenList,
+                // which keeps the configuration list aligned with _dspScreenInfList.
+                int screenIndex = AddScreen(_dspScreenInfList.Count);
                 SysConfig.sysData.ScreenList.Insert(screenIndex, screenInfo);
 
                 // A monitor controller is created only when the monitor view exists. It receives
@@ -462,14 +463,29 @@ namespace GallaRex
         {
             // The restart settings are copied back and saved only on OK. The dialog is disposed in
             // both cases.
+            // With a day unit of 1 the timer restarts at the time list's points: the dialog edits
+            // the first of them.
+            if (SysConfig.sysData.RestartTimeList == null)
+            {
+                SysConfig.sysData.RestartTimeList = new List<TimeSpan>();
+            }
+            List<TimeSpan> dailyTimes = SysConfig.sysData.RestartDayUnit <= 1 ? SysConfig.sysData.RestartTimeList : null;
             Form_RestartSetting dlg = new Form_RestartSetting();
             dlg.IsRestartAtTime = SysConfig.sysData.IsRestartAtTime;
-            dlg.RestartTime = SysConfig.sysData.RestartTime;
+            dlg.RestartTime = (dailyTimes != null && dailyTimes.Count > 0) ? dailyTimes[0] : SysConfig.sysData.RestartTime;
             UpdateFontInLangEnvir(dlg);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 SysConfig.sysData.IsRestartAtTime = dlg.IsRestartAtTime;
                 SysConfig.sysData.RestartTime = dlg.RestartTime;
+                if (dailyTimes != null)
+                {
+                    if (dailyTimes.Count == 0)
+                    {
+                        dailyTimes.Add(dlg.RestartTime);
+                    }
+                    dailyTimes[0] = dlg.RestartTime;
+                }
                 SysConfig.SaveInfo();
             }
             dlg.Dispose();
