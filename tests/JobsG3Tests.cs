@@ -294,7 +294,10 @@ namespace GallaRex.Tests
                 Answer(() => form.Close(), "", DialogResult.No);
             }
             Assert.False(File.Exists(logFolder + "2000-1-1.plylog"));
-            Assert.True(File.Exists(logFolder + DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + ".plylog"));
+            // The first picture's full second is logged as played
+            string log = File.ReadAllText(logFolder + DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + ".plylog");
+            Assert.Contains("<MediaName>a</MediaName>\n    <MediaDuration>PT1S</MediaDuration>", log.Replace("\r", ""));
+            Assert.Contains("<PlayResType>PlayOK</PlayResType>", log);
         }
     }
 }
