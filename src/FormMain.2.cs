@@ -373,10 +373,10 @@ namespace GallaRex
             //节目模式
             if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
             {
-                // In PlayProgram mode the callers' loops run over indices below the selected tab.
-                // Example: SelectedIndex 2 checks screens 0 and 1, while 0 or -1 checks none. In
-                // other modes the argument is returned, so a count of 1 checks only screen 0.
-                nScreenCnt = _playProgramTab.SelectedIndex;
+                // With 0 the selected tab's screen index; with 1 (the "any screen" loops) the
+                // count of screens. In other modes the argument is returned, so a count of 1
+                // checks only screen 0.
+                nScreenCnt = index == 0 ? _playProgramTab.SelectedIndex : _playProgramTab.TabCount;
             }
             else
             {

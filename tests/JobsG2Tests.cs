@@ -116,12 +116,23 @@ namespace GallaRex.Tests
                 Assert.Equal(new[] { "LED-1", "LED-3" }, SysConfig.sysData.ScreenList.Select(i => i.Name));
                 Assert.Equal(new[] { "a.plym" }, SysConfig.sysData.AutoPlayprogramForScreen.Select(i => i.selectPath));
 
+                // Playing the selected screen 2 counts as "a program is playing" (the main menu).
+                string picture = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+                System.IO.File.WriteAllBytes(picture, new byte[] { 1, 2, 3 });
+                tabs.SelectedIndex = 1;
+                DisplayScreenInfo screen2 = Get<IList>(form, "_dspScreenInfList").Cast<DisplayScreenInfo>().Last();
+                screen2.PlayProgram.MediaEditor.AddMediaFiles(new[] { picture });
+                Click(Get<ToolStripButton>(form, "toolStripButton_Play"));
+                Assert.True(screen2.PlayProgramEditUC.IsPlaying);
+                Raise(Get<ContextMenuStrip>(form, "contextMenuStrip_Main"), "OnOpening", new CancelEventArgs());
+                Assert.True(Get<ToolStripMenuItem>(form, "toolStripMenuItem_ViewPlayInfo").Enabled);
+
                 // The screen's own menu (a right click on it) hides it.
                 typeof(FormMain).GetField("_curPlayerIndexForCMenu", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 1);
                 Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_CMS_Hide"));
                 Assert.False(screens[1].Visible);
                 Assert.False(SysConfig.sysData.ScreenList[1].IsVisible);
-                form.Close();
+                MessageBoxes.Answer(() => form.Close(), DialogResult.No);
             }
         }
 
