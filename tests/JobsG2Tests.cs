@@ -35,15 +35,6 @@ namespace GallaRex.Tests
             return form;
         }
 
-        private static void Pump(Func<bool> done, int times = 100)
-        {
-            for (int i = 0; i < times && !done(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-        }
-
         private static void Click(ToolStripItem item)
         {
             item.PerformClick();
