@@ -92,6 +92,14 @@ namespace SelmeTro
         #region 截屏
 
         /// <summary>
+        /// 监视器给的ScreenShotFrameRate是它的刷新周期(毫秒)
+        /// </summary>
+        protected override int CapturePeriod
+        {
+            get { return this.ScreenShotFrameRate; }
+        }
+
+        /// <summary>
         /// 只在该屏有播放器在播时截取
         /// </summary>
         protected override bool IsCaptureNeeded()

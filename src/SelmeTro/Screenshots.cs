@@ -23,7 +23,7 @@ namespace SelmeTro
     }
 
     /// <summary>
-    /// 截屏：每隔ScreenShotFrameRate毫秒截取一次窗口的画面。每截好一帧引发BmploadCompletedEvent；
+    /// 截屏：按ScreenShotFrameRate的帧率截取窗口的画面。每截好一帧引发BmploadCompletedEvent；
     /// DetectBmpIsBlack为true时只在截到不是黑屏的一帧时引发(用来知道媒体已经显示出来)。
     /// </summary>
     public class Screenshots : IDisposable
@@ -44,7 +44,7 @@ namespace SelmeTro
         private readonly object _captureLock = new object();
         private Control _captureWindow;
         private CaptureType _captureType = CaptureType.InnerCapture;
-        private int _screenShotFrameRate = 500;
+        private int _screenShotFrameRate = 30;
         private bool _bDetectBmpIsBlack;
         private object _tag;
         private System.Threading.Timer _timer;
@@ -87,7 +87,7 @@ namespace SelmeTro
         }
 
         /// <summary>
-        /// 截屏的周期(毫秒)
+        /// 截屏的帧率(每秒帧数，主窗口给的是发送卡的帧率)
         /// </summary>
         public int ScreenShotFrameRate
         {
@@ -99,10 +99,18 @@ namespace SelmeTro
                 {
                     if (this._timer != null)
                     {
-                        this._timer.Change(this._screenShotFrameRate, this._screenShotFrameRate);
+                        this._timer.Change(this.CapturePeriod, this.CapturePeriod);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 两次截屏之间的毫秒数
+        /// </summary>
+        protected virtual int CapturePeriod
+        {
+            get { return Math.Max(1, 1000 / this._screenShotFrameRate); }
         }
 
         /// <summary>
@@ -138,7 +146,7 @@ namespace SelmeTro
                 {
                     return;
                 }
-                this._timer = new System.Threading.Timer(this.OnTimer, null, 0, this._screenShotFrameRate);
+                this._timer = new System.Threading.Timer(this.OnTimer, null, 0, this.CapturePeriod);
             }
         }
 
