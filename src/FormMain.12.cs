@@ -8,13 +8,8 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 
-using DevComponents.Editors;
-using DevComponents.UI.ContentManager;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.TabStrip;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
 using ColorButton;
 
 using Nova.ProcessInteraction;
@@ -36,8 +31,6 @@ using Nova.Resource.Language;
 using Nova.Xml.Files;
 using Nova.FilePlayers;
 
-using ListItem = DevComponents.Editors.ComboItem;
-using ListControl = DevComponents.Editors.ComboBoxEx;
 
 namespace GallaRex
 {

@@ -7,8 +7,6 @@ using System.Timers;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Metro;
-using DevComponents.DotNetBar.Rendering;
 using GallaRex.Properties;
 using Nova.Xml;
 using Nova.Players;

@@ -1,6 +1,5 @@
 // Stand-in for the DevComponents DotNetBar control suite (a commercial library that no registry
-// serves): thin subclasses of the WinForms controls with the members the designer files set, and
-// one such control in each namespace the main window imports.
+// serves): thin subclasses of the WinForms controls with the members the designer files set.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -68,37 +67,5 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle StyleMouseDown { get { return _styleMouseDown; } }
 
         public ElementStyle StyleMouseOver { get { return _styleMouseOver; } }
-    }
-}
-
-namespace DevComponents.DotNetBar.Metro
-{
-    /// <summary>A Metro-style form: a plain form here.</summary>
-    public class MetroForm : Form
-    {
-    }
-}
-
-namespace DevComponents.DotNetBar.Rendering
-{
-    /// <summary>The Office 2007 tool strip look: the professional WinForms renderer.</summary>
-    public class Office2007Renderer : ToolStripProfessionalRenderer
-    {
-    }
-}
-
-namespace DevComponents.DotNetBar.TabStrip
-{
-    /// <summary>A tab strip's page area: a plain panel.</summary>
-    public class TabStripPanel : Panel
-    {
-    }
-}
-
-namespace DevComponents.UI.ContentManager
-{
-    /// <summary>A panel that lays its content out in a row.</summary>
-    public class SerialContentPanel : FlowLayoutPanel
-    {
     }
 }
