@@ -1,11 +1,9 @@
 // Stand-in for the Direct3D drawing panel of the player library: only its WM_PAINT constant and
 // the BeginPaint/EndPaint pair, which validate a window's update region. No Win32 here: the paint
 // is validated by WinForms itself, so the pair records nothing and returns.
-using System.Windows.Forms;
-
 namespace Nova.Players
 {
-    public class Panel_DrawD3D : Panel
+    public static class Panel_DrawD3D
     {
         public const int WM_PAINT = 0x000F;
 
