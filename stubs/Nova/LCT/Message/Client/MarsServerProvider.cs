@@ -4,7 +4,9 @@
 // reads with them (never-written bytes read 0); the receiving card's model ID sits at its register
 // address 0, low byte first. The one sender card and its one receiving card answer whatever
 // sender/port address a request names. Requests are done in order on the service's own thread,
-// which also raises the replies and notices. The service runs only once Start is called.
+// which also raises the replies and notices. The service runs only once Start is called. Its card
+// is set by SetCard, or at the first Start from the user's setting GALLAREX_LED_CARD (see Start);
+// without either it has no card.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,6 +52,19 @@ namespace Nova.LCT.Message.Client
                     thread.IsBackground = true;
                     thread.Name = "MarsServerProvider";
                     thread.Start();
+                    // 服务首次启动时接上用户设置的卡（十进制）：GALLAREX_LED_CARD=串口名,发送卡型号,接收卡型号,DVI宽,DVI高；
+                    // 发送卡的DVI宽、高在寄存器 0x00020014、0x00020016，各2字节，低字节在前
+                    string card = Environment.GetEnvironmentVariable("GALLAREX_LED_CARD");
+                    if (!string.IsNullOrEmpty(card))
+                    {
+                        string[] parts = card.Split(',');
+                        SetCard(parts[0], int.Parse(parts[1]), int.Parse(parts[2]));
+                        int width = int.Parse(parts[3]), height = int.Parse(parts[4]);
+                        _senderRegisters[0x00020014] = (byte)width;
+                        _senderRegisters[0x00020015] = (byte)(width >> 8);
+                        _senderRegisters[0x00020016] = (byte)height;
+                        _senderRegisters[0x00020017] = (byte)(height >> 8);
+                    }
                 }
                 _isRunning = true;
                 return true;
