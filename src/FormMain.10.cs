@@ -607,6 +607,11 @@ namespace GallaRex
                     {
                         InitEachScreen(j);
                     }
+                    // 新显示窗的编辑器在其标签页第一次显示时才加载(OnEditUCLoad), 须按屏幕序号依次加载
+                    for (int j = tempScreenList.Count - screenAddCount; j < _playProgramTab.TabCount; j++)
+                    {
+                        _playProgramTab.SelectedIndex = j;
+                    }
                 }
                 else if (screenAddCount == 0)
                 {

@@ -20,10 +20,11 @@ namespace GallaRex.Tests
     {
         #region 帮助
 
-        private static FormMain StartMainWindow()
+        private static FormMain StartMainWindow(PlayProgramType mode = PlayProgramType.PlayList)
         {
             SysConfig.LoadDefault();
             SysConfig.sysData.NotShowTip = true;
+            SysConfig.sysData.PlayProgramMode = mode;
             FormMain form = new FormMain();
             form.Show();
             Application.DoEvents();
@@ -79,7 +80,7 @@ namespace GallaRex.Tests
         public void Job26RemoteControlOnThePortSetInTheNetworkSettings()
         {
             int port = FreePort();
-            using (FormMain form = StartMainWindow())
+            using (FormMain form = StartMainWindow(PlayProgramType.PlayProgram))
             {
                 Modal.Answer(() => Click(form, "toolStripMenuItem_InternetSetting"), dlg =>
                 {
@@ -90,19 +91,27 @@ namespace GallaRex.Tests
                     DialogTests.Click(dlg, "button_OK");
                 });
 
+                // A second screen added in the display-window settings is controlled at once.
+                Modal.Answer(() => Click(form, "toolStripMenuItem_DispWindowSetting"), dlg =>
+                {
+                    DialogTests.Find<NumericUpDown>(dlg, "numericUpDown_ScreenCnt").Value = 2;
+                    DialogTests.Click(dlg, "button_SetScreenCnt");
+                    DialogTests.Click(dlg, "button_OK");
+                });
+
                 // A program of one picture saved from the screen's editor, then a new empty one.
-                UC_PlayProgram editor = (UC_PlayProgram)((DisplayScreenInfo)Get<System.Collections.IList>(form, "_dspScreenInfList")[0]).PlayProgramEditUC;
+                UC_PlayProgram editor = (UC_PlayProgram)((DisplayScreenInfo)Get<System.Collections.IList>(form, "_dspScreenInfList")[1]).PlayProgramEditUC;
                 string picture = this.Picture("a.png");
                 editor.MediaEditor.AddMediaFiles(new[] { picture });
-                string program = this.FilePath("remote.pgst");
+                string program = this.FilePath("remote.plym");
                 Assert.True(editor.SavePlayProgram(program, false));
                 editor.CreateSimplyNewPlayProgram();
 
                 string[] commands =
                 {
-                    "play 0 " + program, "pause 0", "start 0", "screeninfo 0",
-                    "emergency 0 5 " + picture, "notify 0 FromTopToDown 40 BreakDirectOff 1 5 hello",
-                    "mode", "settime 2031-02-03 04:05:06", "screenshot", "stop 0",
+                    "play 1 " + program, "pause 1", "start 1", "screeninfo 1",
+                    "emergency 1 5 " + picture, "notify 1 FromTopToDown 40 BreakDirectOff 1 5 hello",
+                    "mode", "settime 2031-02-03 04:05:06", "screenshot", "stop 1",
                 };
                 List<string> answers = Pump(() =>
                 {
@@ -123,12 +132,12 @@ namespace GallaRex.Tests
                     }
                     return lines;
                 });
-                Assert.Equal(new[] { "OK", "OK", "OK", "OK", "OK " + picture, "OK", "OK", "OK PlayList", "OK" }, answers.Take(9));
+                Assert.Equal(new[] { "OK", "OK", "OK", "OK", "OK " + picture, "OK", "OK", "OK PlayProgram", "OK" }, answers.Take(9));
                 Assert.StartsWith("OK ", answers[9]);
                 Assert.True(File.Exists(answers[9].Substring(3).Replace('\\', '/')));
                 Assert.Equal("OK", answers[10]);
                 Assert.Equal(new DateTime(2031, 2, 3, 4, 5, 6), APISystem.LastSetLocalTime);
-                Assert.Equal(program, SysConfig.sysData.ScreenList[0].LastNetRecvPlayProgram);
+                Assert.Equal(program, SysConfig.sysData.ScreenList[1].LastNetRecvPlayProgram);
                 form.Close();
             }
         }
