@@ -266,9 +266,10 @@ namespace GallaRex.Tests
                 };
                 key(0x0101, (int)Keys.Escape);
                 Assert.True(window.Visible);
-                foreach (char c in "12ab")
+                // Typed characters come as key downs (a swallowed key is never translated into WM_CHAR).
+                foreach (Keys k in new[] { Keys.D1, Keys.D2, Keys.A, Keys.B })
                 {
-                    key(0x0102, c);
+                    key(0x0100, (int)k);
                 }
                 key(0x0101, (int)Keys.Enter);
                 Assert.False(window.Visible);

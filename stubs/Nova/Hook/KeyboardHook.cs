@@ -1,8 +1,8 @@
 // Stand-in for the global keyboard and mouse hooks of the Nova hook library (SetWindowsHookEx
 // WH_KEYBOARD_LL / WH_MOUSE_LL). There are no system-wide hooks here: while started, an
 // Application message filter on the thread that started it sees the key and mouse messages of
-// this program's windows, raises the same events (mouse positions in screen coordinates) and
-// swallows the input, so that no window gets it.
+// this program's windows, raises the same events (mouse positions in screen coordinates, the
+// character of a key down as on a US keyboard) and swallows the input, so that no window gets it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -124,6 +124,10 @@ namespace Nova.Hook
                 case WM_SYSKEYDOWN:
                     if (this.KeyDown != null)
                         this.KeyDown(this, new KeyEventArgs((Keys)wParam | Control.ModifierKeys));
+                    // A swallowed key is never translated into WM_CHAR: the character it types is raised here.
+                    char typed = msg == WM_KEYDOWN ? KeyChar((Keys)wParam) : '\0';
+                    if (typed != '\0' && this.KeyPress != null)
+                        this.KeyPress(this, new KeyPressEventArgs(typed));
                     break;
                 case WM_KEYUP:
                 case WM_SYSKEYUP:
@@ -136,6 +140,25 @@ namespace Nova.Hook
                         this.KeyPress(this, new KeyPressEventArgs((char)wParam));
                     break;
             }
+        }
+
+        private static readonly Keys[] OemKeys = { Keys.Oemtilde, Keys.OemMinus, Keys.Oemplus, Keys.OemOpenBrackets,
+            Keys.OemCloseBrackets, Keys.OemPipe, Keys.OemSemicolon, Keys.OemQuotes, Keys.Oemcomma, Keys.OemPeriod, Keys.OemQuestion };
+
+        /// <summary>The character that a key types on a US keyboard with the Shift and Caps Lock state, or '\0'.</summary>
+        private static char KeyChar(Keys key)
+        {
+            bool shift = (Control.ModifierKeys & Keys.Shift) != 0;
+            if (key >= Keys.A && key <= Keys.Z)
+                return (char)(shift != Control.IsKeyLocked(Keys.CapsLock) ? key : key + 32);
+            if (key >= Keys.D0 && key <= Keys.D9)
+                return shift ? ")!@#$%^&*("[key - Keys.D0] : (char)key;
+            if (key >= Keys.NumPad0 && key <= Keys.Divide)
+                return "0123456789*+,-./"[key - Keys.NumPad0];
+            int oem = Array.IndexOf(OemKeys, key);
+            if (oem >= 0)
+                return (shift ? "~_+{}|:\"<>?" : "`-=[]\\;',./")[oem];
+            return key == Keys.Space ? ' ' : '\0';
         }
 
         private void OnMouseMessage(ref Message m)
