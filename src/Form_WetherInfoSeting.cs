@@ -363,7 +363,7 @@ namespace GallaRex
                     if ( File.Exists( e.Value.ToString() ) )
                     {
                         //绑定DataGridview的图片是12
-                        Image img = Image.FromFile( e.Value.ToString() );
+                        Image img = Image.FromStream( new MemoryStream( File.ReadAllBytes( e.Value.ToString() ) ) );
                         //这里要复制到新的Bitmap里，要不然不知道为什么，DataGridview里的图片还只一半
                         Image myImage = new Bitmap( 300, 300 );
                         Graphics graphics = Graphics.FromImage( myImage );
@@ -375,8 +375,8 @@ namespace GallaRex
 
                         //对引用用过的资源进行释放
                         img.Dispose();
-                        // Image.FromFile keeps the file locked until the image is disposed.
-                        // Disposing after the copy leaves the icon files free for the download to
+                        // The icon is read through a file stream (which takes the same paths as
+                        // File.Exists) into memory, so the icon files stay free for the download to
                         // overwrite.
                         img = null;
                         graphics.Dispose();
@@ -386,7 +386,7 @@ namespace GallaRex
 
                     if ( File.Exists( path ) )
                     {
-                        Image img = Image.FromFile( path );
+                        Image img = Image.FromStream( new MemoryStream( File.ReadAllBytes( path ) ) );
                         Image myImage = new Bitmap( 300, 300 );
                         Graphics graphics = Graphics.FromImage( myImage );
                         graphics.DrawImage( img, new Rectangle( 0, 0, myImage.Width, myImage.Height ), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel );
@@ -406,7 +406,7 @@ namespace GallaRex
                     // Used only when neither path exists. A null value skips every branch and the
                     // cell keeps null.
                     string errorImagePath = Application.StartupPath + s_errorPath;
-                    Image imgLoad = Image.FromFile( errorImagePath );
+                    Image imgLoad = Image.FromStream( new MemoryStream( File.ReadAllBytes( errorImagePath ) ) );
                     e.Value = imgLoad;
 
                     //为了在不用的时候销毁托管资源，以免占用内存

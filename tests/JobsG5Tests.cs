@@ -132,6 +132,21 @@ namespace GallaRex.Tests
             }
         }
 
+        /// <summary>Every row of the weather table shows its icon, with the program started from another folder than its own.</summary>
+        private static void AssertIconsShown(DataGridView grid)
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = System.IO.Path.GetTempPath();
+            try
+            {
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.IsAssignableFrom<System.Drawing.Image>(r.Cells["Column_weatherIcom"].FormattedValue));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
         #endregion
 
         [Fact]
@@ -341,6 +356,7 @@ namespace GallaRex.Tests
                 {
                     DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
                     Assert.Equal(8, grid.Rows.Count);
+                    AssertIconsShown(grid);
                     grid.Rows[0].Selected = true;
                     Modal.Answer(() => DialogTests.Click(f, "buttonEditor"), edit =>
                     {
@@ -367,7 +383,18 @@ namespace GallaRex.Tests
 
                 Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
                 {
-                    Assert.Equal("Bright", Find<DataGridView>(f, "dataGridView_WeatherInfo").Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
+                    Assert.Equal("Bright", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    // Restoring the defaults brings back the default description and icons.
+                    Modal.Answer(() => DialogTests.Click(f, "button_Clear"), box =>
+                    {
+                        if (box != f)
+                        {
+                            box.DialogResult = DialogResult.Yes;
+                        }
+                    });
+                    Assert.Equal("Sunny", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    AssertIconsShown(grid);
                     f.Close();
                 });
             }
