@@ -732,6 +732,11 @@ namespace GallaRex
             {
                 extension = SIGNPLAYFILE_EXTENSION;
             }
+            // 已有文件的方案按文件的扩展名决定格式(常规模式下打开的.pgst转换为.plym)
+            if (editor.IsPlayProgramOnDisk)
+            {
+                extension = Path.GetExtension(editor.PlayProgramName);
+            }
 
             string backupFile;
             bool bSuc;
@@ -747,7 +752,21 @@ namespace GallaRex
                 string fileName = editor.IsPlayProgramOnDisk ? Path.GetFileName(editor.PlayProgramName) :
                     GetLangInfoText("NewPlayProgram", "新建播放方案") + extension;
                 backupFile = backupFolder + "\\" + fileName;
-                bSuc = editor.SavePlayProgram(backupFile, _bMd5CodeInPlayProgram);
+                // 方案由它的文件类写入备份文件, 编辑器仍对应用户的方案和它的修改状态
+                UC_PlayProgram ucProgram = editor as UC_PlayProgram;
+                if (ucProgram == null)
+                {
+                    bSuc = ((UC_PlayList)editor).PlayProgramData.Save(backupFile);
+                }
+                else if (extension == PLAYFILE_EXTENSION)
+                {
+                    bSuc = new PlayProgramFile { TimedPlaylistList = ucProgram.PlayProgramData }.Save(backupFile);
+                }
+                else
+                {
+                    TimedPlaylistData segment = ucProgram.PlayProgramData[0];
+                    bSuc = new PlaylistData { Name = segment.Name, GlobalPage = segment.GlobalPage, PageList = segment.PageList }.Save(backupFile);
+                }
             }
 
             // 方案文件中的页面

@@ -325,21 +325,25 @@ namespace GallaRex.Tests
                 editor.MediaEditor.AddMediaFiles(new[] { this.Picture("a.png") });
 
                 List<string> messages = new List<string>();
-                Modal.Answer(() => Click(form, "toolStripMenuItem_BackUp"), dlg =>
+                Action<string> backup = folder => Modal.Answer(() => Click(form, "toolStripMenuItem_BackUp"), dlg =>
                 {
                     if (dlg is Form_ChooseBackupFolder)
                     {
                         DialogTests.Find<TextBox>(dlg, "textBox_BackupPath").Text = this.FilePath("");
-                        DialogTests.Find<TextBox>(dlg, "textBox_BackupFolder").Text = "Backup";
+                        DialogTests.Find<TextBox>(dlg, "textBox_BackupFolder").Text = folder;
                         DialogTests.Click(dlg, "button_OK");
                         return;
                     }
                     messages.Add(dlg.Controls["label_Text"].Text);
                     dlg.DialogResult = DialogResult.OK;
                 });
+                backup("Backup");
                 Assert.StartsWith("备份完成:", Assert.Single(messages));
                 Assert.True(File.Exists(this.FilePath("Backup/a.png")));
                 Assert.Single(Directory.GetFiles(this.FilePath("Backup"), "*.pgst"));
+                // The editor stays on the user's new, changed program.
+                Assert.False(editor.IsPlayProgramOnDisk);
+                Assert.True(editor.IsPlayProgramChanged);
 
                 string mac = Get<List<string>>(form, "_curMacAddrList").First();
                 Directory.CreateDirectory(this.FilePath("udisk"));
@@ -375,6 +379,15 @@ namespace GallaRex.Tests
                 Assert.True((bool)arrival.Invoke(form, new object[] { this.FilePath("udisk") }));
                 Assert.True(editor.IsPlaying);
                 Assert.Equal(Directory.GetFiles(this.FilePath("udisk/PlayProgram"), "*.pgst").Single(), editor.PlayProgramName.Replace('\\', '/'));
+
+                // An old .pgst opened in regular mode is converted to .plym: its backup keeps that format.
+                Assert.True(UC_PlayProgram.PgstToPlayProgram(editor.PlayProgramName, this.FilePath("old.plym")));
+                Assert.True(editor.LoadPlayProgram(this.FilePath("old.plym")));
+                messages.Clear();
+                backup("Backup2");
+                Assert.StartsWith("备份完成:", Assert.Single(messages));
+                Assert.True(File.Exists(this.FilePath("Backup2/old.plym")));
+                Assert.True(File.Exists(this.FilePath("Backup2/a.png")));
                 form.Close();
             }
         }

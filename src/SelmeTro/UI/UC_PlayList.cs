@@ -95,6 +95,14 @@ namespace SelmeTro.UI
         {
             get { return this._playProgramName; }
         }
+
+        /// <summary>
+        /// 方案的各页
+        /// </summary>
+        public SignPlayProgramFile PlayProgramData
+        {
+            get { return this._playProgram; }
+        }
         #endregion
 
         #region 方案
