@@ -132,6 +132,21 @@ namespace GallaRex.Tests
             }
         }
 
+        /// <summary>Every row of the weather table shows its icon, with the program started from another folder than its own.</summary>
+        private static void AssertIconsShown(DataGridView grid)
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = System.IO.Path.GetTempPath();
+            try
+            {
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.IsAssignableFrom<System.Drawing.Image>(r.Cells["Column_weatherIcom"].FormattedValue));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+        }
+
         #endregion
 
         [Fact]
@@ -266,9 +281,10 @@ namespace GallaRex.Tests
                 };
                 key(0x0101, (int)Keys.Escape);
                 Assert.True(window.Visible);
-                foreach (char c in "12ab")
+                // Typed characters come as key downs (a swallowed key is never translated into WM_CHAR).
+                foreach (Keys k in new[] { Keys.D1, Keys.D2, Keys.A, Keys.B })
                 {
-                    key(0x0102, c);
+                    key(0x0100, (int)k);
                 }
                 key(0x0101, (int)Keys.Enter);
                 Assert.False(window.Visible);
@@ -340,6 +356,7 @@ namespace GallaRex.Tests
                 {
                     DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
                     Assert.Equal(8, grid.Rows.Count);
+                    AssertIconsShown(grid);
                     grid.Rows[0].Selected = true;
                     Modal.Answer(() => DialogTests.Click(f, "buttonEditor"), edit =>
                     {
@@ -366,7 +383,18 @@ namespace GallaRex.Tests
 
                 Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
                 {
-                    Assert.Equal("Bright", Find<DataGridView>(f, "dataGridView_WeatherInfo").Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
+                    Assert.Equal("Bright", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    // Restoring the defaults brings back the default description and icons.
+                    Modal.Answer(() => DialogTests.Click(f, "button_Clear"), box =>
+                    {
+                        if (box != f)
+                        {
+                            box.DialogResult = DialogResult.Yes;
+                        }
+                    });
+                    Assert.Equal("Sunny", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    AssertIconsShown(grid);
                     f.Close();
                 });
             }
