@@ -278,13 +278,10 @@ namespace GallaRex.Tests
         [Fact]
         public void AShutDownPlanAddedFromTheMenuIsArmedByTheScheduler()
         {
-            DateTime now = DateTime.Now;
-            if (now.Hour >= 22)
-            {
-                return; // the plan below must stay within today
-            }
             using (FormMain form = Start())
             {
+                DateTime ahead;
+                DateTime now = TimingPlanTests.NowAndLaterToday(2, out ahead);
                 ClassTimingDoPlan timing = Get<ClassTimingDoPlan>(form, "_timingDoPlan");
                 try
                 {
@@ -292,7 +289,7 @@ namespace GallaRex.Tests
                     {
                         Find<ComboBox>(dlg, "comboBoxOperStyle").SelectedIndex = 1;
                         Find<CheckBox>(dlg, "checkBox" + now.DayOfWeek).Checked = true;
-                        Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = now.AddHours(1);
+                        Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = ahead;
                         DialogTests.Click(dlg, "button_OK");
                     });
                     ShutDownObj plan = Assert.Single(SysConfig.sysData.PlanList);
@@ -302,7 +299,7 @@ namespace GallaRex.Tests
                     timing.Stop();
                     typeof(ClassTimingDoPlan).GetMethod("DoPlanOnTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timing, new object[] { null });
                     List<TodayPlan> today = (List<TodayPlan>)typeof(ClassTimingDoPlan).GetField("_todayPlan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timing);
-                    Assert.Equal(now.AddHours(1).ToString("HH:mm:ss"), Assert.Single(today).PlanTime);
+                    Assert.Equal(ahead.ToString("HH:mm:ss"), Assert.Single(today).PlanTime);
                 }
                 finally
                 {

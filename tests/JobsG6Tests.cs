@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -370,6 +371,14 @@ namespace GallaRex.Tests
             }
         }
 
+        private class Nic : NetworkInterface
+        {
+            public override long Speed
+            {
+                get { return 2500000000; }
+            }
+        }
+
         [Fact]
         public void Job34AboutMacNetworkSpeedAndTips()
         {
@@ -382,13 +391,22 @@ namespace GallaRex.Tests
                 List<string> macs = Get<List<string>>(form, "_curMacAddrList");
                 Assert.Equal(new[] { macs.Count > 0 ? macs[0] : "无法获取本机的MAC地址!" }, MessageBoxes.Answer(() => Click(form, "toolStripMenuItem_LocalMAC")));
 
+                // The chosen card's speed is shown in the largest unit it reaches (a card of 2.5 Gbit/s
+                // stands in for this machine's, which may have none).
                 string speed = null;
                 Modal.Answer(() => Click(form, "toolStripMenuItem_NetSpeed"), dlg =>
                 {
-                    speed = DialogTests.Find<ComboBox>(dlg, "comboBox_Interfaces").Items.Count == 0 ? "bps" : DialogTests.Find<Label>(dlg, "label_NetSpeed").Text;
+                    ComboBox cards = DialogTests.Find<ComboBox>(dlg, "comboBox_Interfaces");
+                    List<NetworkInterface> nics = (List<NetworkInterface>)dlg.GetType().GetField("_validInterfaces", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+                    Assert.Equal(nics.Count, cards.Items.Count);
+                    nics.Insert(0, new Nic());
+                    cards.Items.Insert(0, "2.5G");
+                    cards.SelectedIndex = -1;
+                    cards.SelectedIndex = 0;
+                    speed = DialogTests.Find<Label>(dlg, "label_NetSpeed").Text;
                     dlg.Close();
                 });
-                Assert.EndsWith("bps", speed);
+                Assert.Equal("2.5Gbps", speed);
 
                 // The tip window's "don't show again" is kept in the settings.
                 Click(form, "toolStripMenuItem_Tip");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using GallaRex;
 using Xunit;
 
@@ -50,24 +51,36 @@ namespace GallaRex.Tests
             typeof(ClassTimingDoPlan).GetMethod("DoPlanOnTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plan, new object[] { null });
         }
 
+        /// <summary>
+        /// Now, once the day's last minute is waited out, and the time 1/<paramref name="part"/> of
+        /// the way from it to midnight: both stay within today at any hour.
+        /// </summary>
+        internal static DateTime NowAndLaterToday(int part, out DateTime later)
+        {
+            while (DateTime.Now.TimeOfDay > new TimeSpan(23, 59, 0))
+                Thread.Sleep(1000);
+            DateTime now = DateTime.Now;
+            later = now.AddTicks((now.Date.AddDays(1) - now).Ticks / part);
+            return now;
+        }
+
         [Fact]
         public void TodaysPlansAreThoseInRangeOnThisWeekdayAndStillAheadAndTheEarliestIsArmed()
         {
-            DateTime now = DateTime.Now;
-            if (now.Hour >= 22 || now.Hour == 0)
-                return; // the plans below must stay within today
+            DateTime third;
+            DateTime now = NowAndLaterToday(3, out third);
             string today = now.ToString("yyyy-MM-dd");
             string day = now.DayOfWeek.ToString();
             string otherDay = now.AddDays(1).DayOfWeek.ToString();
-            string in2h = now.AddHours(2).ToString("HH:mm:ss");
-            string in1h = now.AddHours(1).ToString("HH:mm:ss");
-            string past = now.AddMinutes(-1).ToString("HH:mm:ss");
+            string later = third.Add(third - now).ToString("HH:mm:ss");
+            string sooner = third.ToString("HH:mm:ss");
+            string past = now.Date.ToString("HH:mm:ss"); // midnight is never ahead
             var plans = new List<ShutDownObj>
             {
-                new ShutDownObj(PlanType.ShutDown, today, today, day, in2h),
-                new ShutDownObj(PlanType.ReStart, today, today, day, in1h),
-                new ShutDownObj(PlanType.ShutDown, today, today, otherDay, in1h),
-                new ShutDownObj(PlanType.ShutDown, "2000-01-01", "2000-12-31", day, in1h),
+                new ShutDownObj(PlanType.ShutDown, today, today, day, later),
+                new ShutDownObj(PlanType.ReStart, today, today, day, sooner),
+                new ShutDownObj(PlanType.ShutDown, today, today, otherDay, sooner),
+                new ShutDownObj(PlanType.ShutDown, "2000-01-01", "2000-12-31", day, sooner),
                 new ShutDownObj(PlanType.ShutDown, today, today, day, past),
             };
             var timing = new ClassTimingDoPlan(plans);
@@ -81,7 +94,7 @@ namespace GallaRex.Tests
             Assert.True((bool)Field(timing, "_isHavePlan"));
             TodayPlan armed = todayPlans[(int)Field(timing, "_planIndex")];
             Assert.Equal(PlanType.ReStart, armed.PlanStyle);
-            Assert.Equal(in1h, armed.PlanTime);
+            Assert.Equal(sooner, armed.PlanTime);
 
             Assert.False(new ClassTimingDoPlan(new List<ShutDownObj>()).IsHaveEffectivePlan());
         }
