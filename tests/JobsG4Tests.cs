@@ -93,10 +93,12 @@ namespace GallaRex.Tests
         {
             using (FormMain form = StartMain())
             {
-                DisplayScreenInfo screen = this.PlayOnScreen0(form);
                 Get<ToolStripMenuItem>(form, "toolStripMenuItem_EmergencyInsertPlay").PerformClick();
                 Form_EmergencyInsertControl window = Get<Form_EmergencyInsertControl>(form, "_emergencyInsertCtrlFrm");
                 Assert.True(window.Visible);
+                // A screen that plays no program takes no insert.
+                Assert.False(DialogTests.Find<Button>(window, "button_Start").Enabled);
+                DisplayScreenInfo screen = this.PlayOnScreen0(form);
                 DialogTests.Find<TextBox>(window, "textBox_MediaPath").Text = this.Picture("b.png");
                 DialogTests.Click(window, "button_Start");
 
@@ -214,6 +216,7 @@ namespace GallaRex.Tests
                 Assert.Equal(Get<List<Form>>(form, "_screenFormList")[0].Text, screens.Items[0]);
                 screens.SelectedIndex = 0;
                 DialogTests.Find<ComboBox>(window, "comboBox_Position").SelectedIndex = 2;
+                Assert.Equal(new[] { "请输入通知内容!" }, MessageBoxes.Answer(() => DialogTests.Click(window, "button_Play")));
                 DialogTests.Find<TextBox>(window, "textBox_Text").Text = "Closing at 18:00";
                 DialogTests.Click(window, "button_Play");
                 Assert.True(window.NotifyPlayerlist[0].IsPlaying);

@@ -187,6 +187,8 @@ namespace GallaRex.Tests
                 Click(form, "toolStripMenuItem_DisplayPPT");
                 Form_ConfigPlayPPT ppt = Get<Form_ConfigPlayPPT>(form, "_pptLoadForm");
                 Assert.True(ppt.Visible);
+                DialogTests.Find<TextBox>(ppt, "textBox_PPTFile").Text = file + ".missing";
+                Assert.Single(MessageBoxes.Answer(() => DialogTests.Click(ppt, "button_Play")));
                 DialogTests.Find<TextBox>(ppt, "textBox_PPTFile").Text = file;
                 DialogTests.Find<ComboBox>(ppt, "comboBox_Screen").SelectedIndex = 0;
                 DialogTests.Click(ppt, "button_Play");
@@ -200,6 +202,8 @@ namespace GallaRex.Tests
                 Click(form, "toolStripMenuItem_RemoteScreenManage");
                 Form manage = Get<Form>(form, "_remoteScrManageFrm");
                 Assert.True(manage.Visible);
+                manage.Location = new Point(30, 40);
+                Assert.Equal(new Point(30, 40), SysConfig.sysData.ScreenManageFormLocation);
                 manage.Close();
                 Assert.False(manage.Visible);
                 Click(form, "toolStripMenuItem_RemoteScreenManage");

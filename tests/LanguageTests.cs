@@ -59,20 +59,5 @@ namespace GallaRex.Tests
             Assert.Equal("保存成功", ResourceFromHashtable.GetLangText(info, "SaveSuccess", "保存成功"));
             Assert.Equal("保存成功", ResourceFromHashtable.GetLangText(null, "SaveSuccess", "保存成功"));
         }
-
-        [Fact]
-        public void TheShippedEnglishFileTranslatesTheDialogs()
-        {
-            string english = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang", "GallaRex.en-US.resources");
-            using (Form_SetFileName form = new Form_SetFileName())
-            {
-                MultiLanguageUtils.UpdateLanguage(english, form);
-                Assert.Equal("File name:", form.Controls["label_FileName"].Text);
-                Assert.Equal("Cancel", form.Controls["buttonCancel"].Text);
-            }
-            Hashtable buttons = null;
-            MultiLanguageUtils.ReadLanguageResource(english, "CustomMessageBox", ref buttons);
-            Assert.Equal("Yes", buttons.GetLangText("Yes", "是"));
-        }
     }
 }

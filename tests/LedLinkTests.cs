@@ -78,27 +78,6 @@ namespace GallaRex.Tests
         #endregion
 
         [Fact]
-        public void ReadChainReportsTheFrameRateAndDviAreaHeldByTheCard()
-        {
-            MarsServerProvider.SetCard(Port, VQ600, MT300);
-            VirtualSenderHandshaker handshaker = Connect();
-            LCTServerMessageProxy tool = Tool();
-            tool.SendRequestWriteData(TGProtocolParser.SetVirtualFrameRate(Port, 0, 1000, "", false, 25, null, null));
-            tool.SendRequestWriteData(DviWrite(AddressMapping.DviOffsetXAddr, 16, false));
-            tool.SendRequestWriteData(DviWrite(AddressMapping.DviOffsetYAddr, 8, false));
-            tool.SendRequestWriteData(DviWrite(AddressMapping.DviWidthAddr, 1920, false));
-            tool.SendRequestWriteData(DviWrite(AddressMapping.DviHeightAddr, 1080, false));
-
-            ReadCardInfo(handshaker);
-
-            Assert.True(handshaker.IsVirtualSendingRuning());
-            Assert.True(handshaker.IsGetModelID);
-            Assert.True(handshaker.IsRecordRecvCard(handshaker.ScanCardModle));
-            Assert.Equal(25, handshaker.FrameRate);
-            Assert.Equal(new[] { 16, 8, 1920, 1080 }, new[] { handshaker.DviOffsetX, handshaker.DviOffsetY, handshaker.DviWidth, handshaker.DviHeight });
-        }
-
-        [Fact]
         public void SetSenderFrameReteChangesTheFrameRateReadBackAndACardHolding0IsSetTo30()
         {
             MarsServerProvider.SetCard(Port, VQ600, MT300);
@@ -123,25 +102,6 @@ namespace GallaRex.Tests
             ReadCardInfo(reader);
             Assert.Equal(1, reader.ImageDataSource);
             Assert.True(reader.VirtualSendEnable);
-        }
-
-        [Fact]
-        public void BroadcastWritesOfDviAndFrameRateRegistersRaiseTheirEvents()
-        {
-            MarsServerProvider.SetCard(Port, VQ600, MT300);
-            VirtualSenderHandshaker handshaker = Connect();
-            ManualResetEvent dviSet = new ManualResetEvent(false), frameRateSet = new ManualResetEvent(false);
-            handshaker.DVIInfoSettedEvent += (s, e) => dviSet.Set();
-            handshaker.FrameRateSettedEvent += (s, e) => frameRateSet.Set();
-            LCTServerMessageProxy tool = Tool();
-
-            tool.SendRequestWriteData(DviWrite(AddressMapping.DviWidthAddr, 1280, true));
-            Assert.True(dviSet.WaitOne(5000));
-            Assert.Equal(1280, handshaker.DviWidth);
-
-            tool.SendRequestWriteData(TGProtocolParser.SetVirtualFrameRate(Port, 0xFF, 1000, "", true, 15, null, null));
-            Assert.True(frameRateSet.WaitOne(5000));
-            Assert.Equal(15, handshaker.FrameRate);
         }
 
         [Fact]

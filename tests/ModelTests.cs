@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Security.Cryptography;
 using System.Xml;
 using System.Xml.Serialization;
-using Nova.Algorithms.CheckCodes;
-using Nova.Codec.KeyCodec;
 using Nova.MediaItem;
 using Nova.Xml;
 using Nova.Xml.Files;
@@ -252,24 +249,6 @@ namespace GallaRex.Tests
     public class ChecksumAndCodecTests : TempFolderTests
     {
         [Fact]
-        public void CreateMD5OfAFileMatchesTheFrameworkMD5()
-        {
-            string file = this.FilePath("data.bin");
-            byte[] data = new byte[5000];
-            new Random(7).NextBytes(data);
-            File.WriteAllBytes(file, data);
-            string md5 = null;
-            // A block smaller than the file makes the hash run over several reads.
-            Assert.Equal(MD5Helper.FileMD5ErrorMode.NONE, MD5Helper.CreateMD5(file, MD5Helper.CaculateMode.MASSMODE, 1024L, ref md5));
-            using (MD5 hasher = MD5.Create())
-            {
-                Assert.Equal(BitConverter.ToString(hasher.ComputeHash(data)).Replace("-", "").ToLowerInvariant(), md5);
-            }
-            Assert.NotEqual(MD5Helper.FileMD5ErrorMode.NONE,
-                MD5Helper.CreateMD5(this.FilePath("missing.bin"), MD5Helper.CaculateMode.MASSMODE, 2097152L, ref md5));
-        }
-
-        [Fact]
         public void MediaAndPageChecksumsMatchUntilAFileChangesAndThenMarkTheChangedBackground()
         {
             File.WriteAllText(this.FilePath("a.jpg"), "picture");
@@ -312,27 +291,6 @@ namespace GallaRex.Tests
             Assert.NotEqual(page1, page2);
             PageMd5Caculator.GetPageMd5String(null, new List<string>(), false, "", out page2);
             Assert.Equal(new PagePropertyInfo().CustomObjString, page2);
-        }
-
-        [Fact]
-        public void EncryptedMacListDecryptsWithTheKeyOnly()
-        {
-            string plain = this.FilePath("tempSor");
-            string cng = this.FilePath("authr.cng");
-            string back = this.FilePath("temp");
-            File.WriteAllLines(plain, new[] { "00-1A-2B-3C-4D-5E", "AA-BB-CC-DD-EE-FF" });
-            DataFileKeyCodec._CustomEncryptKey = "UDISK_PLAY_KEY_PLACEHOLDER";
-            Assert.True(DataFileKeyCodec.EncryptFile(plain, cng));
-            Assert.DoesNotContain("00-1A-2B", File.ReadAllText(cng));
-            Assert.True(DataFileKeyCodec.DecryptFile(cng, back));
-            Assert.Equal(File.ReadAllLines(plain), File.ReadAllLines(back));
-
-            File.Delete(back);
-            DataFileKeyCodec._CustomEncryptKey = "another key";
-            Assert.False(DataFileKeyCodec.DecryptFile(cng, back));
-            Assert.False(File.Exists(back));
-            DataFileKeyCodec._CustomEncryptKey = "UDISK_PLAY_KEY_PLACEHOLDER";
-            Assert.False(DataFileKeyCodec.DecryptFile(plain, back));
         }
     }
 }

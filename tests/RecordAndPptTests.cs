@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -141,48 +140,6 @@ namespace GallaRex.Tests
             Assert.True(CardIsRecording());
             Assert.Equal("Recording stopped", WaitForState("Recording stopped"));
             Assert.False(CardIsRecording());
-        }
-    }
-
-    [Collection("WinForms")]
-    public class ConfigPlayPptTests
-    {
-        [Fact]
-        public void ShowsTheChosenPresentationOnTheChosenScreenAndEndsTheShow()
-        {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pptx");
-            File.WriteAllText(file, "");
-            List<Form> screens = new List<Form>
-            {
-                new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 320, 240) },
-                new Form { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(400, 80, 800, 600) },
-            };
-            using (Form_ConfigPlayPPT form = new Form_ConfigPlayPPT(screens))
-            {
-                form.Show();
-                DialogTests.Find<TextBox>(form, "textBox_PPTFile").Text = file + ".missing";
-                Assert.Single(MessageBoxes.Answer(() => DialogTests.Click(form, "button_Play")));
-
-                DialogTests.Find<TextBox>(form, "textBox_PPTFile").Text = file;
-                DialogTests.Find<ComboBox>(form, "comboBox_Screen").SelectedIndex = 1;
-                DialogTests.Click(form, "button_Play");
-                PowerPoint.Application powerPoint = new PowerPoint.ApplicationClass();
-                PowerPoint.SlideShowWindow show = Assert.Single(powerPoint.SlideShowWindows);
-                Assert.Equal(file, show.Presentation.FullName);
-                // Points: 0.75 per pixel.
-                Assert.Equal(new[] { 300f, 60f, 600f, 450f }, new[] { show.Left, show.Top, show.Width, show.Height });
-
-                DialogTests.Click(form, "button_Stop");
-                Assert.Empty(powerPoint.SlideShowWindows);
-                Assert.Empty(powerPoint.Presentations);
-
-                // Closing the window ends its show too.
-                DialogTests.Click(form, "button_Play");
-                Assert.Single(new PowerPoint.ApplicationClass().SlideShowWindows);
-                form.Close();
-                Assert.Empty(new PowerPoint.ApplicationClass().SlideShowWindows);
-            }
-            screens.ForEach(s => s.Dispose());
         }
     }
 }

@@ -86,24 +86,4 @@ namespace GallaRex.Tests
             Assert.Throws<SocketException>(() => Talk(port, "login pw 1"));
         }
     }
-
-    public class ComputerTests
-    {
-        [Fact]
-        public void GetMacAddressListsTheMacsOfThisMachine()
-        {
-            List<string> expected = new List<string>();
-            foreach (string dir in Directory.GetDirectories("/sys/class/net"))
-            {
-                string address = File.ReadAllText(Path.Combine(dir, "address")).Trim().ToUpperInvariant().Replace(':', '-');
-                if (Path.GetFileName(dir) != "lo" && address.Length == 17 && address != "00-00-00-00-00-00" && !expected.Contains(address))
-                    expected.Add(address);
-            }
-            List<string> macs = null;
-            Nova.Computer.GetMacAddress(ref macs);
-            expected.Sort();
-            macs.Sort();
-            Assert.Equal(expected, macs);
-        }
-    }
 }

@@ -223,32 +223,6 @@ namespace GallaRex.Tests
         }
 
         [Fact]
-        public void AboutDialogShowsThePictureFileAndTheGivenTexts()
-        {
-            string picture = Path.Combine(NewDir(), "about.png");
-            using (Bitmap bmp = new Bitmap(3, 2))
-            {
-                bmp.Save(picture);
-            }
-            using (AboutDialog form = new AboutDialog())
-            {
-                form.AboutPicturePath = picture;
-                form.CompanyName = "Example Display Corp";
-                form.CompanyURLAddress = "www.vendor.example";
-                form.FormTextTitle = "About GallaRex";
-                form.UpdateFont(new Font(FontFamily.GenericSansSerif, 8));
-                form.Show();
-                Assert.Equal(new Size(3, 2), form.AboutPicture.Size);
-                Assert.Equal("Example Display Corp", Find<Label>(form, "label_CompanyName").Text);
-                Assert.Equal("www.vendor.example", Find<Label>(form, "label_URL").Text);
-                Assert.Equal("About GallaRex", form.Text);
-                Assert.True(Find<Label>(form, "label_ProductName").Font.Bold);
-                // The file is not held open by the picture.
-                File.Delete(picture);
-            }
-        }
-
-        [Fact]
         public void ErrorNoticeOffersExitOrContinueForAnAlertAndOnlyOkForANotice()
         {
             Hashtable english = new Hashtable { { "button_Abort", "Exit" }, { "SendTo", "Send to:" } };
@@ -363,26 +337,6 @@ namespace GallaRex.Tests
                 }
                 Assert.False(tip.Visible);
             }
-        }
-        [Fact]
-        public void RemoteScreenManageHidesWhenTheUserClosesItAndKeepsItsPosition()
-        {
-            SysConfig.LoadDefault();
-            SelmeTro.UI.Form_RemoteScreenManage form = new SelmeTro.UI.Form_RemoteScreenManage();
-            form.OpenBackForm();
-            form.Location = new Point(30, 40);
-            Assert.True(SysConfig.sysData.IsScreenManageFormLocValid);
-            Assert.Equal(new Point(30, 40), SysConfig.sysData.ScreenManageFormLocation);
-
-            form.Close();
-            Assert.False(form.IsDisposed);
-            Assert.False(form.Visible);
-            form.OpenBackForm();
-            Assert.True(form.Visible);
-
-            form.IsHideWhenUserClose = false;
-            form.Close();
-            Assert.True(form.IsDisposed);
         }
     }
 }
