@@ -278,8 +278,8 @@ namespace GallaRex
                     return;
                 }
 
-                // The screen is appended, as the monitor controller and AutoPlayprogramForScreen
-                // below are; the index returned by AddScreen is used to insert into ScreenList,
+                // The screen is appended, as the monitor controller below is; the index
+                // returned by AddScreen is used to insert into ScreenList,
                 // which keeps the configuration list aligned with _dspScreenInfList.
                 int screenIndex = AddScreen(_dspScreenInfList.Count);
                 SysConfig.sysData.ScreenList.Insert(screenIndex, screenInfo);

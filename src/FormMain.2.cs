@@ -26,7 +26,6 @@ namespace GallaRex
         #region 播放方案编辑界面关联函数
         /// <summary>
         /// 保存当前的播放方案，并继续进行下一步操作
-        /// 只要当保存是没有取消，都返回true
         /// 如果点击了取消或保存失败，则返回false
         /// </summary>
         private bool SavePlaylistAndContinue(int screenIndex)

@@ -1,6 +1,8 @@
 // Stand-in for the system helpers of the Nova assistant library: the COM/DirectShow registration
 // lookup of the decoders (HKEY_CLASSES_ROOT\CLSID\{id}\InprocServer32, read from this machine's
-// registry) and clearing a folder.
+// registry) and clearing a folder. The class ids of the media player and capture components are
+// placeholders (the maker's are not known here) that nothing registers, so the decoder check
+// always answers "not registered".
 using System;
 using System.IO;
 using Microsoft.Win32;
@@ -11,8 +13,8 @@ namespace Nova.Assistant
     {
         #region 解码器
 
-        // The maker's class ids are not known here; the components are looked up under these ids,
-        // where the registration batch file (RegisterFile.bat) is expected to register them.
+        // The maker's class ids are not known here: these placeholders are looked up, and no
+        // registration batch file (RegisterFile.bat) ships to register them.
 
         /// <summary>Class id of the media player COM component (MediaPlayer.dll).</summary>
         public static readonly string CLSID_MediaPlayer = "{5B0F8C3A-7E41-4D2B-9A6C-1F3E8D2C4B70}";

@@ -1,6 +1,8 @@
 // Stand-in for the Direct3D drawing panel of the player library: only its WM_PAINT constant and
-// the BeginPaint/EndPaint pair, which validate a window's update region. No Win32 here: the paint
-// is validated by WinForms itself, so the pair records nothing and returns.
+// the BeginPaint/EndPaint pair, which validate a window's update region. No Win32 here, and
+// WinForms' update region cannot be validated from outside it: the pair does nothing. Its one
+// caller, PictureBox_DrawPic, calls it only while IsDoPaint is off and then returns before WinForms
+// sees the paint, so the paint would be posted again and again; nothing turns IsDoPaint off.
 namespace Nova.Players
 {
     public static class Panel_DrawD3D
