@@ -6,19 +6,10 @@ using System.Text;
 namespace Nova.Codec.KeyCodec
 {
     /// <summary>
-    /// 用调用者设定的密钥加密、解密数据文件(AES-256-CBC，密钥由PBKDF2导出，HMAC-SHA256校验)。
-    /// 文件：标记"NDFK"、盐(16)、IV(16)、密文、HMAC(32)
+    /// 用调用者设定的密钥字符串加密、解密数据文件(AES-256-CBC，一次加密：密钥为其SHA-256，IV为其MD5)
     /// </summary>
     public static class DataFileKeyCodec
     {
-        #region 字段
-        private static readonly byte[] _magic = Encoding.ASCII.GetBytes("NDFK");
-        private const int SALT_SIZE = 16;
-        private const int IV_SIZE = 16;
-        private const int MAC_SIZE = 32;
-        private const int ITERATIONS = 10000;
-        #endregion
-
         #region 属性
         /// <summary>
         /// 加密、解密用的密钥；未设定时不加密也不解密
@@ -32,125 +23,45 @@ namespace Nova.Codec.KeyCodec
         /// </summary>
         public static bool EncryptFile(string sourceFile, string destFile)
         {
-            if (string.IsNullOrEmpty(_CustomEncryptKey))
-            {
-                return false;
-            }
-            try
-            {
-                byte[] plain = File.ReadAllBytes(sourceFile);
-                byte[] salt = new byte[SALT_SIZE];
-                using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
-                {
-                    rng.GetBytes(salt);
-                }
-                byte[] aesKey, macKey;
-                DeriveKeys(salt, out aesKey, out macKey);
-                using (MemoryStream output = new MemoryStream())
-                {
-                    output.Write(_magic, 0, _magic.Length);
-                    output.Write(salt, 0, salt.Length);
-                    using (Aes aes = Aes.Create())
-                    {
-                        aes.Key = aesKey;
-                        aes.GenerateIV();
-                        output.Write(aes.IV, 0, aes.IV.Length);
-                        using (ICryptoTransform encryptor = aes.CreateEncryptor())
-                        {
-                            byte[] cipher = encryptor.TransformFinalBlock(plain, 0, plain.Length);
-                            output.Write(cipher, 0, cipher.Length);
-                        }
-                    }
-                    byte[] body = output.ToArray();
-                    using (HMACSHA256 hmac = new HMACSHA256(macKey))
-                    {
-                        byte[] mac = hmac.ComputeHash(body);
-                        output.Write(mac, 0, mac.Length);
-                    }
-                    File.WriteAllBytes(destFile, output.ToArray());
-                }
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return Transform(sourceFile, destFile, true);
         }
 
         /// <summary>
-        /// 解密sourceFile写入destFile；文件不是以此密钥加密的或已被改动时返回false，且不写destFile
+        /// 解密sourceFile写入destFile；解密失败时返回false，且不写destFile
         /// </summary>
         public static bool DecryptFile(string sourceFile, string destFile)
         {
-            if (string.IsNullOrEmpty(_CustomEncryptKey))
-            {
-                return false;
-            }
-            try
-            {
-                byte[] data = File.ReadAllBytes(sourceFile);
-                int headerSize = _magic.Length + SALT_SIZE + IV_SIZE;
-                if (data.Length < headerSize + MAC_SIZE)
-                {
-                    return false;
-                }
-                for (int i = 0; i < _magic.Length; i++)
-                {
-                    if (data[i] != _magic[i])
-                    {
-                        return false;
-                    }
-                }
-                byte[] salt = new byte[SALT_SIZE];
-                Buffer.BlockCopy(data, _magic.Length, salt, 0, SALT_SIZE);
-                byte[] iv = new byte[IV_SIZE];
-                Buffer.BlockCopy(data, _magic.Length + SALT_SIZE, iv, 0, IV_SIZE);
-                byte[] aesKey, macKey;
-                DeriveKeys(salt, out aesKey, out macKey);
-
-                int bodyLength = data.Length - MAC_SIZE;
-                byte[] mac;
-                using (HMACSHA256 hmac = new HMACSHA256(macKey))
-                {
-                    mac = hmac.ComputeHash(data, 0, bodyLength);
-                }
-                int diff = 0;
-                for (int i = 0; i < MAC_SIZE; i++)
-                {
-                    diff |= mac[i] ^ data[bodyLength + i];
-                }
-                if (diff != 0)
-                {
-                    return false;
-                }
-
-                byte[] plain;
-                using (Aes aes = Aes.Create())
-                {
-                    aes.Key = aesKey;
-                    aes.IV = iv;
-                    using (ICryptoTransform decryptor = aes.CreateDecryptor())
-                    {
-                        plain = decryptor.TransformFinalBlock(data, headerSize, bodyLength - headerSize);
-                    }
-                }
-                File.WriteAllBytes(destFile, plain);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return Transform(sourceFile, destFile, false);
         }
         #endregion
 
         #region 私有函数
-        private static void DeriveKeys(byte[] salt, out byte[] aesKey, out byte[] macKey)
+        private static bool Transform(string sourceFile, string destFile, bool encrypt)
         {
-            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(_CustomEncryptKey, salt, ITERATIONS))
+            if (string.IsNullOrEmpty(_CustomEncryptKey))
             {
-                aesKey = kdf.GetBytes(32);
-                macKey = kdf.GetBytes(32);
+                return false;
+            }
+            try
+            {
+                byte[] key = Encoding.UTF8.GetBytes(_CustomEncryptKey);
+                using (Aes aes = Aes.Create())
+                using (SHA256 sha = SHA256.Create())
+                using (MD5 md5 = MD5.Create())
+                {
+                    aes.Key = sha.ComputeHash(key);
+                    aes.IV = md5.ComputeHash(key);
+                    using (ICryptoTransform transform = encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
+                    {
+                        byte[] data = File.ReadAllBytes(sourceFile);
+                        File.WriteAllBytes(destFile, transform.TransformFinalBlock(data, 0, data.Length));
+                    }
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
         #endregion
