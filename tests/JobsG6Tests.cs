@@ -149,6 +149,7 @@ namespace GallaRex.Tests
                 Assert.Equal(new[] { FormMain.PlayLogPath + "\\Screen1" }, logPlat.ScreenLogPaths);
                 Assert.Equal(new[] { Get<List<Form>>(form, "_screenFormList")[0].Text }, logPlat.ScreenNames);
                 Assert.False(string.IsNullOrEmpty(logPlat.ClientName));
+                Assert.True(logPlat.IsLogPlatRunning);
 
                 // A missing dog is started again.
                 string dogPath = SysConfigData.SOFTWAREDOG_PATH;

@@ -1,12 +1,13 @@
 // Stand-in for the client of the play-statistics program (LogPlat.exe), which is given the play
 // log folders, screen names, language, font and client name, and is started and stopped. There is
 // no LogPlat protocol here: the settings are kept, and LogPlat is started (when its program
-// exists) and ended by its process.
+// exists) with each screen's name and play log folder as arguments, and ended by its process.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Text;
 
 namespace Nova.PlayLog.CommunicateWithLogPlat
 {
@@ -81,8 +82,8 @@ namespace Nova.PlayLog.CommunicateWithLogPlat
         }
 
         /// <summary>
-        /// Starts LogPlat unless it runs already; false when its program is missing or cannot be
-        /// started.
+        /// Starts LogPlat unless it runs already, given each screen's name and play log folder;
+        /// false when its program is missing or cannot be started.
         /// </summary>
         public bool StartLogPlat()
         {
@@ -92,7 +93,12 @@ namespace Nova.PlayLog.CommunicateWithLogPlat
                 return false;
             try
             {
-                ProcessStartInfo info = new ProcessStartInfo(this._logPlatPath);
+                StringBuilder arguments = new StringBuilder();
+                for (int i = 0; i < this._screenNames.Count; i++)
+                {
+                    arguments.AppendFormat("\"{0}\" \"{1}\" ", this._screenNames[i], this._screenLogPaths[i]);
+                }
+                ProcessStartInfo info = new ProcessStartInfo(this._logPlatPath, arguments.ToString());
                 info.WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(this._logPlatPath));
                 this._logPlatProcess = Process.Start(info);
                 return this._logPlatProcess != null;
