@@ -573,6 +573,36 @@ namespace GallaRex
         }
 
         /// <summary>
+        /// 自动对时开启后经过的分钟数
+        /// </summary>
+        private int _adjustTimeMinutes;
+
+        /// <summary>
+        /// 自动对时: 每分钟计数, 每AdjustTimePeriod分钟从网络获取时间并校正本机时间(在线程池中, 不阻塞界面)
+        /// </summary>
+        private void timer_AdjustTime_Tick(object sender, EventArgs e)
+        {
+            if (!SysConfig.sysData.IsCycleAdjustTime)
+            {
+                _adjustTimeMinutes = 0;
+                return;
+            }
+            if (++_adjustTimeMinutes < SysConfig.sysData.AdjustTimePeriod)
+            {
+                return;
+            }
+            _adjustTimeMinutes = 0;
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
+            {
+                DateTime netTime;
+                if (Form_GetTimeFromNet.GetNetStandardTime(out netTime))
+                {
+                    Form_GetTimeFromNet.AdjustLocalTime(netTime);
+                }
+            });
+        }
+
+        /// <summary>
         /// 判断程序是否重启
         /// </summary>
         /// <param name="time">指定的时间</param>

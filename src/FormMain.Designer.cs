@@ -157,6 +157,7 @@ namespace GallaRex
             this.timer_WindowFront = new System.Windows.Forms.Timer(this.components);
             this.timer_StopTimer = new System.Windows.Forms.Timer(this.components);
             this.timer_DetectBlack = new System.Windows.Forms.Timer(this.components);
+            this.timer_AdjustTime = new System.Windows.Forms.Timer(this.components);
             this.menuStrip_Main.SuspendLayout();
             this.toolStrip_Main.SuspendLayout();
             this.statusStrip_Main.SuspendLayout();
@@ -1048,6 +1049,12 @@ namespace GallaRex
             // 
             this.timer_DetectBlack.Tick += new System.EventHandler(this.timer_DetectBlack_Tick);
             // 
+            // timer_AdjustTime
+            // 
+            this.timer_AdjustTime.Enabled = true;
+            this.timer_AdjustTime.Interval = 60000;
+            this.timer_AdjustTime.Tick += new System.EventHandler(this.timer_AdjustTime_Tick);
+            // 
             // FormMain
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -1105,6 +1112,7 @@ namespace GallaRex
         private System.Windows.Forms.Timer timer_WindowFront;
         private System.Windows.Forms.Timer timer_StopTimer;
         private System.Windows.Forms.Timer timer_DetectBlack;
+        private System.Windows.Forms.Timer timer_AdjustTime;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_File;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_New;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem_Open;

@@ -303,7 +303,9 @@ namespace GallaRex
         public static DateTime GetBeiJingTime()
         {
             DateTime bjTime = new DateTime();
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://open.baidu.com/special/time/");
+            // 时间页地址: 环境变量GALLAREX_TIME_URL, 未设置时为百度时间页
+            string timeUrl = Environment.GetEnvironmentVariable("GALLAREX_TIME_URL") ?? "https://open.baidu.com/special/time/";
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(timeUrl);
 
             //声明正式内容头
             httpWebRequest.Headers.Add("content", "text/html; charset=utf-8");

@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GallaRex;
+using Nova.Runtime.InteropServices;
 using Xunit;
 
 namespace GallaRex.Tests
@@ -313,20 +318,85 @@ namespace GallaRex.Tests
         }
 
         [Fact]
-        public void TheClockSyncSettingsAreKept()
+        public void TheClockSyncSetsTheClockFromTheTimePageNowAndEveryPeriod()
         {
-            using (FormMain form = Start())
+            // A time page on this machine, answering baidu_time(<milliseconds since 1970>) with the given seconds.
+            long seconds = 1924992000;
+            TcpListener timePage = new TcpListener(IPAddress.Loopback, 0);
+            timePage.Start();
+            new Thread(() =>
             {
-                SysConfig.sysData.IsCycleAdjustTime = false;
-                Menu(form, "toolStripMenuItem_GetTimeFromNet", dlg =>
+                try
                 {
-                    UserClick(Find<CheckBox>(dlg, "checkBox_PeriodSetTime"));
-                    Assert.True(Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Enabled);
-                    Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Value = 30;
-                    DialogTests.Click(dlg, "button_OK");
-                });
-                Assert.True(SysConfig.sysData.IsCycleAdjustTime);
-                Assert.Equal(30, SysConfig.sysData.AdjustTimePeriod);
+                    while (true)
+                    {
+                        using (TcpClient client = timePage.AcceptTcpClient())
+                        {
+                            StreamReader request = new StreamReader(client.GetStream());
+                            while (request.ReadLine() != "")
+                            {
+                            }
+                            byte[] page = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nwindow.baidu_time(" + seconds + "000);");
+                            client.GetStream().Write(page, 0, page.Length);
+                        }
+                    }
+                }
+                catch (SocketException)
+                {
+                    // stopped
+                }
+            }) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("GALLAREX_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)timePage.LocalEndpoint).Port + "/");
+            // The page's seconds are read as local time.
+            DateTime epoch = new DateTime(1970, 1, 1).ToLocalTime();
+            try
+            {
+                using (FormMain form = Start())
+                {
+                    SysConfig.sysData.IsCycleAdjustTime = false;
+                    List<string> texts = new List<string>();
+                    Menu(form, "toolStripMenuItem_GetTimeFromNet", dlg =>
+                    {
+                        if (dlg is Form_GetTimeFromNet)
+                        {
+                            // Clicked from the dialog's own loop, so that the windows it opens are answered too.
+                            dlg.BeginInvoke((Action)(() =>
+                            {
+                                DialogTests.Click(dlg, "button_SetTime");
+                                UserClick(Find<CheckBox>(dlg, "checkBox_PeriodSetTime"));
+                                Assert.True(Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Enabled);
+                                Find<NumericUpDown>(dlg, "numericUpDown_TimePeriod").Value = 30;
+                                DialogTests.Click(dlg, "button_OK");
+                            }));
+                        }
+                        else if (dlg.GetType().Name == "CustomMessageBoxForm")
+                        {
+                            texts.Add(dlg.Controls["label_Text"].Text);
+                            dlg.DialogResult = DialogResult.OK;
+                        }
+                    });
+                    Assert.Equal(new[] { "对时完成!" }, texts);
+                    Assert.Equal(epoch.AddSeconds(seconds), APISystem.LastSetLocalTime);
+                    Assert.True(SysConfig.sysData.IsCycleAdjustTime);
+                    Assert.Equal(30, SysConfig.sysData.AdjustTimePeriod);
+
+                    // The main window's minute timer syncs again at the 30th minute.
+                    seconds += 86400;
+                    for (int i = 0; i < 30; i++)
+                    {
+                        Call(form, "timer_AdjustTime_Tick", null, EventArgs.Empty);
+                    }
+                    for (int i = 0; i < 100 && APISystem.LastSetLocalTime != epoch.AddSeconds(seconds); i++)
+                    {
+                        Thread.Sleep(50);
+                    }
+                    Assert.Equal(epoch.AddSeconds(seconds), APISystem.LastSetLocalTime);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("GALLAREX_TIME_URL", null);
+                timePage.Stop();
             }
         }
 
