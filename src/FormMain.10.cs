@@ -106,6 +106,18 @@ namespace GallaRex
         }
 
         /// <summary>
+        /// 排期视图: 当前显示屏的排期视图代替它的播放表
+        /// </summary>
+        private void toolStripButton_Schedul_Click(object sender, EventArgs e)
+        {
+            int curIndex = GetScreenCount(0);
+            _dspScreenInfList[curIndex].SignPlayList.Visible = false;
+            _dspScreenInfList[curIndex].SignPlayList.IsUpdatePreviewWinSize = false;
+            _uC_ViewSchule[curIndex].Visible = true;
+            SchedulButtonEnable(false);
+        }
+
+        /// <summary>
         /// 监视器,窗口创建
         /// </summary>
         private void toolStripMenuItem_Monitor_Click(object sender, EventArgs e)

@@ -397,6 +397,7 @@ namespace GallaRex
             this.ToolStripMenuItem_SchedulingView.Visible = false;
             this.ToolStripMenuItem_SchedulingView.Name = "ToolStripMenuItem_SchedulingView";
             this.ToolStripMenuItem_SchedulingView.Text = "排期视图";
+            this.ToolStripMenuItem_SchedulingView.Click += new System.EventHandler(this.toolStripButton_Schedul_Click);
             // 
             // toolStripMenuItem_RemoteScreenManage
             // 
@@ -769,6 +770,7 @@ namespace GallaRex
             this.toolStripButton_Schedul.Visible = false;
             this.toolStripButton_Schedul.Name = "toolStripButton_Schedul";
             this.toolStripButton_Schedul.Text = "排期";
+            this.toolStripButton_Schedul.Click += new System.EventHandler(this.toolStripButton_Schedul_Click);
             // 
             // toolStripSeparator8
             // 
@@ -1034,6 +1036,7 @@ namespace GallaRex
             // timer_UpdateMiniPlayInfo
             // 
             this.timer_UpdateMiniPlayInfo.Interval = 1000;
+            this.timer_UpdateMiniPlayInfo.Tick += new System.EventHandler(this.timer_UpdateMiniPlayInfo_Tick);
             // 
             // timer_WindowFront
             // 

@@ -396,7 +396,6 @@ namespace GallaRex
             UpdateScreenLocation(screenIndex);
 
             // 更新屏幕的其他信息
-            displayForm.Name = SysConfig.sysData.ScreenList[screenIndex].Name;
 			displayForm.IsCyclePreview = SysConfig.sysData.IsMediaCyclePreview;
 			displayForm.IsKeepLastFrameAfterStop = SysConfig.sysData.IsKeepLastShowAfterPreview;
 
@@ -407,6 +406,7 @@ namespace GallaRex
                 // followed by "1".
                 screenInfo.Name = GetLangInfoText("DispScreenDefaultName", "显示屏") + (screenIndex + 1).ToString();
             }
+            displayForm.Name = SysConfig.sysData.ScreenList[screenIndex].Name;
             displayForm.Text = screenInfo.Name;
 
             // 是否需要修改编辑tab窗口中窗口名称

@@ -527,6 +527,8 @@ namespace GallaRex
         /// </summary>
         private void ResumePlayPrograms()
         {
+            // 只在开始前读一次: 一个显示屏开始播放时会置上它
+            bool bLoadUIInfo = SysConfig.sysData.IsLoadUIInfo;
             for (int i = 0; i < _dspScreenInfList.Count; i++)
             {
                 IPlayProgramEditor editor = _dspScreenInfList[i].PlayProgramEditUC;
@@ -545,7 +547,7 @@ namespace GallaRex
                     mediaDir = screenInfo.RecvMediaDir;
                     bPlay = true;
                 }
-                else if (SysConfig.sysData.IsLoadUIInfo)
+                else if (bLoadUIInfo)
                 {
                     if (SysConfig.sysData.PlayProgramInfoOfScreen != null && i < SysConfig.sysData.PlayProgramInfoOfScreen.Count)
                     {
@@ -924,6 +926,18 @@ namespace GallaRex
             if (!bSignPlaying)
             {
                 timer_UpdateSignPlayInfo.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Mini模式的状态栏显示当前显示屏正在播放的媒体
+        /// </summary>
+        private void timer_UpdateMiniPlayInfo_Tick(object sender, EventArgs e)
+        {
+            string media;
+            if (this.FormBorderStyle == FormBorderStyle.FixedDialog && GetCurrentPlayMedia(GetScreenCount(0), out media))
+            {
+                toolStripStatusLabel_Info.Text = media;
             }
         }
 

@@ -555,6 +555,7 @@ namespace GallaRex
                 {
                     UC_ViewSchule scheduleUc = new UC_ViewSchule();
                     scheduleUc.SelectSignVisible = false;
+                    scheduleUc.Dock = DockStyle.Fill;
                     this._uC_ViewSchule.Add(scheduleUc);
 
                     scheduleUc.Parent = this._playProgramPanel;
@@ -604,6 +605,11 @@ namespace GallaRex
             // same index.
             this._dspScreenInfList.Insert(screenIndex, dspInfo);
             this._screenFormList.Insert(screenIndex, displayForm);
+            // A screen with settings (start-up) is sized first, so that its editor's first page fills it.
+            if (screenIndex < SysConfig.sysData.ScreenList.Count)
+            {
+                UpdateScreenLocation(screenIndex);
+            }
 
             CreateEditUI(screenIndex, SysConfig.sysData.PlayProgramMode);//screenIndex为新窗口的序号
 

@@ -144,6 +144,10 @@ namespace GallaRex.Tests
                     dialog.Close();
                 });
                 Assert.Equal("Display Settings", title);
+                // A new program's time slot, page and window are named in English.
+                ((ToolStripSplitButton)Get<ToolStripItem>(form, "toolStripSplitButton_New")).PerformButtonClick();
+                Nova.Xml.Files.TimedPlaylistData segment = ((UC_PlayProgram)Editor(form)).PlayProgramData[0];
+                Assert.Equal("Time Slot1 Page1 Window1", segment.Name + " " + segment.PageList[0].PageProperty.Name + " " + segment.PageList[0].WindowList[0].Name);
 
                 languages.Cast<ToolStripItem>().Single(i => i.Text.EndsWith("(zh-CN)")).PerformClick();
                 Assert.Equal("文件(&F)", Text(form, "toolStripMenuItem_File"));

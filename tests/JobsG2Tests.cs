@@ -203,10 +203,19 @@ namespace GallaRex.Tests
                 Click(backPlay);
                 Assert.Equal(15, screens[0].Left);
 
-                // Mini mode folds the editor away and back.
+                // Mini mode folds the editor away and back; its status bar shows what plays.
                 int height = form.Height;
+                ((SelmeTro.UI.UC_PlayProgram)Get<List<DisplayScreenInfo>>(form, "_dspScreenInfList")[0].PlayProgramEditUC).MediaEditor.MediaList.Add(PlayerTests.Text("mini", 60));
+                Click(Get<ToolStripButton>(form, "toolStripButton_Play"));
                 Click(Get<ToolStripButton>(form, "toolStripButton_Mini"));
                 Assert.True(form.Height < height);
+                ToolStripStatusLabel info = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info");
+                for (DateTime end = DateTime.Now.AddSeconds(3); info.Text != "mini" && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                {
+                    Application.DoEvents();
+                }
+                Assert.Equal("mini", info.Text);
+                Click(Get<ToolStripButton>(form, "toolStripButton_Stop"));
                 Click(Get<ToolStripButton>(form, "toolStripButton_Mini"));
                 Assert.Equal(height, form.Height);
 

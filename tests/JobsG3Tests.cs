@@ -119,6 +119,16 @@ namespace GallaRex.Tests
                 {
                     Click(form, "toolStripButton_Preview");
                     Assert.True(Editor(form, screen).IsPreviewing, "preview");
+                    // The schedule view takes the sign list's place and lists the program it opens
+                    Click(form, "ToolStripMenuItem_SchedulingView");
+                    UC_ViewSchule view = Get<List<UC_ViewSchule>>(form, "_uC_ViewSchule")[0];
+                    Assert.True(view.Visible && !((Control)Editor(form, 0)).Visible, "schedule view");
+                    Answer(() => ((ToolStrip)view.Controls.Find("toolStrip_Schedule", true)[0]).Items["toolStripButton_Open"].PerformClick(), file);
+                    Assert.Single(((ListView)view.Controls.Find("listView_Schedule", true)[0]).Items);
+                    Click(form, "toolStripButton_EditSign");
+                    Assert.True(!view.Visible && ((Control)Editor(form, 0)).Visible, "sign list");
+                    Click(form, "toolStripButton_Schedul");
+                    Assert.True(view.Visible, "schedule button");
                 }
                 Assert.Empty(Answer(() => form.Close()));
             }
@@ -252,6 +262,8 @@ namespace GallaRex.Tests
                 TabControl tabs = Get<TabControl>(form, "_playProgramTab");
                 IList<DisplayScreenInfo> screens = Get<IList<DisplayScreenInfo>>(form, "_dspScreenInfList");
                 Func<string> states = () => screens[0].PlayProgramDispatcher.DispatchType + " " + screens[1].PlayProgramDispatcher.DispatchType;
+                // The first page made at start-up fills the display window.
+                Assert.Equal(screens[0].DisplayScreen.ClientSize, ((UC_PlayProgram)Editor(form, 0)).PlayProgramData[0].PageList[0].WindowList[0].Region.Size);
                 for (int i = 0; i < 2; i++)
                 {
                     tabs.SelectedIndex = i;

@@ -247,6 +247,8 @@ namespace GallaRex.Tests
                     Assert.True(monitor.Visible);
                     List<UC_SingleDisplayWindow> tiles = Get<List<UC_SingleDisplayWindow>>(monitor, "_displayList");
                     Assert.Single(tiles);
+                    // At the first start the screen's default name is on its tile.
+                    Assert.Equal("显示屏1", tiles[0].DisplayName);
                     WaitFor(() => TileCentre(tiles[0].DisplayControl).ToArgb() == Color.Red.ToArgb());
                     monitor.Close();
                     Assert.False(monitor.Visible);

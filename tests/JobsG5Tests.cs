@@ -140,6 +140,9 @@ namespace GallaRex.Tests
             using (FormMain form = Start(PlayProgramType.PlayProgram, 1))
             {
                 string program = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "auto.plym");
+                SelmeTro.UI.UC_PlayProgram editor = (SelmeTro.UI.UC_PlayProgram)Get<List<DisplayScreenInfo>>(form, "_dspScreenInfList")[0].PlayProgramEditUC;
+                editor.MediaEditor.MediaList.Add(PlayerTests.Text("auto", 60));
+                Assert.True(editor.SavePlayProgram(program, false));
                 Menu(form, "toolStripMenuItem_StartSetting", dlg =>
                 {
                     UserClick(Find<CheckBox>(dlg, "checkBox_AutoRun"));
@@ -187,6 +190,19 @@ namespace GallaRex.Tests
                 WaitUntil(SysConfig.sysData.ExitTime);
                 Tick(form);
                 Assert.False(form.Visible);
+            }
+
+            // At the next start each screen plays its auto-play program.
+            SysConfig.sysData.IsAutoExit = SysConfig.sysData.IsLoadUIInfo = false;
+            SysConfig.sysData.ScreenList.Add(new ScreenInfo { Name = "LED-2", X = 500 });
+            SysConfig.sysData.AutoPlayprogramForScreen.Add(new AutoPlaylistForScreenInfo { selectPath = SysConfig.sysData.AutoPlayprogramForScreen[0].selectPath, IsSelectProgram = true });
+            using (FormMain form = new FormMain())
+            {
+                form.Show();
+                Application.DoEvents();
+                Get<System.Windows.Forms.Timer>(form, "timer_DeleteOverdueLog").Enabled = false;
+                Assert.All(Get<List<DisplayScreenInfo>>(form, "_dspScreenInfList"), s => Assert.True(s.PlayProgramEditUC.IsPlaying));
+                MessageBoxes.Answer(form.Close, DialogResult.Yes);
             }
         }
 
@@ -238,6 +254,23 @@ namespace GallaRex.Tests
                 Assert.False(screen.IsCyclePreview);
                 Assert.False(screen.IsKeepLastFrameAfterStop);
                 Assert.False(SysConfig.sysData.IsMediaCyclePreview);
+                // A preview now ends after one pass, in the regular and in the sign editor.
+                SelmeTro.UI.UC_PlayProgram editor = (SelmeTro.UI.UC_PlayProgram)Get<List<DisplayScreenInfo>>(form, "_dspScreenInfList")[0].PlayProgramEditUC;
+                editor.MediaEditor.MediaList.Add(PlayerTests.Text("once", 0.3));
+                editor.StartPreview();
+                Assert.True(editor.IsPreviewing);
+                PlayerTests.WaitFor(() => !editor.IsPreviewing);
+                SelmeTro.UI.UC_PlayList sign = new SelmeTro.UI.UC_PlayList(screen, true);
+                sign.MediaEditor.MediaList.Add(PlayerTests.Text("once", 0.3));
+                sign.StartPreview();
+                Assert.True(sign.IsPreviewing);
+                PlayerTests.WaitFor(() => !sign.IsPreviewing);
+                // Play still loops.
+                Assert.True(editor.StartPlay() && sign.StartPlay());
+                Thread.Sleep(700);
+                Assert.True(editor.TimeSegmentPlyer.StateOfPlayer == Nova.Players.PlayerState.Playing && sign.IsPlaying, "play loops");
+                editor.StopPlay();
+                sign.DisposeResource();
             }
         }
 

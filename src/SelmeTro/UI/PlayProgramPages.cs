@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
+using GallaRex;
 using Nova.MediaItem;
 using Nova.Xml.Files;
 using SelmeTro.Codec;
@@ -25,7 +26,7 @@ namespace SelmeTro.UI
             page.PageProperty.Name = name;
             page.PageProperty.PagePlayType = PagePlayType.CountPlay;
             WindowInfoOfPlaylist window = new WindowInfoOfPlaylist();
-            window.Name = "窗口1";
+            window.Name = FormMain.GetLangInfoText("WindowDefaultName", "窗口") + 1;
             window.Region = new Rectangle(Point.Empty, screenSize);
             page.WindowList.Add(window);
             return page;
@@ -38,7 +39,7 @@ namespace SelmeTro.UI
         {
             for (int n = 1; ; n++)
             {
-                string name = "页面" + n;
+                string name = FormMain.GetLangInfoText("PageDefaultName", "页面") + n;
                 if (!pageList.Exists(p => p.PageProperty.Name == name))
                 {
                     return name;

@@ -10,7 +10,7 @@ namespace SelmeTro.UI
 {
     /// <summary>
     /// UC_PlayProgram的播放：方案由调度器按时段在显示窗口上播放(常规时段与插播时段各一个播放器)，
-    /// 预览在常规播放器上循环播放选中的页面
+    /// 预览在常规播放器上播放选中的页面(按显示窗口的设置循环或只播一遍)
     /// </summary>
     public partial class UC_PlayProgram
     {
@@ -105,6 +105,7 @@ namespace SelmeTro.UI
                 return false;
             }
             this.StopPreview();
+            this._timeSegmentPlayer.IsLoopPlay = true;
             this._playProgramDispatcher.LoadPlayProgram(data);
             return this._playProgramDispatcher.Start();
         }
@@ -120,7 +121,7 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
-        /// 在显示窗口上循环播放选中的页面；播放中不预览
+        /// 在显示窗口上播放选中的页面(IsCyclePreview时循环)；播放中不预览
         /// </summary>
         public void StartPreview()
         {
@@ -134,6 +135,7 @@ namespace SelmeTro.UI
             playlist.Name = segment.Name;
             playlist.GlobalPage = segment.GlobalPage;
             playlist.PageList.Add(segment.PageList[index]);
+            this._timeSegmentPlayer.IsLoopPlay = this._displayForm.IsCyclePreview;
             this._bPreviewing = this._timeSegmentPlayer.Play(playlist);
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using GallaRex;
 using Nova.MediaItem;
 using Nova.Resource.Language;
 using Nova.Xml.Files;
@@ -389,7 +390,7 @@ namespace SelmeTro.UI
         private TimedPlaylistData NewSegment(List<TimedPlaylistData> data)
         {
             TimedPlaylistData segment = new TimedPlaylistData();
-            segment.Name = "时段" + (data.Count + 1);
+            segment.Name = FormMain.GetLangInfoText("TimeSegmentDefaultName", "时段") + (data.Count + 1);
             segment.TimeInf = new TimeSegmentInfoOfPlaylist(TimeSpan.Zero, TimeSpan.FromDays(1));
             segment.PageList.Add(PlayProgramPages.NewPage(PlayProgramPages.NewPageName(segment.PageList), this.ScreenSize));
             return segment;
