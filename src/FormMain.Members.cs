@@ -754,21 +754,8 @@ namespace GallaRex
                 string fileName = editor.IsPlayProgramOnDisk ? Path.GetFileName(editor.PlayProgramName) :
                     GetLangInfoText("NewPlayProgram", "新建播放方案") + extension;
                 backupFile = backupFolder + "\\" + fileName;
-                // 方案由它的文件类写入备份文件, 编辑器仍对应用户的方案和它的修改状态
-                UC_PlayProgram ucProgram = editor as UC_PlayProgram;
-                if (ucProgram == null)
-                {
-                    bSuc = ((UC_PlayList)editor).PlayProgramData.Save(backupFile);
-                }
-                else if (extension == PLAYFILE_EXTENSION)
-                {
-                    bSuc = new PlayProgramFile { TimedPlaylistList = ucProgram.PlayProgramData }.Save(backupFile);
-                }
-                else
-                {
-                    TimedPlaylistData segment = ucProgram.PlayProgramData[0];
-                    bSuc = new PlaylistData { Name = segment.Name, GlobalPage = segment.GlobalPage, PageList = segment.PageList }.Save(backupFile);
-                }
+                // 编辑器仍对应用户的方案和它的修改状态
+                bSuc = editor.WritePlayProgram(backupFile, _bMd5CodeInPlayProgram);
             }
 
             // 方案文件中的页面

@@ -69,6 +69,11 @@ namespace SelmeTro.UI
         /// 保存方案；bMd5Code为true时各媒体与页面背景的MD5校验码随方案保存
         /// </summary>
         bool SavePlayProgram(string fileName, bool bMd5Code);
+
+        /// <summary>
+        /// 把方案写入文件(如备份)，编辑器仍对应原方案和它的修改状态
+        /// </summary>
+        bool WritePlayProgram(string fileName, bool bMd5Code);
         #endregion
 
         #region 播放

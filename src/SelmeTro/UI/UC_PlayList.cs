@@ -95,14 +95,6 @@ namespace SelmeTro.UI
         {
             get { return this._playProgramName; }
         }
-
-        /// <summary>
-        /// 方案的各页
-        /// </summary>
-        public SignPlayProgramFile PlayProgramData
-        {
-            get { return this._playProgram; }
-        }
         #endregion
 
         #region 方案
@@ -145,12 +137,7 @@ namespace SelmeTro.UI
 
         public bool SavePlayProgram(string fileName, bool bMd5Code)
         {
-            if (string.IsNullOrEmpty(fileName))
-            {
-                return false;
-            }
-            PlayProgramPages.SetMd5Code(this._playProgram.PageList, bMd5Code);
-            if (!this._playProgram.Save(fileName))
+            if (!this.WritePlayProgram(fileName, bMd5Code))
             {
                 return false;
             }
@@ -159,6 +146,16 @@ namespace SelmeTro.UI
             this._bChanged = false;
             this.ShowSignName();
             return true;
+        }
+
+        public bool WritePlayProgram(string fileName, bool bMd5Code)
+        {
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return false;
+            }
+            PlayProgramPages.SetMd5Code(this._playProgram.PageList, bMd5Code);
+            return this._playProgram.Save(fileName);
         }
 
         public void UpdateLanguage(string lang, string langFilePath)

@@ -167,6 +167,18 @@ namespace SelmeTro.UI
 
         public bool SavePlayProgram(string fileName, bool bMd5Code)
         {
+            if (!this.WritePlayProgram(fileName, bMd5Code))
+            {
+                return false;
+            }
+            this._playProgramName = fileName;
+            this._bOnDisk = true;
+            this._bChanged = false;
+            return true;
+        }
+
+        public bool WritePlayProgram(string fileName, bool bMd5Code)
+        {
             if (string.IsNullOrEmpty(fileName))
             {
                 return false;
@@ -188,12 +200,6 @@ namespace SelmeTro.UI
                 PlayProgramFile programFile = new PlayProgramFile();
                 programFile.TimedPlaylistList = this._playProgramData;
                 bSaved = programFile.Save(fileName);
-            }
-            if (bSaved)
-            {
-                this._playProgramName = fileName;
-                this._bOnDisk = true;
-                this._bChanged = false;
             }
             return bSaved;
         }
