@@ -114,6 +114,7 @@ namespace GallaRex
             _dspScreenInfList[curIndex].SignPlayList.Visible = false;
             _dspScreenInfList[curIndex].SignPlayList.IsUpdatePreviewWinSize = false;
             _uC_ViewSchule[curIndex].Visible = true;
+            _uC_ViewSchule[curIndex].ShowSchedule(_dspScreenInfList[curIndex].SignPlayList.PlayProgramName, _dspScreenInfList[curIndex].SignPlayList.PlayProgram);
             SchedulButtonEnable(false);
         }
 

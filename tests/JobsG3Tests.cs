@@ -119,18 +119,23 @@ namespace GallaRex.Tests
                 {
                     Click(form, "toolStripButton_Preview");
                     Assert.True(Editor(form, screen).IsPreviewing, "preview");
-                    // The schedule view takes the sign list's place and lists the program it opens
+                    // The schedule view takes the sign list's place and lists the program in the editor, an unsaved page too, or the one it opens
+                    strip.Items["toolStripButton_AddPage"].PerformClick();
                     Click(form, "ToolStripMenuItem_SchedulingView");
                     UC_ViewSchule view = Get<List<UC_ViewSchule>>(form, "_uC_ViewSchule")[0];
+                    ListView schedule = (ListView)view.Controls.Find("listView_Schedule", true)[0];
                     Assert.True(view.Visible && !((Control)Editor(form, 0)).Visible, "schedule view");
+                    Assert.Equal(2, schedule.Items.Count);
                     Answer(() => ((ToolStrip)view.Controls.Find("toolStrip_Schedule", true)[0]).Items["toolStripButton_Open"].PerformClick(), file);
-                    Assert.Single(((ListView)view.Controls.Find("listView_Schedule", true)[0]).Items);
+                    Assert.Single(schedule.Items);
                     Click(form, "toolStripButton_EditSign");
                     Assert.True(!view.Visible && ((Control)Editor(form, 0)).Visible, "sign list");
                     Click(form, "toolStripButton_Schedul");
+                    Assert.Equal(2, schedule.Items.Count);
                     Assert.True(view.Visible, "schedule button");
                 }
-                Assert.Empty(Answer(() => form.Close()));
+                // The sign mode's added page is not kept
+                Assert.Equal(mode == PlayProgramType.SignPlayProgram ? 1 : 0, Answer(() => form.Close(), "", DialogResult.No).Count);
             }
             using (FormMain form = Start(mode))
             {

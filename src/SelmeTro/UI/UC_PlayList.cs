@@ -211,6 +211,14 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
+        /// 编辑中的方案
+        /// </summary>
+        internal SignPlayProgramFile PlayProgram
+        {
+            get { return this._playProgram; }
+        }
+
+        /// <summary>
         /// 选中页面
         /// </summary>
         internal void SelectPage(int pageIndex)

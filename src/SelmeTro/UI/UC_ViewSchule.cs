@@ -51,7 +51,14 @@ namespace SelmeTro.UI
         /// </summary>
         internal bool ShowSchedule(string fileName)
         {
-            SignPlayProgramFile program = SignPlayProgramFile.Load(fileName);
+            return this.ShowSchedule(fileName, SignPlayProgramFile.Load(fileName));
+        }
+
+        /// <summary>
+        /// 列出方案(如编辑器中的方案)的排期；方案为null时返回false，列表不变
+        /// </summary>
+        internal bool ShowSchedule(string fileName, SignPlayProgramFile program)
+        {
             if (program == null)
             {
                 return false;
