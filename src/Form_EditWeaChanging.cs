@@ -31,6 +31,10 @@ namespace GallaRex
         /// 哈希表
         /// </summary>
         private System.Collections.Hashtable _hsLanTable = null;
+        /// <summary>
+        /// 改动的天气图标, 确定时记录
+        /// </summary>
+        private string _changedIcon = null;
 
         #endregion
 
@@ -177,6 +181,7 @@ namespace GallaRex
                 _weatherInfoChanging.FromLangSetDic("es-es", textBox_Spain.Text);
                 _weatherInfoChanging.FromLangSetDic("ko-KR", textBox_Korean.Text);
                 _weatherInfoChanging.FromLangSetDic("zh-CHT", textBox_TraditionChinese.Text);
+                _weatherInfoChanging.WeatherIcon = _changedIcon ?? _weatherInfoChanging.WeatherIcon;
             }
         }
         /// <summary>
@@ -218,14 +223,14 @@ namespace GallaRex
                                 || (fileType.ToLower().CompareTo("gif") == 0)
                                 || (fileType.ToLower().CompareTo("bmp") == 0))
                             {
-                                // The image is loaded before WeatherIcon is updated, so a file
-                                // that cannot be decoded leaves the recorded icon unchanged.
+                                // The image is loaded before the change is kept for OK, so a file
+                                // that cannot be decoded leaves the icon unchanged.
                                 try
                                 {
                                     //显示图片
                                     pictureBox_Icon.Image = Image.FromFile(picPath);
                                     //记录图标改动
-                                    _weatherInfoChanging.WeatherIcon = picPath;
+                                    _changedIcon = picPath;
                                 }
                                 catch
                                 {

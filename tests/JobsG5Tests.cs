@@ -451,6 +451,7 @@ namespace GallaRex.Tests
         {
             using (FormMain form = Start())
             {
+                string icon = null;
                 // Each window answers the modal windows it opens (a timer does not tick inside its own tick).
                 Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
                 {
@@ -458,6 +459,23 @@ namespace GallaRex.Tests
                     Assert.Equal(8, grid.Rows.Count);
                     AssertIconsShown(grid);
                     grid.Rows[0].Selected = true;
+                    // An icon changed and then cancelled is not kept
+                    icon = (string)grid.Rows[0].Cells["Column_weatherIcom"].Value;
+                    Modal.Answer(() => DialogTests.Click(f, "buttonEditor"), edit =>
+                    {
+                        if (edit != f)
+                        {
+                            Modal.Answer(() => DialogTests.Click(edit, "button_ChangeIcon"), open =>
+                            {
+                                if (open != f && open != edit)
+                                {
+                                    open.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Application.StartupPath + "/WeatherFile/Info/WeatherCodeIcon/Error.gif";
+                                    open.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                                }
+                            });
+                            DialogTests.Click(edit, "button_Cancel");
+                        }
+                    });
                     Modal.Answer(() => DialogTests.Click(f, "buttonEditor"), edit =>
                     {
                         if (edit == f)
@@ -485,6 +503,7 @@ namespace GallaRex.Tests
                 {
                     DataGridView grid = Find<DataGridView>(f, "dataGridView_WeatherInfo");
                     Assert.Equal("Bright", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
+                    Assert.Equal(icon, grid.Rows[0].Cells["Column_weatherIcom"].Value);
                     // Restoring the defaults brings back the default description and icons.
                     Modal.Answer(() => DialogTests.Click(f, "button_Clear"), box =>
                     {
