@@ -176,6 +176,13 @@ namespace GallaRex.Tests
                     WaitFor(() => screen0.Width == 640);
                     tool.SendRequestWriteData(TGProtocolParser.SetVirtualFrameRate("COM3", 0xFF, 1000, "", true, 15, null, null));
                     WaitFor(() => printer.ScreenShotFrameRate == 15);
+                    // Job 5: the rate chosen in 显示窗设置 is kept, and screen 0's capture follows it.
+                    Modal.Answer(() => Get<ToolStripMenuItem>(form, "toolStripMenuItem_DispWindowSetting").PerformClick(), dlg =>
+                    {
+                        DialogTests.Find<ComboBox>(dlg, "comboBox_SenderFrameRate").SelectedIndex = 2;     // 20
+                        DialogTests.Click(dlg, "button_OK");
+                    });
+                    WaitFor(() => printer.ScreenShotFrameRate == 20);
 
                     // Job 28: the record window records screen 0's program once its play shows.
                     this.PlayOnScreen0(form);

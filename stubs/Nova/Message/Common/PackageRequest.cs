@@ -90,7 +90,7 @@ namespace Nova.Message.Common
         /// </summary>
         public byte[] Data { get; set; }
         /// <summary>
-        /// 写成功后，服务把此包转给其它已注册的客户端（BroadcastRecvedReplyEvent）
+        /// 广播标志；服务不看它：写发送卡寄存器成功后，总把此包转给所有已注册的客户端（BroadcastRecvedReplyEvent）
         /// </summary>
         public bool IsBroadcast { get; set; }
         public int TimeOut { get; set; }

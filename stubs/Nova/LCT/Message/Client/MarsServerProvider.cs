@@ -182,7 +182,7 @@ namespace Nova.LCT.Message.Client
 
         private static void Execute(LCTServerMessageProxy client, PackageRequest request)
         {
-            List<LCTServerMessageProxy> others = new List<LCTServerMessageProxy>();
+            List<LCTServerMessageProxy> notified = new List<LCTServerMessageProxy>();
             lock (_lock)
             {
                 Dictionary<uint, byte> registers = request.DeviceType == DeviceTypes.ScanCard ? _scanCardRegisters : _senderRegisters;
@@ -195,8 +195,9 @@ namespace Nova.LCT.Message.Client
                     {
                         for (int i = 0; i < request.DataLength; i++)
                             registers[address + (uint)i] = request.Data[i];
-                        if (request.IsBroadcast)
-                            others.AddRange(_clients.FindAll(c => c != client));
+                        // 写发送卡寄存器成功后，服务通知所有已注册的客户端，写者也在内
+                        if (request.DeviceType == DeviceTypes.SendCard)
+                            notified.AddRange(_clients);
                     }
                     else
                     {
@@ -223,7 +224,7 @@ namespace Nova.LCT.Message.Client
             CompletePackageRequestEventArgs e = new CompletePackageRequestEventArgs(request);
             if (request.CompleteCallback != null)
                 request.CompleteCallback(client, e);
-            foreach (LCTServerMessageProxy other in others)
+            foreach (LCTServerMessageProxy other in notified)
                 other.OnBroadcastRecved(e);
         }
 
