@@ -48,6 +48,16 @@ namespace GallaRex
             // The UI state is saved and persisted only after the editor has actually started.
             SysConfig.sysData.IsLoadUIInfo = true;
             SavePlayProgramUIFileInfo(screenIndex, true);
+            // 播放的方案文件记作该屏上次的播放方案(启动设置: 未指定时播放上次的播放方案)
+            while (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram && SysConfig.sysData.AutoPlayprogramForScreen.Count <= screenIndex)
+            {
+                SysConfig.sysData.AutoPlayprogramForScreen.Add(new AutoPlaylistForScreenInfo());
+            }
+            AutoPlaylistForScreenInfo autoPlayInfo = GetAutoPlaylistForScreen(screenIndex);
+            if (autoPlayInfo != null && playProgramEditor.IsPlayProgramOnDisk)
+            {
+                autoPlayInfo.preProgramPath = playProgramEditor.PlayProgramName;
+            }
             SysConfig.SaveInfo();
 
             if (this._dspScreenInfList[screenIndex].PlayEditorType == PlayProgramType.SignPlayProgram)

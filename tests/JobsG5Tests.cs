@@ -177,9 +177,11 @@ namespace GallaRex.Tests
                     Find<NumericUpDown>(dlg, "numericUpDown_DayUnit").Value = 1;
                     DialogTests.Click(dlg, "button_OK");
                 });
-                // Auto-run is registered, shown again, and can be switched off.
+                // The program played is the screen's last program; auto-run is registered, shown again, and can be switched off.
+                Get<ToolStripButton>(form, "toolStripButton_Play").PerformClick();
                 Menu(form, "toolStripMenuItem_StartSetting", dlg =>
                 {
+                    Assert.Equal(program, Find<Label>(dlg.Controls.Find("UC_BrowseFile", true)[0], "label_PreProgramPath").Text);
                     Assert.True(Find<CheckBox>(dlg, "checkBox_AutoRun").Checked);
                     UserClick(Find<CheckBox>(dlg, "checkBox_AutoRun"));
                     DialogTests.Click(dlg, "button_OK");
@@ -212,8 +214,8 @@ namespace GallaRex.Tests
                 Assert.False(form.Visible);
             }
 
-            // At the next start each screen plays its auto-play program.
-            SysConfig.sysData.IsAutoExit = SysConfig.sysData.IsLoadUIInfo = false;
+            // At the next start each screen plays its auto-play program, the first one its last program.
+            SysConfig.sysData.IsAutoExit = SysConfig.sysData.IsLoadUIInfo = SysConfig.sysData.AutoPlayprogramForScreen[0].IsSelectProgram = false;
             SysConfig.sysData.ScreenList.Add(new ScreenInfo { Name = "LED-2", X = 500 });
             SysConfig.sysData.AutoPlayprogramForScreen.Add(new AutoPlaylistForScreenInfo { selectPath = SysConfig.sysData.AutoPlayprogramForScreen[0].selectPath, IsSelectProgram = true });
             using (FormMain form = new FormMain())
