@@ -73,7 +73,7 @@ namespace Nova.Windows.Forms
             this.checkBox_PlayPreProgram.AutoSize = true;
             this.checkBox_PlayPreProgram.Checked = true;
             this.checkBox_PlayPreProgram.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBox_PlayPreProgram.Location = new System.Drawing.Point(6, 62);
+            this.checkBox_PlayPreProgram.Location = new System.Drawing.Point(6, 54);
             this.checkBox_PlayPreProgram.Name = "checkBox_PlayPreProgram";
             this.checkBox_PlayPreProgram.Size = new System.Drawing.Size(186, 16);
             this.checkBox_PlayPreProgram.TabIndex = 3;
@@ -85,7 +85,7 @@ namespace Nova.Windows.Forms
             this.label_PreProgramPath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.label_PreProgramPath.AutoEllipsis = true;
-            this.label_PreProgramPath.Location = new System.Drawing.Point(6, 84);
+            this.label_PreProgramPath.Location = new System.Drawing.Point(6, 72);
             this.label_PreProgramPath.Name = "label_PreProgramPath";
             this.label_PreProgramPath.Size = new System.Drawing.Size(262, 18);
             this.label_PreProgramPath.TabIndex = 4;
