@@ -965,21 +965,14 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// 添加一个定时开关机计划(SysConfigData.PlanList, 由ClassTimingDoPlan执行)
+        /// 定时开关机计划列表(SysConfigData.PlanList, 由ClassTimingDoPlan执行): 添加、修改、删除
         /// </summary>
         private void toolStripMenuItem_ShutDownPlan_Click(object sender, EventArgs e)
         {
-            using (Form_SetShutDownInfo settingFrm = new Form_SetShutDownInfo())
+            using (Form_ShutDownPlanList planListFrm = new Form_ShutDownPlanList(_timingDoPlan))
             {
-                settingFrm.UpdateLanguage();
-                settingFrm.UpdateFont(_formFont);
-                if (settingFrm.ShowDialog(this) == DialogResult.OK && settingFrm.ShutDown != null)
-                {
-                    SysConfig.sysData.PlanList.Add(settingFrm.ShutDown);
-                    SysConfig.SaveInfo();
-                    // 下一次扫描时重新计算今天的计划
-                    _timingDoPlan.IsNew = true;
-                }
+                UpdateFontInLangEnvir(planListFrm);
+                planListFrm.ShowDialog(this);
             }
         }
 

@@ -336,24 +336,60 @@ namespace GallaRex.Tests
             {
                 DateTime ahead;
                 DateTime now = TimingPlanTests.NowAndLaterToday(2, out ahead);
+                DateTime later = ahead.AddTicks((now.Date.AddDays(1) - ahead).Ticks / 2);
                 ClassTimingDoPlan timing = Get<ClassTimingDoPlan>(form, "_timingDoPlan");
+                // The scheduler's scans are run here (the command runs only at its second): each gives the times armed today.
+                timing.Stop();
+                List<TodayPlan> today = (List<TodayPlan>)typeof(ClassTimingDoPlan).GetField("_todayPlan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timing);
+                Func<string> scan = () =>
+                {
+                    typeof(ClassTimingDoPlan).GetMethod("DoPlanOnTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timing, new object[] { null });
+                    return string.Join(",", today.Select(p => p.PlanTime));
+                };
+                List<string> armed = new List<string>();
                 try
                 {
+                    // In the plan list: add a plan, change its time, delete it.
                     Menu(form, "toolStripMenuItem_ShutDownPlan", dlg =>
                     {
-                        Find<ComboBox>(dlg, "comboBoxOperStyle").SelectedIndex = 1;
-                        Find<CheckBox>(dlg, "checkBox" + now.DayOfWeek).Checked = true;
-                        Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = ahead;
-                        DialogTests.Click(dlg, "button_OK");
+                        Form_SetShutDownInfo planFrm = dlg as Form_SetShutDownInfo;
+                        if (dlg is Form_ShutDownPlanList)
+                        {
+                            ListView list = Find<ListView>(dlg, "listView_PlanList");
+                            // Clicked from the list's own loop, so that the windows it opens are answered too.
+                            dlg.BeginInvoke((Action)(() =>
+                            {
+                                DialogTests.Click(dlg, "button_Add");
+                                armed.Add(scan());
+                                list.Items[0].Selected = true;
+                                DialogTests.Click(dlg, "button_Modify");
+                                armed.Add(scan() + " " + timing.PlanList[0].PlanStyle);
+                                list.Items[0].Selected = true;
+                                DialogTests.Click(dlg, "button_Delete");
+                                armed.Add(list.Items.Count + " " + timing.PlanList.Count);
+                                dlg.Close();
+                            }));
+                        }
+                        else if (planFrm == null)
+                        {
+                            dlg.DialogResult = DialogResult.Yes;
+                        }
+                        else if (planFrm.ShutDown == null)
+                        {
+                            Find<ComboBox>(dlg, "comboBoxOperStyle").SelectedIndex = 1;
+                            Find<CheckBox>(dlg, "checkBox" + now.DayOfWeek).Checked = true;
+                            Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = ahead;
+                            DialogTests.Click(dlg, "button_OK");
+                        }
+                        else
+                        {
+                            // Changed: the dialog comes with the plan, only its time is changed.
+                            Find<DateTimePicker>(dlg, "dateTimePickerEndTime").Value = later;
+                            DialogTests.Click(dlg, "button_OK");
+                        }
                     });
-                    ShutDownObj plan = Assert.Single(SysConfig.sysData.PlanList);
-                    Assert.Equal(PlanType.ReStart, plan.PlanStyle);
+                    Assert.Equal(new[] { ahead.ToString("HH:mm:ss"), later.ToString("HH:mm:ss") + " ReStart", "0 0" }, armed);
                     Assert.Same(SysConfig.sysData.PlanList, timing.PlanList);
-                    // The scheduler's next scan arms it (the command runs only at its second).
-                    timing.Stop();
-                    typeof(ClassTimingDoPlan).GetMethod("DoPlanOnTime", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timing, new object[] { null });
-                    List<TodayPlan> today = (List<TodayPlan>)typeof(ClassTimingDoPlan).GetField("_todayPlan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timing);
-                    Assert.Equal(ahead.ToString("HH:mm:ss"), Assert.Single(today).PlanTime);
                 }
                 finally
                 {
