@@ -144,6 +144,13 @@ namespace GallaRex.Tests
                     dialog.Close();
                 });
                 Assert.Equal("Display Settings", title);
+                using (Form_SetShutDownInfo planFrm = new Form_SetShutDownInfo())
+                {
+                    // The plan dialog reads its type names by lower-case key.
+                    planFrm.UpdateLanguage();
+                    planFrm.Show();
+                    Assert.Equal("Restart", DialogTests.Find<ComboBox>(planFrm, "comboBoxOperStyle").Items[1]);
+                }
                 // A new program's time slot, page and window are named in English.
                 ((ToolStripSplitButton)Get<ToolStripItem>(form, "toolStripSplitButton_New")).PerformButtonClick();
                 Nova.Xml.Files.TimedPlaylistData segment = ((UC_PlayProgram)Editor(form)).PlayProgramData[0];
