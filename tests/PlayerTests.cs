@@ -194,6 +194,13 @@ namespace GallaRex.Tests
             WaitFor(() => log.Count("Red:It_Is_Running") == 3);
             player.Stop();
             Assert.True(Near(Center(this._display), Color.Black));
+
+            // A play-once program (a media preview) leaves its last frame at its end too.
+            this._display.IsKeepLastFrameAfterStop = true;
+            player.IsLoopPlay = false;
+            player.Play(program);
+            WaitFor(() => player.StateOfPlayer == PlayerState.Ended);
+            Assert.True(Near(Center(this._display), Color.Blue));
         }
 
         private static TimeSpan TimeOfDayIn(double seconds)

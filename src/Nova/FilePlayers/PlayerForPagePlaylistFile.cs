@@ -396,9 +396,11 @@ namespace Nova.FilePlayers
             }
             if (ended)
             {
+                // 最后一页还在窗口上时移除播放层，窗口按设置保留它的最后一帧或黑屏
                 this._display.DetachLayer(this);
                 lock (this._lock)
                 {
+                    this.EndRun(this._basicRun, SingleMissionProcess.It_Is_Invalid, PageStatus.PagePlayEnd);
                     this.EndRun(this._globalRun, SingleMissionProcess.It_Is_Invalid, PageStatus.Stop);
                     this._globalRun = null;
                     this._basicRun = null;
@@ -442,7 +444,6 @@ namespace Nova.FilePlayers
             while (this._basicRun.PageEnd <= now)
             {
                 PageRun ended = this._basicRun;
-                this.EndRun(ended, SingleMissionProcess.It_Is_Invalid, PageStatus.PagePlayEnd);
                 int next = this._pages.IndexOf(ended.Page) + 1;
                 if (next >= this._pages.Count)
                 {
@@ -452,6 +453,7 @@ namespace Nova.FilePlayers
                     }
                     next = 0;
                 }
+                this.EndRun(ended, SingleMissionProcess.It_Is_Invalid, PageStatus.PagePlayEnd);
                 PageInfoOfPlaylist page = this._pages[next];
                 this._basicRun = this.StartPage(page, false, this._playlist.PageList.IndexOf(page), ended.PageEnd, now, PageStatus.PageChanged);
             }
