@@ -274,17 +274,24 @@ namespace GallaRex.Tests
                 Assert.False(screen.IsCyclePreview);
                 Assert.False(screen.IsKeepLastFrameAfterStop);
                 Assert.False(SysConfig.sysData.IsMediaCyclePreview);
-                // A preview now ends after one pass, in the regular and in the sign editor.
+                // A media double-clicked in the editor's list plays alone, once; then the screen is stopped.
                 SelmeTro.UI.UC_PlayProgram editor = (SelmeTro.UI.UC_PlayProgram)Get<List<DisplayScreenInfo>>(form, "_dspScreenInfList")[0].PlayProgramEditUC;
-                editor.MediaEditor.MediaList.Add(PlayerTests.Text("once", 0.3));
-                editor.StartPreview();
+                Nova.MediaItem.BasicMedia once = PlayerTests.Text("once", 0.3);
+                editor.MediaEditor.MediaList.AddRange(new[] { PlayerTests.Text("page", 5), once });
+                editor.MediaEditor.MediaList = editor.MediaEditor.MediaList;
+                List<object> played = new List<object>();
+                editor.TimeSegmentPlyer.BasicMediaPlayEvent += (s, a) => played.Add(a.MediaPlayEventArgs.plyItem);
+                editor.MediaEditor.SelectMedia(1);
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor.MediaEditor.Controls.Find("listView_Media", true)[0], new object[] { EventArgs.Empty });
                 Assert.True(editor.IsPreviewing);
-                PlayerTests.WaitFor(() => !editor.IsPreviewing);
+                PlayerTests.WaitFor(() => { Application.DoEvents(); return editor.TimeSegmentPlyer.StateOfPlayer == Nova.Players.PlayerState.Stopped; });
+                Assert.All(played, m => Assert.Same(once, m));
+                // The sign program's preview loops, whatever the media preview setting.
                 SelmeTro.UI.UC_PlayList sign = new SelmeTro.UI.UC_PlayList(screen, true);
-                sign.MediaEditor.MediaList.Add(PlayerTests.Text("once", 0.3));
+                sign.MediaEditor.MediaList.Add(PlayerTests.Text("loop", 0.3));
                 sign.StartPreview();
-                Assert.True(sign.IsPreviewing);
-                PlayerTests.WaitFor(() => !sign.IsPreviewing);
+                Thread.Sleep(700);
+                Assert.True(sign.IsPreviewing, "sign preview loops");
                 // Play still loops.
                 Assert.True(editor.StartPlay() && sign.StartPlay());
                 Thread.Sleep(700);

@@ -7,7 +7,7 @@ using Nova.Xml.Files;
 namespace SelmeTro.UI
 {
     /// <summary>
-    /// UC_PlayList的播放：标牌方案在显示窗口上循环播放；预览也在同一播放器上播放方案(按显示窗口的设置循环或只播一遍)
+    /// UC_PlayList的播放：标牌方案在显示窗口上循环播放；预览也在同一播放器上循环播放方案
     /// </summary>
     public partial class UC_PlayList
     {
@@ -101,7 +101,6 @@ namespace SelmeTro.UI
                 return false;
             }
             this.StopPreview();
-            this._pagePlayer.IsLoopPlay = true;
             return this._signPlayer.Play(program);
         }
 
@@ -122,7 +121,7 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
-        /// 在显示窗口上预览方案(IsCyclePreview时循环)；播放中不预览
+        /// 在显示窗口上循环预览方案；播放中不预览
         /// </summary>
         public void StartPreview()
         {
@@ -130,7 +129,6 @@ namespace SelmeTro.UI
             {
                 return;
             }
-            this._pagePlayer.IsLoopPlay = this._displayForm.IsCyclePreview;
             this._bPreviewing = this._signPlayer.Play(this._playProgram);
         }
 

@@ -230,6 +230,7 @@ namespace SelmeTro.UI
             this.uC_SelectFiles_Media.Size = new System.Drawing.Size(380, 375);
             this.uC_SelectFiles_Media.TabIndex = 3;
             this.uC_SelectFiles_Media.MediaListChanged += new System.EventHandler(this.uC_SelectFiles_Media_MediaListChanged);
+            this.uC_SelectFiles_Media.MediaDoubleClick += new System.EventHandler(this.uC_SelectFiles_Media_MediaDoubleClick);
             // 
             // contextMenuStrip_Play
             // 

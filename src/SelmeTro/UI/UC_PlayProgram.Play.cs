@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Nova.Dispatch;
 using Nova.FilePlayers;
+using Nova.MediaItem;
 using Nova.Players;
 using Nova.Xml.Files;
 
@@ -10,7 +11,7 @@ namespace SelmeTro.UI
 {
     /// <summary>
     /// UC_PlayProgram的播放：方案由调度器按时段在显示窗口上播放(常规时段与插播时段各一个播放器)，
-    /// 预览在常规播放器上播放选中的页面(按显示窗口的设置循环或只播一遍)
+    /// 预览在常规播放器上播放选中的页面或双击的媒体(按显示窗口的设置循环或只播一遍，播完即停止预览)
     /// </summary>
     public partial class UC_PlayProgram
     {
@@ -121,9 +122,9 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
-        /// 在显示窗口上播放选中的页面(IsCyclePreview时循环)；播放中不预览
+        /// 在显示窗口上播放选中的页面，或只播放它的媒体media(媒体点击预览)，IsCyclePreview时循环；播放中不预览
         /// </summary>
-        public void StartPreview()
+        public void StartPreview(BasicMedia media = null)
         {
             TimedPlaylistData segment = this.SelectedSegment;
             int index = this.listBox_Page.SelectedIndex;
@@ -131,10 +132,16 @@ namespace SelmeTro.UI
             {
                 return;
             }
+            PageInfoOfPlaylist page = segment.PageList[index];
+            if (media != null)
+            {
+                page = PlayProgramPages.NewPage(page.PageProperty.Name, this.ScreenSize);
+                page.WindowList[0].MediaList.Add(media);
+            }
             PlaylistData playlist = new PlaylistData();
             playlist.Name = segment.Name;
-            playlist.GlobalPage = segment.GlobalPage;
-            playlist.PageList.Add(segment.PageList[index]);
+            playlist.GlobalPage = media == null ? segment.GlobalPage : null;
+            playlist.PageList.Add(page);
             this._timeSegmentPlayer.IsLoopPlay = this._displayForm.IsCyclePreview;
             this._bPreviewing = this._timeSegmentPlayer.Play(playlist);
         }
@@ -177,6 +184,7 @@ namespace SelmeTro.UI
             this.StopPreview();
             this._playProgramDispatcher.Dispose();
             this._timeSegmentPlayer.MouseUpOnScreenEvent -= this.Player_MouseUpOnScreenEvent;
+            this._timeSegmentPlayer.PlayerStatusChanged -= this.Player_PlayerStatusChanged;
             this._insertSegmentPlayer.MouseUpOnScreenEvent -= this.Player_MouseUpOnScreenEvent;
             this._timeSegmentPlayer.Dispose();
             this._insertSegmentPlayer.Dispose();
@@ -190,7 +198,20 @@ namespace SelmeTro.UI
             this._insertSegmentPlayer = new PlayerForPagePlaylistFile(this._displayForm);
             this._playProgramDispatcher = new PlayProgramDispatcher(this._screenIndex, this._timeSegmentPlayer, this._insertSegmentPlayer);
             this._timeSegmentPlayer.MouseUpOnScreenEvent += this.Player_MouseUpOnScreenEvent;
+            this._timeSegmentPlayer.PlayerStatusChanged += this.Player_PlayerStatusChanged;
             this._insertSegmentPlayer.MouseUpOnScreenEvent += this.Player_MouseUpOnScreenEvent;
+        }
+
+        /// <summary>
+        /// 只播一遍的预览播完后停止预览，如同停止了一样(播放器回到Stopped)
+        /// </summary>
+        private void Player_PlayerStatusChanged(object sender, PlayerState plyState)
+        {
+            // 事件是异步引发的：只有播放器此刻仍是Ended才停止(期间可能已开始了新的播放)
+            if (plyState == PlayerState.Ended && this._bPreviewing && this._timeSegmentPlayer.StateOfPlayer == PlayerState.Ended)
+            {
+                this.StopPreview();
+            }
         }
 
         /// <summary>

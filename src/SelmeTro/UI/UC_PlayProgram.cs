@@ -537,6 +537,11 @@ namespace SelmeTro.UI
             }
         }
 
+        private void uC_SelectFiles_Media_MediaDoubleClick(object sender, EventArgs e)
+        {
+            this.StartPreview(this.uC_SelectFiles_Media.SelectedMedia);
+        }
+
         private void toolStripButton_AddSegment_Click(object sender, EventArgs e)
         {
             if (this.IsClickDealt)

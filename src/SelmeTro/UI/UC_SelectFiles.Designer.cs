@@ -59,6 +59,7 @@ namespace SelmeTro.UI
             this.listView_Media.UseCompatibleStateImageBehavior = false;
             this.listView_Media.View = System.Windows.Forms.View.Details;
             this.listView_Media.SelectedIndexChanged += new System.EventHandler(this.listView_Media_SelectedIndexChanged);
+            this.listView_Media.DoubleClick += new System.EventHandler(this.listView_Media_DoubleClick);
             // 
             // columnHeader_Name
             // 

@@ -27,6 +27,11 @@ namespace SelmeTro.UI
         /// 媒体被加入、删除或修改了时长
         /// </summary>
         internal event EventHandler MediaListChanged;
+
+        /// <summary>
+        /// 双击了一个媒体(媒体点击预览；单击只选中它来编辑)
+        /// </summary>
+        internal event EventHandler MediaDoubleClick;
         #endregion
 
         public UC_SelectFiles()
@@ -47,6 +52,14 @@ namespace SelmeTro.UI
                 this.Enabled = value != null;
                 this.RefreshMediaList(-1);
             }
+        }
+
+        /// <summary>
+        /// 选中的媒体；没有选中时为null
+        /// </summary>
+        internal BasicMedia SelectedMedia
+        {
+            get { return this.SelectedIndex < 0 ? null : this._mediaList[this.SelectedIndex]; }
         }
         #endregion
 
@@ -210,6 +223,15 @@ namespace SelmeTro.UI
         private void listView_Media_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.ShowSelectedDuration();
+        }
+
+        private void listView_Media_DoubleClick(object sender, EventArgs e)
+        {
+            EventHandler handler = this.MediaDoubleClick;
+            if (handler != null && this.SelectedIndex >= 0)
+            {
+                handler(this, EventArgs.Empty);
+            }
         }
 
         private void numericUpDown_Duration_ValueChanged(object sender, EventArgs e)
