@@ -119,6 +119,9 @@ namespace GallaRex.Tests
                 {
                     Click(form, "toolStripButton_Preview");
                     Assert.True(Editor(form, screen).IsPreviewing, "preview");
+                    // The player reports Preview, so the toolbar keeps 播放, which stops the preview and plays
+                    Wait(300);
+                    Assert.True(Get<ToolStripItem>(form, "toolStripMenuItem_Play").Enabled, "play during preview");
                     // The schedule view takes the sign list's place and lists the program in the editor, an unsaved page too, or the one it opens
                     strip.Items["toolStripButton_AddPage"].PerformClick();
                     Click(form, "ToolStripMenuItem_SchedulingView");

@@ -88,6 +88,7 @@ namespace Nova.FilePlayers
         private int _layerOrder;
         private bool _bLayerVisible = true;
         private bool _bLoopPlay = true;
+        private bool _bPreview;
 
         private bool _bDrawEffectVerticalSync;
         private bool _bVideoPreventStuck;
@@ -114,11 +115,11 @@ namespace Nova.FilePlayers
         #region 属性
 
         /// <summary>
-        /// 播放器的状态
+        /// 播放器的状态(预览播放中为Preview)
         /// </summary>
         public PlayerState StateOfPlayer
         {
-            get { return this._state; }
+            get { return this._bPreview && this._state == PlayerState.Playing ? PlayerState.Preview : this._state; }
         }
 
         public bool IsDrawEffectVerticalSync
@@ -168,6 +169,15 @@ namespace Nova.FilePlayers
         {
             get { return this._bLoopPlay; }
             set { this._bLoopPlay = value; }
+        }
+
+        /// <summary>
+        /// 为true时下一次播放是预览：播放中报告Preview状态
+        /// </summary>
+        internal bool IsPreview
+        {
+            get { return this._bPreview; }
+            set { this._bPreview = value; }
         }
 
         #endregion
@@ -696,7 +706,8 @@ namespace Nova.FilePlayers
             }
             this._state = state;
             PlayStatusChangedEventHandle handler = this.PlayerStatusChanged;
-            this.Raise(delegate { if (handler != null) handler(this, state); });
+            PlayerState reported = this.StateOfPlayer;
+            this.Raise(delegate { if (handler != null) handler(this, reported); });
         }
 
         private void RaisePageEvent(bool isGlobal, PageStatus status, PagePropertyInfo property, int windowCount)

@@ -101,6 +101,7 @@ namespace SelmeTro.UI
                 return false;
             }
             this.StopPreview();
+            this._pagePlayer.IsPreview = false;
             return this._signPlayer.Play(program);
         }
 
@@ -129,6 +130,7 @@ namespace SelmeTro.UI
             {
                 return;
             }
+            this._pagePlayer.IsPreview = true;
             this._bPreviewing = this._signPlayer.Play(this._playProgram);
         }
 
@@ -175,7 +177,7 @@ namespace SelmeTro.UI
             get
             {
                 PlayerState state = this._signPlayer.StateOfPlayer;
-                return state == PlayerState.Playing || state == PlayerState.Paused;
+                return state == PlayerState.Playing || state == PlayerState.Paused || state == PlayerState.Preview;
             }
         }
 
