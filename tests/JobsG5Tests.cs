@@ -349,6 +349,8 @@ namespace GallaRex.Tests
                 ClassTimingDoPlan timing = Get<ClassTimingDoPlan>(form, "_timingDoPlan");
                 // The scheduler's scans are run here (the command runs only at its second): each gives the times armed today.
                 timing.Stop();
+                // A scan already queued may still run after Stop: let it end before the test's own scans.
+                Thread.Sleep(100);
                 List<TodayPlan> today = (List<TodayPlan>)typeof(ClassTimingDoPlan).GetField("_todayPlan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(timing);
                 Func<string> scan = () =>
                 {
