@@ -35,8 +35,8 @@ namespace GallaRex
         
 
         /// <summary>
-        /// Pushed into every control created by SetScreenList, and read back from the controls on
-        /// OK.
+        /// Pushed into every control created by SetScreenList, and read back from screen 0's control
+        /// on OK.
         /// </summary>
         int _frameRate = 20;
         public int FrameRate
@@ -53,7 +53,7 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// Applied only to the first newly created control, and only when EnableScreen is false.
+        /// Applied only to screen 0's control, and only when EnableScreen is false.
         /// </summary>
         Rectangle _screenRect = new Rectangle(1, 1, 200, 200);
         public Rectangle ScreenRect
@@ -142,9 +142,10 @@ namespace GallaRex
                     }
                     UC_OneDispScreenInfo newScrenInfUC = new UC_OneDispScreenInfo();
                     newScrenInfUC.FrameRate = _frameRate;
-                    newScrenInfUC.EnableFrameRate = _bFrameRate;
-                    // Only the first new control takes EnableScreen and the fallback rectangle.
-                    if (i == 0)
+                    // Only screen 0's control (the first in the list) takes the frame rate box,
+                    // EnableScreen and the fallback rectangle.
+                    newScrenInfUC.EnableFrameRate = _bFrameRate && _screenInfoUCList.Count == 0;
+                    if (_screenInfoUCList.Count == 0)
                     {
                         newScrenInfUC.EnableScreen=_bEnableScreen;
                         if (!_bEnableScreen)
@@ -283,8 +284,8 @@ namespace GallaRex
         }
 
         /// <summary>
-        /// Copies each control's values into the shared ScreenInfo objects. The frame rate ends up
-        /// as the last screen's value.
+        /// Copies each control's values into the shared ScreenInfo objects. The frame rate is screen
+        /// 0's value, the screen whose capture follows the card's rate.
         /// </summary>
         private void button_OK_Click(object sender, EventArgs e)
         {
@@ -298,8 +299,8 @@ namespace GallaRex
                 _screenList[i].IsVisible = _screenInfoUCList[i].IsScreenVisible;
                 _screenList[i].IsLocked = _screenInfoUCList[i].IsScreenLock;
                 _screenList[i].Name = _screenInfoUCList[i].ScreenName;
-                _frameRate = _screenInfoUCList[i].FrameRate;
             }
+            _frameRate = _screenInfoUCList[0].FrameRate;
         }
 
         #endregion

@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GallaRex;
+using Nova.Equipment.Protocol.TGProtocol;
+using Nova.LCT.Message.Client;
 using Xunit;
 
 namespace GallaRex.Tests
@@ -44,13 +46,28 @@ namespace GallaRex.Tests
         [Fact]
         public void ScreenSettingsDialogAddsAScreenWithItsPositionNameAndLock()
         {
+            // An LED card whose DVI area (320x160) another client of the LED service has set.
+            MarsServerProvider.Start();
+            MarsServerProvider.SetCard("COM3", 0x4101, 0x9108);
+            LCTServerMessageProxy tool = new LCTServerMessageProxy();
+            tool.Initalize();
+            string version;
+            tool.Register("tool", out version);
+            tool.SendRequestWriteData(JobsG4Tests.DviWrite(AddressMapping.DviWidthAddr, 320, false));
+            tool.SendRequestWriteData(JobsG4Tests.DviWrite(AddressMapping.DviHeightAddr, 160, false));
             using (FormMain form = Start(PlayProgramType.PlayProgram, "LED-1"))
             {
+                PlayerTests.WaitFor(() => { Application.DoEvents(); return Get<ToolStripButton>(form, "toolStripButton_connect").Text == "已连接"; });
                 Modal.Answer(() => Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_DispWindowSetting")), dlg =>
                 {
                     DialogTests.Find<NumericUpDown>(dlg, "numericUpDown_ScreenCnt").Value = 2;
                     DialogTests.Click(dlg, "button_SetScreenCnt");
-                    TabPage page = DialogTests.Find<TabControl>(dlg, "tabControl_DispScreen").TabPages[1];
+                    TabControl tabs = DialogTests.Find<TabControl>(dlg, "tabControl_DispScreen");
+                    TabPage page = tabs.TabPages[1];
+                    // With an LED card, only screen 0 has the card's size and frame rate (its capture follows the rate).
+                    Assert.True(DialogTests.Find<NumericUpDown>(page, "numericUpDown_Width").Enabled);
+                    Assert.False(DialogTests.Find<ComboBox>(page, "comboBox_SenderFrameRate").Enabled);
+                    DialogTests.Find<ComboBox>(tabs.TabPages[0], "comboBox_SenderFrameRate").SelectedIndex = 2;     // 20
                     DialogTests.Find<TextBox>(page, "textBox_ScreenName").Text = "LED-2";
                     DialogTests.Find<NumericUpDown>(page, "numericUpDown_StartX").Value = 400;
                     DialogTests.Find<NumericUpDown>(page, "numericUpDown_Width").Value = 320;
@@ -68,8 +85,11 @@ namespace GallaRex.Tests
                 Assert.True(screens[1].Visible);
                 Assert.False(((SelmeTro.UI.DisplayForm)screens[1]).IsMouseCanChangeLoation);
                 Assert.True(SysConfig.sysData.ScreenList[1].IsLocked);
+                PlayerTests.WaitFor(() => Get<List<SelmeTro.Screenshots>>(form, "_screenPrinterList")[0].ScreenShotFrameRate == 20);
                 form.Close();
             }
+            tool.Terminate();
+            MarsServerProvider.SetCard(null, 0, 0);
         }
 
         [Fact]

@@ -138,7 +138,7 @@ namespace GallaRex.Tests
         }
     
         /// <summary>Another client of the LED service writes a 2-byte DVI register.</summary>
-        private static PackageRequestWriteData DviWrite(uint address, int value, bool isBroadcast)
+        internal static PackageRequestWriteData DviWrite(uint address, int value, bool isBroadcast)
         {
             return new PackageRequestWriteData
             {
