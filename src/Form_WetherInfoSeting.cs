@@ -75,11 +75,16 @@ namespace GallaRex
                         break;
                     }
 
-                    string myUrl = @"http://l.yimg.com/a/i/us/we/52/" +
+                    // 图标地址: 环境变量GALLAREX_WEATHER_ICON_URL, 未设置时为互联网上的图标地址
+                    string myUrl = ( Environment.GetEnvironmentVariable( "GALLAREX_WEATHER_ICON_URL" ) ?? @"http://l.yimg.com/a/i/us/we/52/" ) +
                                    i.ToString() + ".gif";
                     WebRequest Wrepd = WebRequest.Create( myUrl );
                     WebResponse Wresp = Wrepd.GetResponse();
-                    Stream stream1 = Wresp.GetResponseStream();
+                    Stream stream1 = new MemoryStream();
+                    Wresp.GetResponseStream().CopyTo( stream1 );
+                    stream1.Position = 0;
+                    // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
+                    Wresp.Close();
                     Image b = Image.FromStream( stream1 );
                     _newPicList.Add( b );
                     Trace.WriteLine( "线程 " + i + " " + _threadGetPic.ThreadState );
@@ -118,7 +123,8 @@ namespace GallaRex
                     for ( int i = 0; i < _newPicList.Count; i++ )
                     {
                         string strTemp = Application.StartupPath + @"\WeatherFile\Info\WeatherCodeIcon\" + i.ToString() + ".gif";
-                        _newPicList[i].Save( strTemp );
+                        // Image.Save的路径不经MONO_IOMAP, 换成本系统的分隔符
+                        _newPicList[i].Save( strTemp.Replace( '\\', Path.DirectorySeparatorChar ) );
                     }
 
                     //销毁

@@ -563,6 +563,69 @@ namespace GallaRex.Tests
                     AssertIconsShown(grid);
                     f.Close();
                 });
+
+                // 联网更新 saves and shows the icons 0-47 read from GALLAREX_WEATHER_ICON_URL (here the test's
+                // own icon page, whose icon n is n + 1 pixels wide).
+                TcpListener icons = new TcpListener(IPAddress.Loopback, 0);
+                icons.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            using (TcpClient client = icons.AcceptTcpClient())
+                            using (MemoryStream gif = new MemoryStream())
+                            {
+                                StreamReader request = new StreamReader(client.GetStream());
+                                int n = int.Parse(request.ReadLine().Split('/', '.')[1]);
+                                while (request.ReadLine() != "")
+                                {
+                                }
+                                new System.Drawing.Bitmap(n + 1, 1).Save(gif, System.Drawing.Imaging.ImageFormat.Gif);
+                                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + gif.Length + "\r\n\r\n");
+                                client.GetStream().Write(head, 0, head.Length);
+                                gif.WriteTo(client.GetStream());
+                            }
+                        }
+                    }
+                    catch (SocketException)
+                    {
+                        // stopped
+                    }
+                }) { IsBackground = true }.Start();
+                Environment.SetEnvironmentVariable("GALLAREX_WEATHER_ICON_URL", "http://127.0.0.1:" + ((IPEndPoint)icons.LocalEndpoint).Port + "/");
+                List<string> texts = new List<string>();
+                Form weather = null;
+                try
+                {
+                    Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                    {
+                        if (weather == null)
+                        {
+                            weather = f;
+                            DialogTests.Click(f, "button_refresh");
+                            return;
+                        }
+                        texts.Add(f.Controls["label_Text"].Text);
+                        f.DialogResult = DialogResult.OK;
+                        AssertIconsShown(Find<DataGridView>(weather, "dataGridView_WeatherInfo"));
+                        weather.DialogResult = DialogResult.Cancel;
+                    });
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GALLAREX_WEATHER_ICON_URL", null);
+                    icons.Stop();
+                }
+                Assert.Equal(new[] { "更新成功" }, texts);
+                foreach (int n in new[] { 0, 47 })
+                {
+                    using (System.Drawing.Image saved = System.Drawing.Image.FromFile(Path.Combine(Application.StartupPath, "WeatherFile", "Info", "WeatherCodeIcon", n + ".gif")))
+                    {
+                        Assert.Equal(n + 1, saved.Width);
+                    }
+                }
             }
         }
 
