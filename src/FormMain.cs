@@ -754,6 +754,12 @@ namespace GallaRex
             }
             if (this._playProgramTab.TabCount != 0)
             {
+                // The selection, and with it the focus, leaves the page first: under Mono the tab
+                // control moves the focus while its selected index still points at the removed page.
+                if (this._playProgramTab.SelectedIndex == removeIndex && this._playProgramTab.TabCount > 1)
+                {
+                    this._playProgramTab.SelectedIndex = removeIndex > 0 ? removeIndex - 1 : 1;
+                }
                 this._playProgramTab.TabPages.RemoveAt(removeIndex);
             }
 

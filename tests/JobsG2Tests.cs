@@ -86,6 +86,18 @@ namespace GallaRex.Tests
                 Assert.False(((SelmeTro.UI.DisplayForm)screens[1]).IsMouseCanChangeLoation);
                 Assert.True(SysConfig.sysData.ScreenList[1].IsLocked);
                 PlayerTests.WaitFor(() => Get<List<SelmeTro.Screenshots>>(form, "_screenPrinterList")[0].ScreenShotFrameRate == 20);
+
+                // Lowering the count while a control in the removed screen's tab has the focus.
+                TabControl mainTabs = Get<TabControl>(form, "_playProgramTab");
+                Assert.True(mainTabs.TabPages[1].SelectNextControl(null, true, true, true, false));
+                Modal.Answer(() => Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_DispWindowSetting")), dlg =>
+                {
+                    DialogTests.Find<NumericUpDown>(dlg, "numericUpDown_ScreenCnt").Value = 1;
+                    DialogTests.Click(dlg, "button_SetScreenCnt");
+                    DialogTests.Click(dlg, "button_OK");
+                });
+                Assert.Equal(1, mainTabs.TabCount);
+                Assert.Single(screens);
                 form.Close();
             }
             tool.Terminate();
