@@ -59,7 +59,6 @@ namespace GallaRex
             // 
             this.button_OK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.button_OK.BackColor = System.Drawing.Color.Transparent;
-            this.button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.button_OK.Location = new System.Drawing.Point(51, 309);
             this.button_OK.Name = "button_OK";
             this.button_OK.Size = new System.Drawing.Size(61, 26);

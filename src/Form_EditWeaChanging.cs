@@ -164,9 +164,7 @@ namespace GallaRex
             {
                 //描述不可编辑为空
                 CustomMessageBox.ShowCustomMessageBox(this, ResourceFromHashtable.GetLangText(_hsLanTable, "NotNull", "错误: 天气描述不能为空"));
-                // button_OK has DialogResult OK, which is applied before this Click handler runs.
-                // Overwriting it with Abort lets FormClosing cancel the close, so the dialog stays
-                // open for correction.
+                // Abort makes FormClosing cancel the close, so the dialog stays open for correction.
                 this.DialogResult = System.Windows.Forms.DialogResult.Abort;
             }
             else
@@ -182,6 +180,7 @@ namespace GallaRex
                 _weatherInfoChanging.FromLangSetDic("ko-KR", textBox_Korean.Text);
                 _weatherInfoChanging.FromLangSetDic("zh-CHT", textBox_TraditionChinese.Text);
                 _weatherInfoChanging.WeatherIcon = _changedIcon ?? _weatherInfoChanging.WeatherIcon;
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
         /// <summary>

@@ -530,7 +530,20 @@ namespace GallaRex.Tests
                             return;
                         }
                         Find<TextBox>(edit, "textBox_English").Text = "Bright";
-                        DialogTests.Click(edit, "button_OK");
+                        // An empty description is refused with a message and the dialog stays open with what was typed.
+                        Find<TextBox>(edit, "textBox_Russian").Text = "";
+                        Assert.Single(Modal.Answer(() => DialogTests.Click(edit, "button_OK"), box =>
+                        {
+                            if (box != f && box != edit)
+                            {
+                                box.DialogResult = DialogResult.OK;
+                            }
+                        }).Where(box => box.GetType().Name == "CustomMessageBoxForm"));
+                        edit.BeginInvoke((Action)(() =>
+                        {
+                            Find<TextBox>(edit, "textBox_Russian").Text = "Ясно";
+                            DialogTests.Click(edit, "button_OK");
+                        }));
                     });
                     Assert.Equal("Bright", grid.Rows[0].Cells["Column_WeatherEnglish"].Value);
                     // Under Mono the closed editor stays the active form (no window manager here).
