@@ -300,6 +300,15 @@ namespace GallaRex.Tests
             WaitFor(() => !notify.IsPlaying);
             Assert.InRange((DateTime.Now - start).TotalSeconds, 0.38, 2);
             Assert.True(Near(bandPixel(), Color.Black));
+            // 一条通知播完关掉时马上开始的下一条照样播放并按自己的次数关掉
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.True(notify.PlayNotification(new NotificationInfo(Text("NEWS", 0.01), band, NotificationPlayModeType.BreakDirectOff, 1, TimeSpan.Zero)));
+                for (DateTime end = DateTime.Now.AddSeconds(2); notify.IsPlaying; )
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                }
+            }
 
             Assert.True(notify.PlayNotification(new NotificationInfo(Text("NEWS", 0.1), band, NotificationPlayModeType.BreakAlwaysDisplay, 1, TimeSpan.Zero)));
             Thread.Sleep(400);

@@ -156,10 +156,7 @@ namespace SelmeTro.Player
                     this._timer.Dispose();
                     this._timer = null;
                 }
-            }
-            this._display.DetachLayer(this);
-            lock (this._lock)
-            {
+                this._display.DetachLayer(this);
                 if (this._mediaPlayer != null)
                 {
                     this._mediaPlayer.Dispose();
@@ -192,7 +189,6 @@ namespace SelmeTro.Player
 
         private void OnTimer(object state)
         {
-            bool stop = false;
             lock (this._lock)
             {
                 if (!this._bPlaying || this._bFinished)
@@ -203,17 +199,14 @@ namespace SelmeTro.Player
                 {
                     this._clock.Stop();
                     this._bFinished = true;
-                    stop = this._info.PlayMode == NotificationPlayModeType.BreakDirectOff;
+                    if (this._info.PlayMode == NotificationPlayModeType.BreakDirectOff)
+                    {
+                        this.StopNotification();
+                        return;
+                    }
                 }
             }
-            if (stop)
-            {
-                this.StopNotification();
-            }
-            else
-            {
-                this._display.RequestRedraw();
-            }
+            this._display.RequestRedraw();
         }
 
         #endregion
