@@ -410,27 +410,30 @@ namespace GallaRex.Tests
             }
         }
 
-        [Fact]
-        public void TheClockSyncSetsTheClockFromTheTimePageNowAndEveryPeriod()
+        /// <summary>
+        /// A page server on this machine: each request is answered with answer(its path).
+        /// </summary>
+        private static TcpListener Serve(Func<string, byte[]> answer)
         {
-            // A time page on this machine, answering baidu_time(<milliseconds since 1970>) with the given seconds.
-            long seconds = 1924992000;
-            TcpListener timePage = new TcpListener(IPAddress.Loopback, 0);
-            timePage.Start();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
             new Thread(() =>
             {
                 try
                 {
                     while (true)
                     {
-                        using (TcpClient client = timePage.AcceptTcpClient())
+                        using (TcpClient client = listener.AcceptTcpClient())
                         {
                             StreamReader request = new StreamReader(client.GetStream());
+                            string path = request.ReadLine().Split(' ')[1];
                             while (request.ReadLine() != "")
                             {
                             }
-                            byte[] page = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nwindow.baidu_time(" + seconds + "000);");
-                            client.GetStream().Write(page, 0, page.Length);
+                            byte[] body = answer(path);
+                            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n");
+                            client.GetStream().Write(head, 0, head.Length);
+                            client.GetStream().Write(body, 0, body.Length);
                         }
                     }
                 }
@@ -439,6 +442,15 @@ namespace GallaRex.Tests
                     // stopped
                 }
             }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void TheClockSyncSetsTheClockFromTheTimePageNowAndEveryPeriod()
+        {
+            // A time page on this machine, answering baidu_time(<milliseconds since 1970>) with the given seconds.
+            long seconds = 1924992000;
+            TcpListener timePage = Serve(path => Encoding.ASCII.GetBytes("window.baidu_time(" + seconds + "000);"));
             Environment.SetEnvironmentVariable("GALLAREX_TIME_URL", "http://127.0.0.1:" + ((IPEndPoint)timePage.LocalEndpoint).Port + "/");
             // The page's seconds are read as local time.
             DateTime epoch = new DateTime(1970, 1, 1).ToLocalTime();
@@ -579,34 +591,14 @@ namespace GallaRex.Tests
 
                 // 联网更新 saves and shows the icons 0-47 read from GALLAREX_WEATHER_ICON_URL (here the test's
                 // own icon page, whose icon n is n + 1 pixels wide).
-                TcpListener icons = new TcpListener(IPAddress.Loopback, 0);
-                icons.Start();
-                new Thread(() =>
+                TcpListener icons = Serve(path =>
                 {
-                    try
+                    using (MemoryStream gif = new MemoryStream())
                     {
-                        while (true)
-                        {
-                            using (TcpClient client = icons.AcceptTcpClient())
-                            using (MemoryStream gif = new MemoryStream())
-                            {
-                                StreamReader request = new StreamReader(client.GetStream());
-                                int n = int.Parse(request.ReadLine().Split('/', '.')[1]);
-                                while (request.ReadLine() != "")
-                                {
-                                }
-                                new System.Drawing.Bitmap(n + 1, 1).Save(gif, System.Drawing.Imaging.ImageFormat.Gif);
-                                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + gif.Length + "\r\n\r\n");
-                                client.GetStream().Write(head, 0, head.Length);
-                                gif.WriteTo(client.GetStream());
-                            }
-                        }
+                        new System.Drawing.Bitmap(int.Parse(path.Split('/', '.')[1]) + 1, 1).Save(gif, System.Drawing.Imaging.ImageFormat.Gif);
+                        return gif.ToArray();
                     }
-                    catch (SocketException)
-                    {
-                        // stopped
-                    }
-                }) { IsBackground = true }.Start();
+                });
                 Environment.SetEnvironmentVariable("GALLAREX_WEATHER_ICON_URL", "http://127.0.0.1:" + ((IPEndPoint)icons.LocalEndpoint).Port + "/");
                 List<string> texts = new List<string>();
                 Form weather = null;
