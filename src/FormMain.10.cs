@@ -626,9 +626,11 @@ namespace GallaRex
                         _playProgramTab.SelectedIndex = j;
                     }
                 }
-                else if (screenAddCount == 0)
+                // The screens that were there before take the new settings, also when screens
+                // were added by the same OK.
+                if (screenAddCount >= 0)
                 {
-                    for (int i = 0; i < _dspScreenInfList.Count; i++)
+                    for (int i = 0; i < _dspScreenInfList.Count - screenAddCount; i++)
                     {
                         UpdateScreenInfo(i);
                     }

@@ -701,6 +701,14 @@ namespace GallaRex
                 return false;
             }
 
+            // The selection, and with it the focus, leaves the page first, while every per-screen
+            // list still holds the screen: under Mono the tab control moves the focus while its
+            // selected index still points at the removed page.
+            if (this._playProgramTab.SelectedIndex == removeIndex && this._playProgramTab.TabCount > 1)
+            {
+                this._playProgramTab.SelectedIndex = removeIndex > 0 ? removeIndex - 1 : 1;
+            }
+
             // The form is detached from the notification control while _screenFormList still holds
             // it; the list entry is removed further down.
             this._notifyCtrlFrm.NotificationControlUC.RemoveAttachedScreenForm(this._screenFormList[removeIndex]);
@@ -754,12 +762,6 @@ namespace GallaRex
             }
             if (this._playProgramTab.TabCount != 0)
             {
-                // The selection, and with it the focus, leaves the page first: under Mono the tab
-                // control moves the focus while its selected index still points at the removed page.
-                if (this._playProgramTab.SelectedIndex == removeIndex && this._playProgramTab.TabCount > 1)
-                {
-                    this._playProgramTab.SelectedIndex = removeIndex > 0 ? removeIndex - 1 : 1;
-                }
                 this._playProgramTab.TabPages.RemoveAt(removeIndex);
             }
 

@@ -68,6 +68,9 @@ namespace GallaRex.Tests
                     Assert.True(DialogTests.Find<NumericUpDown>(page, "numericUpDown_Width").Enabled);
                     Assert.False(DialogTests.Find<ComboBox>(page, "comboBox_SenderFrameRate").Enabled);
                     DialogTests.Find<ComboBox>(tabs.TabPages[0], "comboBox_SenderFrameRate").SelectedIndex = 2;     // 20
+                    // The same OK also changes the screen that was there before.
+                    DialogTests.Find<TextBox>(tabs.TabPages[0], "textBox_ScreenName").Text = "Front";
+                    DialogTests.Find<NumericUpDown>(tabs.TabPages[0], "numericUpDown_StartX").Value = 60;
                     DialogTests.Find<TextBox>(page, "textBox_ScreenName").Text = "LED-2";
                     DialogTests.Find<NumericUpDown>(page, "numericUpDown_StartX").Value = 400;
                     DialogTests.Find<NumericUpDown>(page, "numericUpDown_Width").Value = 320;
@@ -80,6 +83,9 @@ namespace GallaRex.Tests
                 Assert.Equal(2, screens.Count);
                 Assert.Equal(2, Get<TabControl>(form, "_playProgramTab").TabCount);
                 Assert.Equal("LED-2", screens[1].Text);
+                Assert.Equal("Front", screens[0].Text);
+                Assert.Equal("Front", Get<TabControl>(form, "_playProgramTab").TabPages[0].Text);
+                Assert.Equal(60, screens[0].Left);
                 Assert.Equal(400, screens[1].Left);
                 Assert.Equal(320, screens[1].Width);
                 Assert.True(screens[1].Visible);
@@ -155,6 +161,13 @@ namespace GallaRex.Tests
                 Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_CMS_Hide"));
                 Assert.False(screens[1].Visible);
                 Assert.False(SysConfig.sysData.ScreenList[1].IsVisible);
+
+                // Deleting the selected first of two screens.
+                tabs.SelectedIndex = 0;
+                MessageBoxes.Answer(() => Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_DeleteScreen")), DialogResult.Yes);
+                Assert.Equal(new[] { "LED-3" }, screens.Select(f => f.Text));
+                Assert.Equal(1, tabs.TabCount);
+                Assert.Equal(new[] { "LED-3" }, SysConfig.sysData.ScreenList.Select(i => i.Name));
                 MessageBoxes.Answer(() => form.Close(), DialogResult.No);
             }
         }
