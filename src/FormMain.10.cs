@@ -628,12 +628,9 @@ namespace GallaRex
                 }
                 // The screens that were there before take the new settings, also when screens
                 // were added by the same OK.
-                if (screenAddCount >= 0)
+                for (int i = 0; i < _dspScreenInfList.Count - screenAddCount; i++)
                 {
-                    for (int i = 0; i < _dspScreenInfList.Count - screenAddCount; i++)
-                    {
-                        UpdateScreenInfo(i);
-                    }
+                    UpdateScreenInfo(i);
                 }
 
                 if (_monitorDisplay != null)

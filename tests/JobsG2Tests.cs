@@ -162,8 +162,10 @@ namespace GallaRex.Tests
                 Assert.False(screens[1].Visible);
                 Assert.False(SysConfig.sysData.ScreenList[1].IsVisible);
 
-                // Deleting the selected first of two screens.
+                // Deleting the selected first of two screens; the question closed by its X keeps it.
                 tabs.SelectedIndex = 0;
+                Modal.Answer(() => Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_DeleteScreen")), box => box.Close());
+                Assert.Equal(2, tabs.TabCount);
                 MessageBoxes.Answer(() => Click(Get<ToolStripMenuItem>(form, "toolStripMenuItem_DeleteScreen")), DialogResult.Yes);
                 Assert.Equal(new[] { "LED-3" }, screens.Select(f => f.Text));
                 Assert.Equal(1, tabs.TabCount);

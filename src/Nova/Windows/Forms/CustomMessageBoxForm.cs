@@ -95,6 +95,19 @@ namespace Nova.Windows.Forms
             LayoutMessage();
         }
 
+        /// <summary>
+        /// 不经按钮关闭(标题栏X、Alt+F4)时与 Esc 同答
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            Button cancel = this.CancelButton as Button;
+            if (cancel != null && !this._shownButtons.Exists(b => b.DialogResult == this.DialogResult))
+            {
+                this.DialogResult = cancel.DialogResult;
+            }
+            base.OnFormClosing(e);
+        }
+
         private void SetButton(Button button, DialogResult result, Hashtable langTable)
         {
             string defaultText;
