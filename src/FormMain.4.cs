@@ -286,9 +286,9 @@ namespace GallaRex
         //获取到当前所有UI界面的文件信息，以便保存
         private void SaveCurrentAllUIFileInfo()
         {
-            bool bHasPlayFile = false;
             for (int i = 0; i < _dspScreenInfList.Count; ++i)
             {
+                bool bHasPlayFile = false;
 
                 IPlayProgramEditor dataHandler = _dspScreenInfList[i].PlayProgramEditUC;
 
