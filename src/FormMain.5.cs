@@ -347,11 +347,15 @@ namespace GallaRex
                     MediaDispatchAnalyser.GetMediaPlayQueue(winInfo.MediaList, out playQueueIndex);
                     MediaDispatchAnalyser.CaculateTotalTime(winInfo.MediaList, winInfo.Region.Size,
                         playQueueIndex, out curTotalTime);
+                    // A window's media play for their own durations, so its actual time is its
+                    // queue's time.
+                    curTotalActualTime = curTotalTime;
                     // Keep the longest window, not the sum of all windows. For example, windows of
                     // 30 s and 45 s with PlayTimes 3 give 45 s × 3 = 135 s.
                     if (curTotalTime.CompareTo(totalTime) > 0)
                     {
                         totalTime = curTotalTime;
+                        total_actual_time = curTotalActualTime;
                     }
                 }
 
