@@ -753,7 +753,8 @@ namespace GallaRex
 
             // Without virtual sending, frames are captured from the first monitor printer, and
             // FormMain_BmploadCompletedEvent answers pending play requests from there.
-            if (!_virtualSenderHandshaker.IsVirtualSendingRuning())
+            bool bMonitorPrint = !_virtualSenderHandshaker.IsVirtualSendingRuning();
+            if (bMonitorPrint)
             {
                 _monitorScreenPrintList[0].BmploadCompletedEvent -= new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
                 _monitorScreenPrintList[0].BmploadCompletedEvent += new Screenshots.BmploadCompletedDelegate(FormMain_BmploadCompletedEvent);
@@ -767,19 +768,28 @@ namespace GallaRex
 
             DialogResult dlgResult = _recordControlFrm.ShowDialog(this);
             // The pending play callback is cleared once the dialog closes, so a capture that
-            // finishes later reports to no one.
+            // finishes later reports to no one; the capture begun above stops unless a monitor
+            // view needs the monitor printer.
             _playRecordPlayCompleted = null;
-            // The record delay is stored even if the dialog was cancelled. RecordInfo is created
-            // on first use.
+            if (bMonitorPrint && _monitorDisplay == null)
+            {
+                _monitorScreenPrintList[0].EndPrintScreen();
+            }
+            // The record delay and the log settings are stored even if the dialog was cancelled,
+            // so the next record window opens with them. RecordInfo is created on first use.
             if (SysConfig.sysData.RecordInfo == null)
             {
                 SysConfig.sysData.RecordInfo = new RecordConfigInfo();
             }
             SysConfig.sysData.RecordInfo.RecordDelayTime = _recordControlFrm.RecordDelayTime;
+            SysConfig.sysData.RecordInfo.IsWriteToLog = _recordControlFrm.IsWriteToLogFile;
+            SysConfig.sysData.RecordInfo.LogPath = _recordControlFrm.LogPath;
+            SysConfig.sysData.RecordInfo.LogScanerCount = _recordControlFrm.ScanerCount;
             SysConfig.SaveInfo();
             _recordControlFrm.PlaySpeciPlaylistEvent -= new Form_RecordVideo.PlaySpeciPlaylistDelegate(form_Record_PlaySpeciPlaylistEvent);
 
             _recordControlFrm.GetTimeSegmentTimeEvent -= new Form_RecordVideo.GetTimeSegmentTimeDelegate(form_Record_GetTimeSegmentTimeEvent);
+            _recordControlFrm.Dispose();
         }
 
         void FormMain_BmploadCompletedEvent()

@@ -197,9 +197,18 @@ namespace GallaRex.Tests
                         DialogTests.Click(record, "button_Stop");
                         WaitFor(() => state.Text == "录像已停止");
                         recorded = true;
+                        DialogTests.Find<TextBox>(record, "textBox_ScanerCount").Text = "3";
                         record.Close();
                     });
                     Assert.True(recorded);
+                    // The next record window opens with the receiving card count set in this one.
+                    string count = null;
+                    Modal.Answer(() => Get<ToolStripButton>(form, "toolStripButton_RecordControl").PerformClick(), record =>
+                    {
+                        count = DialogTests.Find<TextBox>(record, "textBox_ScanerCount").Text;
+                        record.Close();
+                    });
+                    Assert.Equal("3", count);
                     Close(form);
                 }
             }
