@@ -837,6 +837,7 @@ namespace GallaRex
                     RestartCurrentPlay();
                 }
             }
+            playSettingFrm.Dispose();
         }
         /// <summary>
         /// 媒体预览设置界面
@@ -885,6 +886,7 @@ namespace GallaRex
                 SysConfig.sysData.UnLockPassword = passwordFrm.Password;
                 SysConfig.SaveInfo();
             }
+            passwordFrm.Dispose();
         }
 
         /// <summary>

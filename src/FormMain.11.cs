@@ -211,7 +211,10 @@ namespace GallaRex
                     CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("CreateWordFailed", "无法新建word文件,请确定是否安装word!"), "Error", MessageBoxButtons.OK, MessageBoxIconType.Error);
                 }
             }
-
+            else
+            {
+                setSizeForm.Dispose();
+            }
         }
         /// <summary>
         /// 启动excel

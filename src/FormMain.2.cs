@@ -1043,19 +1043,20 @@ namespace GallaRex
             for (int i = 0; i < rectListTemp.Count - 1; i++)
             {
                 // Neighbours are merged only when the left one contains the top-left corner of the
-                // next.
+                // next. The merged overlap takes the next one's place, so it is counted once and
+                // can merge again with the one after.
                 if (rectListTemp[i].Contains(rectListTemp[i + 1].Location))
                 {
                     Rectangle rectTemp = Rectangle.Union(rectListTemp[i], rectListTemp[i + 1]);
-                    rectTotalList.Add(rectTemp);
+                    rectListTemp[i + 1] = rectTemp;
                 }
                 else
                 {
                     rectTotalList.Add(rectListTemp[i]);
-                    if (i == rectListTemp.Count - 2)
-                    {
-                        rectTotalList.Add(rectListTemp[i + 1]);
-                    }
+                }
+                if (i == rectListTemp.Count - 2)
+                {
+                    rectTotalList.Add(rectListTemp[i + 1]);
                 }
             }
 
@@ -1119,9 +1120,9 @@ namespace GallaRex
             // must run to restore it.
             APISystem.SetSystemCursor(aniCursor.Handle, FormMain.OCR_NORMAL);
 
-            if (File.Exists(Application.StartupPath + "\\AniCursor.dat"))
+            if (File.Exists("AniCursor.dat"))
             {
-                File.Delete(Application.StartupPath + "\\AniCursor.dat");
+                File.Delete("AniCursor.dat");
             }
 
             // The hook runs until a left or right button release; other buttons keep it active.

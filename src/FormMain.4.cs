@@ -629,6 +629,7 @@ namespace GallaRex
                                 {
                                     lstMacAddress.Add(interfaces[i].Description);
                                 }
+                                productKey.Close();
                             }
                         }
                     }
@@ -1222,25 +1223,28 @@ namespace GallaRex
         {
             try
             {
-                // CreateSubKey opens the key writable, creating it if needed.
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Winlogon");
-                if (key != null)
+                // CreateSubKey opens the key writable, creating it if needed; it is closed on
+                // leaving the using block.
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Winlogon"))
                 {
-                    if (bEnable)
+                    if (key != null)
                     {
-                        // Removing the per-user value lets the machine-wide shell apply.
-                        // DeleteValue throws when the value is absent, so this returns false in
-                        // that case.
-                        key.DeleteValue("shell");
-                    }
-                    else
-                    {
-                        // Makes the explorer.exe under the application folder the shell for the
-                        // current user.
-                        key.SetValue("shell", Application.StartupPath + @"\Explorer\explorer.exe");
-                    }
+                        if (bEnable)
+                        {
+                            // Removing the per-user value lets the machine-wide shell apply.
+                            // DeleteValue throws when the value is absent, so this returns false in
+                            // that case.
+                            key.DeleteValue("shell");
+                        }
+                        else
+                        {
+                            // Makes the explorer.exe under the application folder the shell for the
+                            // current user.
+                            key.SetValue("shell", Application.StartupPath + @"\Explorer\explorer.exe");
+                        }
 
-                    return true;
+                        return true;
+                    }
                 }
             }
             catch (Exception ex)

@@ -590,9 +590,9 @@ namespace GallaRex
 					if (!Screen.GetWorkingArea(this).Contains(rectCurrent))
 					{
 						//屏幕水平居中
-                        pos_x = (Screen.GetWorkingArea(this).Width - _keyPasswordWindow.Width) / 2;
+                        pos_x = Screen.GetWorkingArea(this).X + (Screen.GetWorkingArea(this).Width - _keyPasswordWindow.Width) / 2;
 						//窗体垂直居中
-						pos_y = (Screen.GetWorkingArea(this).Height - _keyPasswordWindow.Height) / 2;
+						pos_y = Screen.GetWorkingArea(this).Y + (Screen.GetWorkingArea(this).Height - _keyPasswordWindow.Height) / 2;
 					}
 
 					// 确定窗口所在的位置

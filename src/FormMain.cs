@@ -352,11 +352,10 @@ namespace GallaRex
             // holds year and month, and the fourth holds the day followed by two more digits.
             // Example: "2, 0, 1204, 0701" gives yearStr "12", monthStr "04" and dayStr "07", so
             // new DateTime(2000 + 12, 4, 7). Any other part count returns false with date left at
-            // Now.
-            if (versionSeg.Length == 4)//versionSeg[3]记录发布日期信息
+            // Now, and so does a third or fourth part shorter than two characters.
+            if (versionSeg.Length == 4 && versionSeg[2].Length >= 2 && versionSeg[3].Length >= 2)//versionSeg[3]记录发布日期信息
             {
-                // The last two characters of the segment are dropped. Segments 2 and 3 must be at
-                // least two characters long, or Remove throws, and this method does not catch it.
+                // The last two characters of the segment are dropped.
                 string dayStr = versionSeg[3].Remove(versionSeg[3].Length - 2, 2);
                 int day;
                 if (!int.TryParse(dayStr, out day))
@@ -758,6 +757,7 @@ namespace GallaRex
             }
             if (this._uC_ViewSchule.Count != 0)
             {
+                this._uC_ViewSchule[removeIndex].Dispose();
                 this._uC_ViewSchule.RemoveAt(removeIndex);
             }
             if (this._playProgramTab.TabCount != 0)
