@@ -78,15 +78,29 @@ namespace GallaRex
                     // 图标地址: 环境变量GALLAREX_WEATHER_ICON_URL, 未设置时为互联网上的图标地址
                     string myUrl = ( Environment.GetEnvironmentVariable( "GALLAREX_WEATHER_ICON_URL" ) ?? @"http://l.yimg.com/a/i/us/we/52/" ) +
                                    i.ToString() + ".gif";
-                    WebRequest Wrepd = WebRequest.Create( myUrl );
-                    WebResponse Wresp = Wrepd.GetResponse();
-                    Stream stream1 = new MemoryStream();
-                    Wresp.GetResponseStream().CopyTo( stream1 );
-                    stream1.Position = 0;
-                    // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
-                    Wresp.Close();
-                    Image b = Image.FromStream( stream1 );
-                    _newPicList.Add( b );
+                    // 图标主机不可达、超时或应答出错时提示更新失败, 不保存任何图标
+                    try
+                    {
+                        WebRequest Wrepd = WebRequest.Create( myUrl );
+                        WebResponse Wresp = Wrepd.GetResponse();
+                        Stream stream1 = new MemoryStream();
+                        Wresp.GetResponseStream().CopyTo( stream1 );
+                        stream1.Position = 0;
+                        // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
+                        Wresp.Close();
+                        Image b = Image.FromStream( stream1 );
+                        _newPicList.Add( b );
+                    }
+                    catch ( Exception e )
+                    {
+                        Trace.WriteLine( e.Message );
+                        // 窗口已关闭(停止)时不再提示
+                        if ( !_canStop )
+                        {
+                            UpdateFailed();
+                        }
+                        return;
+                    }
                     Trace.WriteLine( "线程 " + i + " " + _threadGetPic.ThreadState );
                 }
 
@@ -152,10 +166,28 @@ namespace GallaRex
             }
             catch ( Exception e )
             {
-                // Errors from saving or refreshing are only traced; the operator sees no message.
+                // Errors from saving or refreshing are shown as a failed update.
                 Trace.WriteLine( e.Message );
+                UpdateFailed();
             }
         } 
+
+        /// <summary>
+        /// 更新失败时去掉屏蔽，可再次更新，并提示更新失败
+        /// </summary>
+        private void UpdateFailed()
+        {
+            if ( InvokeRequired )
+            {
+                Invoke( new UpdateDateGridView( UpdateFailed ) );
+            }
+            else
+            {
+                NoticePercentProcess.ProcessFormEnable( this, false, "" );
+                button_refresh.Enabled = true;
+                CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "UpdateFail", "更新失败" ) );
+            }
+        }
         #endregion
 
         #region 构造与内部函数及重写函数

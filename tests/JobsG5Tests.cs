@@ -604,26 +604,38 @@ namespace GallaRex.Tests
                 Form weather = null;
                 try
                 {
-                    Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                    foreach (bool hostUp in new[] { true, false })
                     {
-                        if (weather == null)
+                        if (!hostUp)
                         {
-                            weather = f;
-                            DialogTests.Click(f, "button_refresh");
-                            return;
+                            // With the icon host gone the download fails with a message and can be started again.
+                            icons.Stop();
+                            weather = null;
                         }
-                        texts.Add(f.Controls["label_Text"].Text);
-                        f.DialogResult = DialogResult.OK;
-                        AssertIconsShown(Find<DataGridView>(weather, "dataGridView_WeatherInfo"));
-                        weather.DialogResult = DialogResult.Cancel;
-                    });
+                        Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                        {
+                            if (weather == null)
+                            {
+                                weather = f;
+                                DialogTests.Click(f, "button_refresh");
+                                return;
+                            }
+                            texts.Add(f.Controls["label_Text"].Text);
+                            f.DialogResult = DialogResult.OK;
+                            AssertIconsShown(Find<DataGridView>(weather, "dataGridView_WeatherInfo"));
+                            Assert.True(hostUp || Find<Button>(weather, "button_refresh").Enabled);
+                            // Closed once the download has ended (while it runs, closing asks to stop it).
+                            Thread worker = (Thread)typeof(Form_WetherInfoSeting).GetField("_threadGetPic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(weather);
+                            new Thread(() => { worker.Join(); weather.BeginInvoke((Action)(() => weather.DialogResult = DialogResult.Cancel)); }).Start();
+                        });
+                    }
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("GALLAREX_WEATHER_ICON_URL", null);
                     icons.Stop();
                 }
-                Assert.Equal(new[] { "更新成功" }, texts);
+                Assert.Equal(new[] { "更新成功", "更新失败" }, texts);
                 foreach (int n in new[] { 0, 47 })
                 {
                     using (System.Drawing.Image saved = System.Drawing.Image.FromFile(Path.Combine(Application.StartupPath, "WeatherFile", "Info", "WeatherCodeIcon", n + ".gif")))
