@@ -131,7 +131,7 @@ namespace GallaRex
                     NoticePercentProcess.ProcessFormEnable( this, false, "" );
 
                     //把图片保存到文件夹
-                    _weatherList = _xmlWeatherInfo.DeSerialize();
+                    _weatherList = _xmlWeatherInfo.DeSerialize() ?? _weatherList;
                     // Files are written under the startup folder and overwrite any existing icon
                     // with the same number.
                     for ( int i = 0; i < _newPicList.Count; i++ )
@@ -336,8 +336,8 @@ namespace GallaRex
             //Korean不支持12这个字，这个字在显示的时候，会出现小问题。
             dataGridView_WeatherInfo.Columns["Column_WeatherKorean"].DefaultCellStyle.Font = new Font( "batang", 8.5f );
 
-            // Errors here are ignored. DeSerialize below then returns null if the file cannot be
-            // opened or read.
+            // Errors here are shown. DeSerialize below then returns null if the file cannot be
+            // opened or read, and the list created in Load stays.
             try
             {
                 //得到序列化和反序列化的文件路径，然后如果没有该文件，要从其它文件夹下复制进去，防止异常
@@ -354,13 +354,13 @@ namespace GallaRex
                     fi.CopyTo( _xmlWeatherInfo.StrFile, true );
                 }
             }
-            catch
+            catch ( Exception e )
             {
-
+                CustomMessageBox.ShowCustomMessageBox( this, e.Message );
             }
 
-            //反序列化部分
-            _weatherList = _xmlWeatherInfo.DeSerialize();
+            //反序列化部分; 文件读不出时保留原来的列表
+            _weatherList = _xmlWeatherInfo.DeSerialize() ?? _weatherList;
 
             Init();
         } 
@@ -379,7 +379,7 @@ namespace GallaRex
             //初始化集合
             _weatherList = new WeatherInfoList();
 
-            // Replaces the empty list created above with the deserialized one.
+            // Replaces the empty list created above with the deserialized one, if the file can be read.
             InitDataGridview();
         }
 
@@ -571,7 +571,7 @@ namespace GallaRex
                 // defaults are only written there when Apply is clicked.
                 XmlSerialize de = new XmlSerialize();
                 de.StrFile = Application.StartupPath + @"\WeatherFile\Info\DefaultWeatherInfo.xml";
-                _weatherList = de.DeSerialize();
+                _weatherList = de.DeSerialize() ?? _weatherList;
 
                 Init();
             }

@@ -643,6 +643,29 @@ namespace GallaRex.Tests
                         Assert.Equal(n + 1, saved.Width);
                     }
                 }
+
+                // A weather folder that cannot be made: the settings show the error and open.
+                string folder = SysConfigData.WEATHERXML_FOLDER;
+                SysConfigData.WEATHERXML_FOLDER = Path.Combine(typeof(FormMain).Assembly.Location, "WeatherFile");
+                try
+                {
+                    texts.Clear();
+                    Menu(form, "ToolStripMenuItem_WeatherInfoSetting", f =>
+                    {
+                        if (f is Form_WetherInfoSeting)
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                            return;
+                        }
+                        texts.Add(f.Controls["label_Text"].Text);
+                        f.DialogResult = DialogResult.OK;
+                    });
+                    Assert.Single(texts);
+                }
+                finally
+                {
+                    SysConfigData.WEATHERXML_FOLDER = folder;
+                }
             }
         }
 
