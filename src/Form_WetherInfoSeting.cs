@@ -621,8 +621,8 @@ namespace GallaRex
         private void Form_WetherInfoSeting_FormClosing( object sender, FormClosingEventArgs e )
         {
             // The thread is never aborted. Answering Yes only sets the flag that GetPic checks
-            // between downloads.
-            if ( _threadGetPic != null && _threadGetPic.ThreadState == System.Threading.ThreadState.Running )
+            // between downloads. IsAlive: a thread waiting on the icon host is WaitSleepJoin, not Running.
+            if ( _threadGetPic != null && _threadGetPic.IsAlive )
             {
                 if ( CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "IsOkStopRefresh", "更新图片未完成，此操作会停止更新，是否继续?" ), "", MessageBoxButtons.YesNo ) == DialogResult.Yes )
                 {
