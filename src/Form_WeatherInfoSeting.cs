@@ -227,8 +227,8 @@ namespace GallaRex
             set { _strFile = value; }
         }
 
-        //序列化
-        public void Serialize( WeatherInfoList weatherList )
+        //序列化; 写不成时返回false
+        public bool Serialize( WeatherInfoList weatherList )
         {
             FileStream fs = null;
             try
@@ -241,15 +241,17 @@ namespace GallaRex
                 var xmlSerial = new XmlSerializer( typeof( WeatherInfoList ) );
                 xmlSerial.Serialize( fs, weatherList );
                 fs.Close();
+                return true;
             }
             catch
             {
-                // Errors are swallowed; the caller is never told that the write failed.
+                // The caller is told by false that the write failed.
                 if ( fs != null )
                 {
                     fs.Close();
                     fs = null;
                 }
+                return false;
             }
         }
 

@@ -466,7 +466,11 @@ namespace GallaRex
                 {
                     Directory.CreateDirectory( SysConfigData.WEATHERXML_FOLDER );
                 }
-                _xmlWeatherInfo.Serialize( _weatherList );
+                if ( !_xmlWeatherInfo.Serialize( _weatherList ) )
+                {
+                    CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "SaveFail", "保存失败" ) );
+                    return;
+                }
                 CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "SaveSuccess", "保存成功" ) );
 
                 //然后从这个里面取出系统天气，放到天气集合中
