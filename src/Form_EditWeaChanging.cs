@@ -226,8 +226,13 @@ namespace GallaRex
                                 // that cannot be decoded leaves the icon unchanged.
                                 try
                                 {
-                                    //显示图片
-                                    pictureBox_Icon.Image = Image.FromFile(picPath);
+                                    //显示图片; 读入内存, 不占用文件, 并销毁换下的图片
+                                    Image oldImage = pictureBox_Icon.Image;
+                                    pictureBox_Icon.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(picPath)));
+                                    if (oldImage != null)
+                                    {
+                                        oldImage.Dispose();
+                                    }
                                     //记录图标改动
                                     _changedIcon = picPath;
                                 }
