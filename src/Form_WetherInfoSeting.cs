@@ -78,15 +78,29 @@ namespace GallaRex
                     // 图标地址: 环境变量GALLAREX_WEATHER_ICON_URL, 未设置时为互联网上的图标地址
                     string myUrl = ( Environment.GetEnvironmentVariable( "GALLAREX_WEATHER_ICON_URL" ) ?? @"http://l.yimg.com/a/i/us/we/52/" ) +
                                    i.ToString() + ".gif";
-                    WebRequest Wrepd = WebRequest.Create( myUrl );
-                    WebResponse Wresp = Wrepd.GetResponse();
-                    Stream stream1 = new MemoryStream();
-                    Wresp.GetResponseStream().CopyTo( stream1 );
-                    stream1.Position = 0;
-                    // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
-                    Wresp.Close();
-                    Image b = Image.FromStream( stream1 );
-                    _newPicList.Add( b );
+                    // 图标主机不可达、超时或应答出错时提示更新失败, 不保存任何图标
+                    try
+                    {
+                        WebRequest Wrepd = WebRequest.Create( myUrl );
+                        WebResponse Wresp = Wrepd.GetResponse();
+                        Stream stream1 = new MemoryStream();
+                        Wresp.GetResponseStream().CopyTo( stream1 );
+                        stream1.Position = 0;
+                        // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
+                        Wresp.Close();
+                        Image b = Image.FromStream( stream1 );
+                        _newPicList.Add( b );
+                    }
+                    catch ( Exception e )
+                    {
+                        Trace.WriteLine( e.Message );
+                        // 窗口已关闭(停止)时不再提示
+                        if ( !_canStop )
+                        {
+                            UpdateFailed();
+                        }
+                        return;
+                    }
                     Trace.WriteLine( "线程 " + i + " " + _threadGetPic.ThreadState );
                 }
 
@@ -117,7 +131,7 @@ namespace GallaRex
                     NoticePercentProcess.ProcessFormEnable( this, false, "" );
 
                     //把图片保存到文件夹
-                    _weatherList = _xmlWeatherInfo.DeSerialize();
+                    _weatherList = _xmlWeatherInfo.DeSerialize() ?? _weatherList;
                     // Files are written under the startup folder and overwrite any existing icon
                     // with the same number.
                     for ( int i = 0; i < _newPicList.Count; i++ )
@@ -152,10 +166,28 @@ namespace GallaRex
             }
             catch ( Exception e )
             {
-                // Errors from saving or refreshing are only traced; the operator sees no message.
+                // Errors from saving or refreshing are shown as a failed update.
                 Trace.WriteLine( e.Message );
+                UpdateFailed();
             }
         } 
+
+        /// <summary>
+        /// 更新失败时去掉屏蔽，可再次更新，并提示更新失败
+        /// </summary>
+        private void UpdateFailed()
+        {
+            if ( InvokeRequired )
+            {
+                Invoke( new UpdateDateGridView( UpdateFailed ) );
+            }
+            else
+            {
+                NoticePercentProcess.ProcessFormEnable( this, false, "" );
+                button_refresh.Enabled = true;
+                CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "UpdateFail", "更新失败" ) );
+            }
+        }
         #endregion
 
         #region 构造与内部函数及重写函数
@@ -304,8 +336,8 @@ namespace GallaRex
             //Korean不支持12这个字，这个字在显示的时候，会出现小问题。
             dataGridView_WeatherInfo.Columns["Column_WeatherKorean"].DefaultCellStyle.Font = new Font( "batang", 8.5f );
 
-            // Errors here are ignored. DeSerialize below then returns null if the file cannot be
-            // opened or read.
+            // Errors here are shown. DeSerialize below then returns null if the file cannot be
+            // opened or read, and the list created in Load stays.
             try
             {
                 //得到序列化和反序列化的文件路径，然后如果没有该文件，要从其它文件夹下复制进去，防止异常
@@ -322,13 +354,13 @@ namespace GallaRex
                     fi.CopyTo( _xmlWeatherInfo.StrFile, true );
                 }
             }
-            catch
+            catch ( Exception e )
             {
-
+                CustomMessageBox.ShowCustomMessageBox( this, e.Message );
             }
 
-            //反序列化部分
-            _weatherList = _xmlWeatherInfo.DeSerialize();
+            //反序列化部分; 文件读不出时保留原来的列表
+            _weatherList = _xmlWeatherInfo.DeSerialize() ?? _weatherList;
 
             Init();
         } 
@@ -347,7 +379,7 @@ namespace GallaRex
             //初始化集合
             _weatherList = new WeatherInfoList();
 
-            // Replaces the empty list created above with the deserialized one.
+            // Replaces the empty list created above with the deserialized one, if the file can be read.
             InitDataGridview();
         }
 
@@ -434,7 +466,11 @@ namespace GallaRex
                 {
                     Directory.CreateDirectory( SysConfigData.WEATHERXML_FOLDER );
                 }
-                _xmlWeatherInfo.Serialize( _weatherList );
+                if ( !_xmlWeatherInfo.Serialize( _weatherList ) )
+                {
+                    CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "SaveFail", "保存失败" ) );
+                    return;
+                }
                 CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "SaveSuccess", "保存成功" ) );
 
                 //然后从这个里面取出系统天气，放到天气集合中
@@ -539,7 +575,7 @@ namespace GallaRex
                 // defaults are only written there when Apply is clicked.
                 XmlSerialize de = new XmlSerialize();
                 de.StrFile = Application.StartupPath + @"\WeatherFile\Info\DefaultWeatherInfo.xml";
-                _weatherList = de.DeSerialize();
+                _weatherList = de.DeSerialize() ?? _weatherList;
 
                 Init();
             }
@@ -589,8 +625,8 @@ namespace GallaRex
         private void Form_WetherInfoSeting_FormClosing( object sender, FormClosingEventArgs e )
         {
             // The thread is never aborted. Answering Yes only sets the flag that GetPic checks
-            // between downloads.
-            if ( _threadGetPic != null && _threadGetPic.ThreadState == System.Threading.ThreadState.Running )
+            // between downloads. IsAlive: a thread waiting on the icon host is WaitSleepJoin, not Running.
+            if ( _threadGetPic != null && _threadGetPic.IsAlive )
             {
                 if ( CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "IsOkStopRefresh", "更新图片未完成，此操作会停止更新，是否继续?" ), "", MessageBoxButtons.YesNo ) == DialogResult.Yes )
                 {
