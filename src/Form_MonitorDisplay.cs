@@ -195,13 +195,13 @@ namespace GallaRex
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                // Controllers are stopped before they are disposed.
+                // Controllers are only stopped: the hidden window and the main window (screen 0's
+                // recording) keep using them, and DisposeResource disposes them at exit.
                 foreach (SelmeTro.MonitorDisplayControler monitorScreenPrint in _monitorScreenPrintList)
                 {
                     if (monitorScreenPrint != null)
                     {
                         monitorScreenPrint.EndPrintScreen();
-                        monitorScreenPrint.Dispose();
                     }
                 }
 
@@ -597,6 +597,8 @@ namespace GallaRex
                 for (int i = 0; i < _monitorScreenPrintList.Count; i++)
                 {                
                     _monitorScreenPrintList[i].BeginPrintScreen();
+                    // Each window's own box follows, as a tick of that box would.
+                    _displayList[i].IsMonitor = true;
                 }
             }
 
