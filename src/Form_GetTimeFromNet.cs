@@ -261,7 +261,8 @@ namespace GallaRex
         /// <summary>
         /// 根据网络时间校正系统时间
         /// </summary>
-        public static void AdjustLocalTime(DateTime time)
+        /// <returns>false when the clock was not set</returns>
+        public static bool AdjustLocalTime(DateTime time)
         {
             try
             {
@@ -288,10 +289,11 @@ namespace GallaRex
                 sysTime.wHour = (ushort)time.Hour;
                 sysTime.wMinute = (ushort)time.Minute;
                 sysTime.wSecond = (ushort)time.Second;
-                APISystem.SetLocalTime(ref sysTime);
+                return APISystem.SetLocalTime(ref sysTime);
             }
             catch 
             {
+                return false;
             }
         }
 
@@ -316,15 +318,15 @@ namespace GallaRex
             //用于接收数据
             StreamReader streamReader = new StreamReader(stream, System.Text.Encoding.GetEncoding("utf-8"));
             string tmpResponseText = streamReader.ReadToEnd();
+            //关闭stream用于节省趟内存 
+            stream.Dispose();
+            //关闭streamReader
+            streamReader.Dispose();
             //获取服务器返回的数据
             string utf8BodyStr = GetRegexStr(tmpResponseText, "(?<=baidu_time\\().*?(?=\\))");
             // The first 10 characters are read as whole seconds since the epoch. A shorter value
             // throws.
             string dateStr = utf8BodyStr.Substring(0, 10);
-            //关闭stream用于节省趟内存 
-            stream.Dispose();
-            //关闭streamReader
-            streamReader.Dispose();
 
 
             // The epoch is taken as UTC and shifted to local time, so the sum below is a local
@@ -389,9 +391,8 @@ namespace GallaRex
                 // Setting DialogResult ends the progress dialog's ShowDialog in
                 // button_SetTime_Click.
                 processFrm.DialogResult = DialogResult.OK;
-                if (bRes)
+                if (bRes && AdjustLocalTime(_curTimeFromNet))
                 {
-                    AdjustLocalTime(_curTimeFromNet);
                     CustomMessageBox.ShowCustomMessageBox(this, FormMain.GetLangInfoText("SetTimeSucceed", "对时完成!"));
                 }
                 else
