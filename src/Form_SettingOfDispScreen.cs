@@ -180,9 +180,11 @@ namespace GallaRex
                 for (int i = 0; i < nDiffCnt; i++)
                 {
                     // Removing from the end of both the tabs and the list keeps tab index equal to
-                    // list index.
+                    // list index. The removed page is disposed, and its screen control with it.
+                    tabPage = tabControl_DispScreen.TabPages[tabControl_DispScreen.TabCount - 1];
                     tabControl_DispScreen.TabPages.RemoveAt(tabControl_DispScreen.TabCount - 1);
                     _screenInfoUCList.RemoveAt(this._screenInfoUCList.Count - 1);
+                    tabPage.Dispose();
                 }
             }
             //对于当前窗口的每个视图进行更新

@@ -39,6 +39,7 @@ namespace GallaRex
                     if (img != null)
                     {
                         this.panel_Main.BackgroundImage = (Image)img.Clone();
+                        img.Dispose();
                     }
                 }
             }

@@ -555,10 +555,14 @@ namespace GallaRex
             set
             {
                 // Assigning Text runs textBox_ScreenName_TextChanged right away, so a changed,
-                // non-empty name also raises ScreenNameChanged from here.
+                // non-empty name also raises ScreenNameChanged from here. An empty name keeps the
+                // last non-empty one as the fallback, as the box does.
                 this.textBox_ScreenName.Text = value;
 
-                _screenName = value;
+                if (!string.IsNullOrEmpty(value))
+                {
+                    _screenName = value;
+                }
             }
         }
 

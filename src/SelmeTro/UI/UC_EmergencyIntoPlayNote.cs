@@ -28,8 +28,11 @@ namespace SelmeTro.UI
             if (this.Visible)
             {
                 // The font is rebuilt each time the notice is shown, so it stays 12-point bold in
-                // the control's current font family. Hiding leaves it unchanged.
+                // the control's current font family, and the one it replaces is disposed. Hiding
+                // leaves it unchanged.
+                Font oldFont = label_IntoPlayNotice.Font;
                 label_IntoPlayNotice.Font = new Font(this.Font.Name, 12f, FontStyle.Bold);
+                oldFont.Dispose();
             }
         }
     }
