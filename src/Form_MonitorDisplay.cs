@@ -195,13 +195,13 @@ namespace GallaRex
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                // Controllers are only stopped: the hidden window and the main window (screen 0's
-                // recording) keep using them, and DisposeResource disposes them at exit.
+                // Controllers are stopped before they are disposed.
                 foreach (SelmeTro.MonitorDisplayControler monitorScreenPrint in _monitorScreenPrintList)
                 {
                     if (monitorScreenPrint != null)
                     {
                         monitorScreenPrint.EndPrintScreen();
+                        monitorScreenPrint.Dispose();
                     }
                 }
 

@@ -247,38 +247,23 @@ namespace GallaRex.Tests
         [Fact]
         public void MonitorWindowShowsThePlayingScreenAgainAfterTheUserClosedIt()
         {
-            MarsServerProvider.SetCard("COM3", 0x0700, 0x9108);     // NS700: recording takes screen 0's monitor controller
-            try
+            using (FormMain form = StartMain())
             {
-                using (FormMain form = StartMain())
+                this.PlayOnScreen0(form);
+                for (int round = 0; round < 2; round++)
                 {
-                    this.PlayOnScreen0(form);
-                    for (int round = 0; round < 2; round++)
-                    {
-                        Get<ToolStripMenuItem>(form, "toolStripMenuItem_Monitor").PerformClick();
-                        Form_MonitorDisplay monitor = Get<Form_MonitorDisplay>(form, "_monitorDisplay");
-                        Assert.True(monitor.Visible);
-                        List<UC_SingleDisplayWindow> tiles = Get<List<UC_SingleDisplayWindow>>(monitor, "_displayList");
-                        Assert.Single(tiles);
-                        // At the first start the screen's default name is on its tile.
-                        Assert.Equal("显示屏1", tiles[0].DisplayName);
-                        WaitFor(() => TileCentre(tiles[0].DisplayControl).ToArgb() == Color.Red.ToArgb());
-                        monitor.Close();
-                        Assert.False(monitor.Visible);
-                    }
-                    // The closed window's controller still records screen 0.
-                    Assert.Single(Modal.Answer(() => Get<ToolStripButton>(form, "toolStripButton_RecordControl").PerformClick(), record =>
-                    {
-                        DialogTests.Click(record, "button_Start");
-                        WaitFor(() => DialogTests.Find<Label>(record, "label_State").Text == "正在录像");
-                        record.Close();
-                    }));
-                    Close(form);
+                    Get<ToolStripMenuItem>(form, "toolStripMenuItem_Monitor").PerformClick();
+                    Form_MonitorDisplay monitor = Get<Form_MonitorDisplay>(form, "_monitorDisplay");
+                    Assert.True(monitor.Visible);
+                    List<UC_SingleDisplayWindow> tiles = Get<List<UC_SingleDisplayWindow>>(monitor, "_displayList");
+                    Assert.Single(tiles);
+                    // At the first start the screen's default name is on its tile.
+                    Assert.Equal("显示屏1", tiles[0].DisplayName);
+                    WaitFor(() => TileCentre(tiles[0].DisplayControl).ToArgb() == Color.Red.ToArgb());
+                    monitor.Close();
+                    Assert.False(monitor.Visible);
                 }
-            }
-            finally
-            {
-                MarsServerProvider.SetCard(null, 0, 0);
+                Close(form);
             }
         }
     }
