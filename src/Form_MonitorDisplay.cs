@@ -597,6 +597,8 @@ namespace GallaRex
                 for (int i = 0; i < _monitorScreenPrintList.Count; i++)
                 {                
                     _monitorScreenPrintList[i].BeginPrintScreen();
+                    // Each window's own box follows, as a tick of that box would.
+                    _displayList[i].IsMonitor = true;
                 }
             }
 
