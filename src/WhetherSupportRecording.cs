@@ -72,7 +72,8 @@ namespace GallaRex
 
         /// <summary>
         /// Only an NS600 or NS700 card with a nonzero EquipTypeCount sets _comName, and when
-        /// several qualify the last one seen wins. An NS600 sets 2 ports and an NS700 sets 4.
+        /// several qualify the last one seen wins. That card sets the ports: 2 for an NS600 and
+        /// 4 for an NS700.
         /// </summary>
         private bool ReadSenderCardPort()
         {
@@ -97,11 +98,11 @@ namespace GallaRex
                             _comName = comName;
                         }
                     }
-                    if (cardType == NSCardType.NS600)
+                    if (_comName == comName && cardType == NSCardType.NS600)
                     {
                         _portCount = 2;
                     }
-                    if (cardType == NSCardType.NS700)
+                    if (_comName == comName && cardType == NSCardType.NS700)
                     {
                         _portCount = 4;
                     }
@@ -162,10 +163,14 @@ namespace GallaRex
                     TGProtocolParser.ParseScanCardModle((PackageRequestReadData)e.Request, out _scanCardModle);
                     OutputTraceInfo("读取卡类型成功：卡类型为：0x" + _scanCardModle.ToString("x"));
                     _bGetModelID = true;
-                    // The event fires true only for a matching model.
+                    // The event fires true for a matching model and false for any other.
                     if (_scanCardModle == MT300CardModelID || _scanCardModle == MT310CardModelID)
                     {
                         InvokeIsSupportRecording(true);
+                    }
+                    else
+                    {
+                        InvokeIsSupportRecording(false);
                     }
                 }
                 else
@@ -179,11 +184,13 @@ namespace GallaRex
                 _portIndex++;
                 if (_portIndex < _portCount)
                 {
-                    IsSupportRecording(); //多个接收卡进行录制
-                    return;
+                    if (IsSupportRecording()) //多个接收卡进行录制
+                    {
+                        return;
+                    }
                 }
                 OutputTraceInfo("接收卡ModelID回调函数返回结果为：失败");
-                
+                _portIndex = 0;
                 InvokeIsSupportRecording(false);
             }
         }

@@ -149,10 +149,10 @@ namespace GallaRex.Tests
             Assert.Equal(new[] { true }, reports);
         }
 
-        [Fact]
-        public void WithoutAReceivingCardRecordingIsReportedUnsupportedAfterTryingEveryPort()
+        [Theory, InlineData(0), InlineData(0x1234)]
+        public void WithoutAReceivingCardThatRecordsRecordingIsReportedUnsupported(int scanCardModelID)
         {
-            MarsServerProvider.SetCard(Port, NS700, 0);
+            MarsServerProvider.SetCard(Port, NS700, scanCardModelID);
             VirtualSenderHandshaker handshaker = Connect();
             WhetherSupportRecording recording = new WhetherSupportRecording(handshaker.MessageProxy);
             List<bool> reports = new List<bool>();
