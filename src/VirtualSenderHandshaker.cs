@@ -337,7 +337,7 @@ namespace GallaRex
                         Thread.Sleep(1000);
                         string serverUiVer;
                         // A failed registration with the new service tears everything down through
-                        // DisConnectServer. This is the only path that returns false.
+                        // DisConnectServer and returns false, as a failure that throws does.
                         if (!_messageProxy.Register("A7F89E4D-04F4-46a6-9754-A334B3E8FEE5", out serverUiVer))
                         {
                             SaveInfoToTxtFile("注册失败!");
@@ -366,6 +366,8 @@ namespace GallaRex
             catch (Exception ex)
             {
                 Trace.WriteLine(_errorTag + ex.Message);
+                DisConnectServer();
+                return false;
             }
 
             return true;
