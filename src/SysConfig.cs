@@ -228,7 +228,7 @@ namespace GallaRex
 
         //FTP相关
         public string FTPAddress = "";
-        public int FTPPort = 25;
+        public int FTPPort = 21;
         public string UserName = "";
         public string Password = "";
         public int FTPHeartBeat = 1;  //FTP心跳时间
@@ -370,8 +370,8 @@ namespace GallaRex
             }
         }
 
-        //保存数据到文件
-        public static void SaveInfoToFile( string filePathName )
+        //保存数据到文件；失败返回false
+        public static bool SaveInfoToFile( string filePathName )
         {
             FileStream fs = null;
             try
@@ -388,6 +388,7 @@ namespace GallaRex
                 fs = new FileStream( filePathName, FileMode.Create, FileAccess.Write, FileShare.Read );
                 formatter.Serialize( fs, sysData );
                 fs.Close();
+                return true;
             }
             catch
             {
@@ -397,6 +398,7 @@ namespace GallaRex
                     fs = null;
                 }
             }
+            return false;
         }
     }
 }

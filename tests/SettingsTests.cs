@@ -22,6 +22,8 @@ namespace GallaRex.Tests
             SysConfig.sysData.ScreenList[0].Name = "LED-A";
             SysConfig.sysData.PlayProgramMode = PlayProgramType.SignPlayProgram;
             SysConfig.SaveInfo();
+            // A folder's name is no file to export to.
+            Assert.False(SysConfig.SaveInfoToFile(Path.GetTempPath()));
 
             SysConfig.sysData = null;
             Assert.True(SysConfig.LoadInfo());
