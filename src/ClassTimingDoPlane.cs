@@ -338,6 +338,9 @@ namespace GallaRex
 
             // Sends "-s" with zero delay to the hidden cmd through its input stream.
             process.StandardInput.WriteLine("shutdown -s -t 0");
+            // The shell ends once its input is closed; the handle is released.
+            process.StandardInput.Close();
+            process.Close();
 
         
         }
@@ -365,6 +368,8 @@ namespace GallaRex
 
         // Same as CloseOnTime, but "-r" restarts.
         process.StandardInput.WriteLine("shutdown -r -t 0");
+        process.StandardInput.Close();
+        process.Close();
 
    }
 
