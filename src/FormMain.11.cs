@@ -1114,7 +1114,7 @@ namespace GallaRex
                         }
                         FromLanguageGetCustomerWea.lang = strLabel;
                         Nova.Net.WeatherFromYahoo.WeatherInfoDic =
-                        new FromLanguageGetCustomerWea().GetCustomersWeatherInfo(serial.DeSerialize());
+                        new FromLanguageGetCustomerWea().GetCustomersWeatherInfo(serial.DeSerialize() ?? new WeatherInfoList());
 
                         // The language is saved before its resource file is loaded.
                         SysConfig.sysData.Lang = strLabel;

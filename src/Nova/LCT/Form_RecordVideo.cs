@@ -100,7 +100,7 @@ namespace Nova.LCT
             this._serverExePath = serverExePath;
             this._playWaitSeconds = playWaitSeconds;
 
-            // The log settings are kept in the system settings; the main window stores them back at exit.
+            // The log settings are kept in the system settings; the main window stores them back when this window closes.
             GallaRex.RecordConfigInfo recordInfo = GallaRex.SysConfig.sysData == null ? null : GallaRex.SysConfig.sysData.RecordInfo;
             if (recordInfo != null)
             {
