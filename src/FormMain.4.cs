@@ -1224,27 +1224,26 @@ namespace GallaRex
             try
             {
                 // CreateSubKey opens the key writable, creating it if needed; it is closed on
-                // leaving the using block.
-                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Winlogon"))
+                // every way out of the if below, a throw included.
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Winlogon");
+                using (key)
+                if (key != null)
                 {
-                    if (key != null)
+                    if (bEnable)
                     {
-                        if (bEnable)
-                        {
-                            // Removing the per-user value lets the machine-wide shell apply.
-                            // DeleteValue throws when the value is absent, so this returns false in
-                            // that case.
-                            key.DeleteValue("shell");
-                        }
-                        else
-                        {
-                            // Makes the explorer.exe under the application folder the shell for the
-                            // current user.
-                            key.SetValue("shell", Application.StartupPath + @"\Explorer\explorer.exe");
-                        }
-
-                        return true;
+                        // Removing the per-user value lets the machine-wide shell apply.
+                        // DeleteValue throws when the value is absent, so this returns false in
+                        // that case.
+                        key.DeleteValue("shell");
                     }
+                    else
+                    {
+                        // Makes the explorer.exe under the application folder the shell for the
+                        // current user.
+                        key.SetValue("shell", Application.StartupPath + @"\Explorer\explorer.exe");
+                    }
+
+                    return true;
                 }
             }
             catch (Exception ex)
