@@ -65,7 +65,7 @@ namespace GallaRex.Tests
                 Assert.True(Editor(form).SavePlayProgram(program, false));
                 Get<ToolStripItem>(form, "toolStripButton_Play").PerformClick();
                 Assert.True(Editor(form).IsPlaying);
-                // What a restart path (FormMain.6.cs:689, 7.cs:293, 11.cs:592) saves before it starts "GallaRex.exe rst"
+                // What a restart path (NonUIException, OnPlayerMonitor_NoResponseEvent, RestartProgram) saves before it starts "GallaRex.exe rst"
                 // and kills this process.
                 typeof(FormMain).GetMethod("SaveCurrentAllUIFileInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 SysConfig.sysData.IsLoadUIInfo = true;

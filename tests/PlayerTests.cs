@@ -252,7 +252,7 @@ namespace GallaRex.Tests
             EventLog log = new EventLog(normal);
             EmergencyInsertPlayer emergency = new EmergencyInsertPlayer(this._display);
             List<string> events = new List<string>();
-            // As FormMain.6 does: the started handler pauses normal play, the stopped one resumes it.
+            // As FormMain.Events.cs does: the started handler pauses normal play, the stopped one resumes it.
             emergency.EmergencyInsertStartedEvent += delegate { lock (events) events.Add("Started"); normal.Pause(); };
             emergency.EmergencyInsertPausedEvent += delegate { lock (events) events.Add("Paused"); };
             emergency.EmergencyInsertStoppedEvent += delegate { lock (events) events.Add("Stopped"); normal.Resume(); };
