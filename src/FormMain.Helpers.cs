@@ -467,12 +467,12 @@ namespace GallaRex
                 {
                     // Each line starts with a timestamp before the first '*'. Only entries from
                     // the last 60 seconds are counted; future timestamps are not.
-                    string[] str = strInfo.Split('*');
-                    if (str[0] != null && str[0] != "")
+                    string[] parts = strInfo.Split('*');
+                    if (parts[0] != null && parts[0] != "")
                     {
                         // A line that is not a date throws, and the count gathered so far is
                         // returned.
-                        DateTime dateOfRecovery = Convert.ToDateTime(str[0].Trim());                  // 恢复发生的时间
+                        DateTime dateOfRecovery = Convert.ToDateTime(parts[0].Trim());                  // 恢复发生的时间
                         TimeSpan tsOfRenoveryToNow = DateTime.Now - dateOfRecovery;                   // 距离发生恢复的时间
                         double seconds = tsOfRenoveryToNow.TotalSeconds;
                         if (seconds <= 60 && seconds >= 0)
@@ -557,11 +557,10 @@ namespace GallaRex
         /// <param name="verInfo">输出版本号串件细信息</param>
         private bool ParseVersionInfo(string version, out VersionInfo verInfo)
         {
-            string strVer = version;
             verInfo = new VersionInfo();
             try
             {
-                string[] digits = strVer.Split(new string[] { "." }, StringSplitOptions.None);
+                string[] digits = version.Split(new string[] { "." }, StringSplitOptions.None);
 
                 // Fewer than four parts still returns true, with every field zero.
                 if (digits.Length >= 4)
@@ -595,7 +594,7 @@ namespace GallaRex
         /// <returns>物理网卡设备描述列表</returns>
         public static List<string> GetEthernetDevice()
         {
-            List<string> lstMacAddress = new List<string>();
+            List<string> deviceDescriptions = new List<string>();
 
             // Registry class key under which Windows stores each network adapter's connection
             // settings, by interface Id.
@@ -627,7 +626,7 @@ namespace GallaRex
                                 // The list holds adapter descriptions, not MAC addresses.
                                 if (pnpInstanceID.Length > 3 && pnpInstanceID.Substring(0, 3) == "PCI")
                                 {
-                                    lstMacAddress.Add(interfaces[i].Description);
+                                    deviceDescriptions.Add(interfaces[i].Description);
                                 }
                                 productKey.Close();
                             }
@@ -636,7 +635,7 @@ namespace GallaRex
                 }
             }
 
-            return lstMacAddress;  
+            return deviceDescriptions;  
         }
 
         /// <summary>
@@ -801,7 +800,7 @@ namespace GallaRex
 
             try
             {
-                DateTime lastWriteTime = DateTime.MinValue;               
+                DateTime newestFolderTime = DateTime.MinValue;               
 
                 bool bNeedStartPlay = false;
 
@@ -817,7 +816,7 @@ namespace GallaRex
                             for (int j = 0; j < fiFiles.Length; j++)
                             {
                                 string extension = fiFiles[j].Extension.ToLower();
-                                if (extension == ".plym" || extension==".splym" || extension==".pgst")
+                                if (extension == PLAYFILE_EXTENSION || extension == SIGNPLAYFILE_EXTENSION || extension == PLAYLIST_EXTENSION)
                                 {
                                     // A folder counts only if its own authr.cng lists one of this
                                     // computer's MAC addresses. Only first-level folders of the
@@ -830,9 +829,9 @@ namespace GallaRex
                                         // wins. Within one folder the first matching file wins,
                                         // because a later file has the same time and the
                                         // comparison is strictly greater.
-                                        if (curFolderTime.CompareTo(lastWriteTime) > 0)
+                                        if (curFolderTime.CompareTo(newestFolderTime) > 0)
                                         {
-                                            lastWriteTime = curFolderTime;
+                                            newestFolderTime = curFolderTime;
                                             playProgramFilePath = fiFiles[j].FullName;
                                             mediaSaveDir = diFolders[i].FullName;
                                         }
@@ -994,9 +993,7 @@ namespace GallaRex
         /// <summary>
         /// Compares two drive-letter snapshots. If the previous list is longer, it returns a drive
         /// that has gone; otherwise it returns a drive that is new. Lists of equal length return
-        /// false, so one drive removed and another added between two polls is not reported. The
-        /// list names are reversed: addDevices holds the previous snapshot and removeDevices holds
-        /// the current one.
+        /// false, so one drive removed and another added between two polls is not reported.
         /// </summary>
         private bool GetAddedOrRemovedDisk(string[] lastDevices, string[] curDevices, out string device)
         {
@@ -1006,35 +1003,35 @@ namespace GallaRex
                 return false;
             }
 
-            List<string> addDevices = new List<string>();
-            List<string> removeDevices = new List<string>();
+            List<string> lastDeviceList = new List<string>();
+            List<string> curDeviceList = new List<string>();
             for (int i = 0; i < lastDevices.Length; i++)
             {
-                addDevices.Add(lastDevices[i]);
+                lastDeviceList.Add(lastDevices[i]);
             }
             for (int i = 0; i < curDevices.Length; i++)
             {
-                removeDevices.Add(curDevices[i]);
+                curDeviceList.Add(curDevices[i]);
             }
 
-            if (addDevices.Count > removeDevices.Count)
+            if (lastDeviceList.Count > curDeviceList.Count)
             {
-                for (int i = 0; i < addDevices.Count; i++)
+                for (int i = 0; i < lastDeviceList.Count; i++)
                 {
-                    if (!removeDevices.Contains(addDevices[i]))
+                    if (!curDeviceList.Contains(lastDeviceList[i]))
                     {
-                        device = addDevices[i];
+                        device = lastDeviceList[i];
                         return true;
                     }
                 }
             }
             else
             {
-                for (int i = 0; i < removeDevices.Count; i++)
+                for (int i = 0; i < curDeviceList.Count; i++)
                 {
-                    if (!addDevices.Contains(removeDevices[i]))
+                    if (!lastDeviceList.Contains(curDeviceList[i]))
                     {
-                        device = removeDevices[i];
+                        device = curDeviceList[i];
                         return true;
                     }
                 }

@@ -635,9 +635,8 @@ namespace GallaRex
             try
             {
                 string plugExe = SysConfigData.PLUGTOOL_PATH + "\\" + this._plugToolList[nPlugIndex].PlugToolExePath;
-                string strExeParam = plugExe;
                 // The plugin receives one argument of the form language#tag#font name.
-                System.Diagnostics.Process proc = System.Diagnostics.Process.Start(strExeParam,
+                System.Diagnostics.Process proc = System.Diagnostics.Process.Start(plugExe,
                     SysConfig.sysData.Lang + "#" + this._plugToolList[nPlugIndex].PlugToolTag + "#" + this._formFont.Name);
                 UpdateProcessWindowFontDelegate deleg = new UpdateProcessWindowFontDelegate(UpdateProcessWindowFont);
                 // Sending the font is asynchronous, so the 2000 ms wait does not block the UI
@@ -668,9 +667,9 @@ namespace GallaRex
             xmldoc.Load(skinXml);
             string xmlstr = xmldoc.InnerXml;
 
-            Type toolInfoType = skinList.GetType();
+            Type skinListType = skinList.GetType();
 
-            XmlSerializer deserializer = new XmlSerializer(toolInfoType);
+            XmlSerializer deserializer = new XmlSerializer(skinListType);
             TextReader reader = new StringReader(xmlstr);
             skinList = (List<SkinFileInfo>)deserializer.Deserialize(reader);
             reader.Close();
@@ -696,13 +695,13 @@ namespace GallaRex
         {
             int nSkinIndex = 0;
 
-            ToolStripMenuItem tsmiPlugToolItem = sender as ToolStripMenuItem;
-            if (tsmiPlugToolItem != null)
+            ToolStripMenuItem tsmiSkinItem = sender as ToolStripMenuItem;
+            if (tsmiSkinItem != null)
             {
                 // As with plugins, no matching NameTag falls back to index 0.
                 for (int i = 0; i < this._skinFileInfList.Count; i++)
                 {
-                    if (this._skinFileInfList[i].NameTag == tsmiPlugToolItem.Name)
+                    if (this._skinFileInfList[i].NameTag == tsmiSkinItem.Name)
                     {
                         nSkinIndex = i;
                         break;

@@ -556,7 +556,7 @@ namespace GallaRex
         /// <summary>
         /// 设置所有播放界面模式
         /// </summary>
-        private void EnterScreenMode1(ScreenModeType mode, bool bLock)
+        private void EnterAllScreenMode(ScreenModeType mode, bool bLock)
         {
             for (int i = 0; i < _dspScreenInfList.Count; i++)
             {
@@ -577,13 +577,13 @@ namespace GallaRex
         {
             // With argument 0 this is the selected tab in PlayProgram mode and screen 0 otherwise.
             // The >= 0 test covers a tab control with no selection (-1).
-            int nScreenCnt = GetScreenCount(0);
+            int screenIndex = GetScreenCount(0);
 
-            if (_dspScreenInfList.Count > 0 && nScreenCnt >= 0)
+            if (_dspScreenInfList.Count > 0 && screenIndex >= 0)
             {
-                if (_dspScreenInfList[nScreenCnt].PlayProgramEditUC.IsPlayProgramOnDisk)
+                if (_dspScreenInfList[screenIndex].PlayProgramEditUC.IsPlayProgramOnDisk)
                 {
-                    this.toolStripStatusLabel_CurFileName.Text = _dspScreenInfList[nScreenCnt].PlayProgramEditUC.PlayProgramName;
+                    this.toolStripStatusLabel_CurFileName.Text = _dspScreenInfList[screenIndex].PlayProgramEditUC.PlayProgramName;
                     // The status bar keeps the full name, while the title shows only the file name
                     // part.
                     this.Text = FormTitle + " - " + GetLangInfoText("LocalPlayProgram", "本地播放方案") + ":" +
@@ -720,9 +720,9 @@ namespace GallaRex
         /// <param name="dspForm"></param>
         private void DoSingleAvoidCover(Form dspForm)
         {
-            // This serialises runs that share obj. MoveMainBoard marshals the actual move to the
+            // This serialises runs that share _avoidCoverLock. MoveMainBoard marshals the actual move to the
             // UI thread.
-            lock (obj)
+            lock (_avoidCoverLock)
             {
                 Size displaySize = Screen.PrimaryScreen.Bounds.Size;
 
@@ -1023,8 +1023,7 @@ namespace GallaRex
                 {
                   if( rectListTemp[j].X > rectListTemp[j+1].X )
                   {
-                      Rectangle temp = new Rectangle();
-                      temp = rectListTemp[j];
+                      Rectangle temp = rectListTemp[j];
                       rectListTemp[j] = rectListTemp[j+1];
                       rectListTemp[j+1] = temp;
                   }

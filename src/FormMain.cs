@@ -207,7 +207,7 @@ namespace GallaRex
         /// </summary>
         private VirtualSenderHandshaker _virtualSenderHandshaker = new VirtualSenderHandshaker();
 
-        private object obj = new object();
+        private object _avoidCoverLock = new object();
         #endregion
 
         private Nova.Hook.KeyboardHook _mouseHook = new KeyboardHook();
@@ -345,8 +345,7 @@ namespace GallaRex
 
             version = version.Replace(" ", "");
 
-            string[] versionSeg = new string[10];
-            versionSeg = version.Split(',');
+            string[] versionSeg = version.Split(',');
 
             // Expects exactly four comma-separated parts once spaces are removed. The third part
             // holds year and month, and the fourth holds the day followed by two more digits.
@@ -742,8 +741,7 @@ namespace GallaRex
 
             if (_screenFormList.Count != 0)
             {
-                DisplayForm displayForm = this._screenFormList[removeIndex] as DisplayForm;
-                displayForm.Close();
+                this._screenFormList[removeIndex].Close();
             }
 
             if (this._dspScreenInfList.Count != 0)
