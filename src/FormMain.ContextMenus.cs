@@ -101,9 +101,9 @@ namespace GallaRex
             MultiLanguageUtils.ReadLanguageResource(LangFilePath, "FormMain_Info",
                                                                         ref InfoTable);
 
-            Hashtable temp2 = null;
+            Hashtable pictureEffectTable = null;
             MultiLanguageUtils.ReadLanguageResource(LangFilePath, "PictureEffect",
-                                                                        ref temp2);
+                                                                        ref pictureEffectTable);
 
             // Each screen refreshes only the editor that matches its type. _uC_ViewSchule is
             // indexed in step with _dspScreenInfList and is only touched for the SignPlayProgram
@@ -291,11 +291,11 @@ namespace GallaRex
                 {
                     MonitorDisplayControler ctrl = new MonitorDisplayControler(this, screenIndex);
                     ctrl.DisplayFrm = _dspScreenInfList[screenIndex].DisplayScreen;
-                    ctrl.FilePlayer = (PlayerForPagePlaylistFile)_dspScreenInfList[screenIndex].RegularPlayerForList;
-                    ctrl.NofityPlayer = (NotificationPlayer)_notifyCtrlFrm.NotifyPlayerlist[screenIndex];
-                    ctrl.PlayerForInsertList = (PlayerForPagePlaylistFile)_dspScreenInfList[screenIndex].PlayerForInsertList;
-                    ctrl.SignPlayerForList = (PlayerForPagePlaylistFile)_dspScreenInfList[screenIndex].SignPlayerForList;
-                    ctrl.EmerInsertPlayer = (EmergencyInsertPlayer)_dspScreenInfList[screenIndex].EmergencyPlayer;
+                    ctrl.FilePlayer = _dspScreenInfList[screenIndex].RegularPlayerForList;
+                    ctrl.NofityPlayer = _notifyCtrlFrm.NotifyPlayerlist[screenIndex];
+                    ctrl.PlayerForInsertList = _dspScreenInfList[screenIndex].PlayerForInsertList;
+                    ctrl.SignPlayerForList = _dspScreenInfList[screenIndex].SignPlayerForList;
+                    ctrl.EmerInsertPlayer = _dspScreenInfList[screenIndex].EmergencyPlayer;
                     _monitorDisplay.AddMonitorDisplay(ctrl);
                 }
                 UpdateScreenInfo(screenIndex);
@@ -382,7 +382,7 @@ namespace GallaRex
         /// <param name="e"></param>
         private void toolStripMenuItem_DeleteScreen_Click(object sender, EventArgs e)
         {
-            int displayCount = GetScreenCount(0);
+            int screenIndex = GetScreenCount(0);
 
             if (CustomMessageBox.ShowCustomMessageBox(this, GetLangInfoText("SureToDeleteScreen",
                                                                      "确定要删除该显示屏吗?"), "",
@@ -392,26 +392,26 @@ namespace GallaRex
 
             // Configuration entries are removed only if the screen itself was removed, so the
             // lists stay in step.
-            if (RemoveScreen(displayCount))
+            if (RemoveScreen(screenIndex))
             {
                 if (this._monitorDisplay != null)
                 {
-                    _monitorDisplay.RemoveMonitorDisplay(displayCount);
+                    _monitorDisplay.RemoveMonitorDisplay(screenIndex);
                 }
-                SysConfig.sysData.ScreenList.RemoveAt(displayCount);
+                SysConfig.sysData.ScreenList.RemoveAt(screenIndex);
                 // AutoPlayprogramForScreen can be missing or shorter than the screen list, so an
                 // entry is removed only when it exists at that index.
                 if (SysConfig.sysData.AutoPlayprogramForScreen != null &&
-                    SysConfig.sysData.AutoPlayprogramForScreen.Count > displayCount)
+                    SysConfig.sysData.AutoPlayprogramForScreen.Count > screenIndex)
                 {
-                    SysConfig.sysData.AutoPlayprogramForScreen.RemoveAt(displayCount);
+                    SysConfig.sysData.AutoPlayprogramForScreen.RemoveAt(screenIndex);
                 }
                 SysConfig.SaveInfo();
                 if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
                 {
                     // If the removed screen was the last tab, selection moves back to the first
                     // tab.
-                    if (displayCount >= _playProgramTab.TabCount)
+                    if (screenIndex >= _playProgramTab.TabCount)
                     {
                         _playProgramTab.SelectedIndex = 0;
                     }
@@ -737,7 +737,7 @@ namespace GallaRex
         {
             // A new record window is created each time it opens, with handlers attached here and
             // removed once the dialog closes.
-            _recordControlFrm = new Form_RecordVideo((LCTServerMessageProxy)_virtualSenderHandshaker.MessageProxy, VirtualSenderHandshaker.ServerPath,
+            _recordControlFrm = new Form_RecordVideo(_virtualSenderHandshaker.MessageProxy, VirtualSenderHandshaker.ServerPath,
                                                         20);
 
             _recordControlFrm.PlaySpeciPlaylistEvent += new Form_RecordVideo.PlaySpeciPlaylistDelegate(form_Record_PlaySpeciPlaylistEvent);

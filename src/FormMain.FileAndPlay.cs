@@ -261,7 +261,7 @@ namespace GallaRex
             IPlayProgramEditor playUC;
             //打开文件
             string fullName = "";
-            int screenCount = GetScreenCount(0);
+            int screenIndex = GetScreenCount(0);
 
             // The program is unregistered from _monitorBySoftDog and player monitoring is stopped
             // for the duration. The finally block registers and restarts them again on every path,
@@ -277,13 +277,13 @@ namespace GallaRex
             try
             {
                 //是否离开当前播放
-                if (IsLeavePlayingAndContinue(screenCount, false, false) == false)
+                if (IsLeavePlayingAndContinue(screenIndex, false, false) == false)
                 {
                     _menuToolStripClicker.IsPauseDeal = false;
                     return;
                 }
                 //是否保存当前的播放方案
-                if (SavePlaylistAndContinue(screenCount) == false)
+                if (SavePlaylistAndContinue(screenIndex) == false)
                 {
                     _menuToolStripClicker.IsPauseDeal = false;
                     return;
@@ -350,7 +350,7 @@ namespace GallaRex
                 bool bOldVersion = false;
                 // bOldVersion is true only when the editor is a UC_PlayProgram in the OldVersion
                 // UI mode. Any other editor type counts as the current version.
-                UC_PlayProgram tmpPrPlayUc = _dspScreenInfList[screenCount].PlayProgramEditUC as UC_PlayProgram;
+                UC_PlayProgram tmpPrPlayUc = _dspScreenInfList[screenIndex].PlayProgramEditUC as UC_PlayProgram;
                 if (tmpPrPlayUc != null)
                 {
                     bOldVersion = (tmpPrPlayUc.UIMode == PlayProgramUIMode.OldVersion);
@@ -381,19 +381,19 @@ namespace GallaRex
 
                         // Converted files are edited with the sign buttons off and media support
                         // on.
-                        if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayList)
+                        if (_dspScreenInfList[screenIndex].PlayEditorType == PlayProgramType.PlayList)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
                         }
-                        else if (_dspScreenInfList[screenCount].PlayEditorType == PlayProgramType.PlayProgram)
+                        else if (_dspScreenInfList[screenIndex].PlayEditorType == PlayProgramType.PlayProgram)
                         {
                             SignButtonEnable(false);
                             SupportMedia(true);
                         }
 
                         
-                        if (fileExt == ".pgst")
+                        if (fileExt == PLAYLIST_EXTENSION)
                         {
                             if (UC_PlayProgram.PgstToPlayProgram(fullName, FormChoosePath.FileName) == false)
                             {
@@ -406,7 +406,7 @@ namespace GallaRex
                         if (fileExt == ".sch")
                         {
 
-                            if (UC_PlayProgram.SchToPlayProgram(screenCount, fullName, FormChoosePath.FileName) == false)
+                            if (UC_PlayProgram.SchToPlayProgram(screenIndex, fullName, FormChoosePath.FileName) == false)
                             {
                                 CustomMessageBox.ShowTopMostCustomMessageBox(this, GetLangInfoText("ConvertFailed", "转存失败!"));
                                 _menuToolStripClicker.IsPauseDeal = false;
@@ -448,7 +448,7 @@ namespace GallaRex
                     SupportMedia(true);
                 }
 
-                playUC = _dspScreenInfList[screenCount].PlayProgramEditUC;
+                playUC = _dspScreenInfList[screenIndex].PlayProgramEditUC;
                 // If loading fails, the method returns before the file is recorded in the recent
                 // list, so that list shows only files that loaded.
                 if (playUC.LoadPlayProgram(fullName) == false)
@@ -459,13 +459,13 @@ namespace GallaRex
                 }
                 
                 // The screen location is updated from the newly loaded program.
-                UpdateScreenLocation(screenCount);
+                UpdateScreenLocation(screenIndex);
 
                 RecordPlayProgram(fullName);
                 RefreshRecentProgramMenu();
                 SetCurrentUIFileInfo();
 
-                SetRefreshButtonState(screenCount);
+                SetRefreshButtonState(screenIndex);
 
                 _menuToolStripClicker.IsPauseDeal = false;
 
@@ -490,8 +490,8 @@ namespace GallaRex
         {
             //设置焦点
             this.ActiveControl = button_GetFocus;
-            int screenCount = GetScreenCount(0);
-            IPlayProgramEditor playEditUc = _dspScreenInfList[screenCount].PlayProgramEditUC;
+            int screenIndex = GetScreenCount(0);
+            IPlayProgramEditor playEditUc = _dspScreenInfList[screenIndex].PlayProgramEditUC;
 
             if (playEditUc.IsPlayProgramOnDisk)
             {
@@ -499,13 +499,13 @@ namespace GallaRex
                 // kind of file.
                 if (playEditUc.SavePlayProgram(playEditUc.PlayProgramName, _bMd5CodeInPlayProgram))
                 {
-                    CustomMessageBox.ShowTopMostCustomMessageBox(this, SysConfig.sysData.ScreenList[screenCount].Name + "--" +
+                    CustomMessageBox.ShowTopMostCustomMessageBox(this, SysConfig.sysData.ScreenList[screenIndex].Name + "--" +
                         GetLangInfoText("SavePlayProgramOK", "成功保存播放方案:")
                         + playEditUc.PlayProgramName);
                 }
                 else
                 {
-                    CustomMessageBox.ShowTopMostCustomMessageBox(this, SysConfig.sysData.ScreenList[screenCount].Name + "--" +
+                    CustomMessageBox.ShowTopMostCustomMessageBox(this, SysConfig.sysData.ScreenList[screenIndex].Name + "--" +
                         GetLangInfoText("SavePlayProgramFailed", "保存播放方案失败!"));
                 }
                 // Refresh is enabled in list and program modes whether the save succeeded or
@@ -627,9 +627,9 @@ namespace GallaRex
         /// </summary>
         private void toolStripMenuItem_Play_Click(object sender, EventArgs e)
         {
-            int screenCount = GetScreenCount(0);
+            int screenIndex = GetScreenCount(0);
             this.ActiveControl = button_GetFocus;
-            IPlayProgramEditor playUC = _dspScreenInfList[screenCount].PlayProgramEditUC;
+            IPlayProgramEditor playUC = _dspScreenInfList[screenIndex].PlayProgramEditUC;
             bool bResume = false;
             bool bStart = false;
 
@@ -646,7 +646,7 @@ namespace GallaRex
             if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList
                 || SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
             {
-                PlayProgramDispatcher playDispatch = _dspScreenInfList[screenCount].PlayProgramDispatcher;
+                PlayProgramDispatcher playDispatch = _dspScreenInfList[screenIndex].PlayProgramDispatcher;
                 // In list and program modes the state comes from the dispatcher. In sign mode it
                 // comes from the sign player, where a screen in Preview counts as stopped.
                 if (playDispatch.DispatchType == DispatcherStatusType.DispatchPause)
@@ -678,12 +678,12 @@ namespace GallaRex
             // info refresh below take place.
             if (bResume)	//播放方案暂停了
             {
-                ResumePlay(screenCount);
+                ResumePlay(screenIndex);
             }
             else if (bStart)
             {
 
-                StartPlayResult result = StartPlay(screenCount);
+                StartPlayResult result = StartPlay(screenIndex);
                 // An empty program and any other failure both return before the timer is enabled
                 // and before emergency play is allowed.
                 if (result == StartPlayResult.EmptyProgram)//方案为空
@@ -706,7 +706,7 @@ namespace GallaRex
 
             // Emergency inserts are allowed for this screen once it is playing. Stop turns this
             // off again.
-            _emergencyInsertCtrlFrm.AllEmergencyControlUC.SetIsCanEmergencyPlay(screenCount, true);
+            _emergencyInsertCtrlFrm.AllEmergencyControlUC.SetIsCanEmergencyPlay(screenIndex, true);
         }
 
         //页面设计时直接播放
@@ -714,8 +714,8 @@ namespace GallaRex
         {
             resStr = "";
             this.ActiveControl = button_GetFocus;
-            int screenCount = GetScreenCount(0);
-            IPlayProgramEditor playUC = _dspScreenInfList[screenCount].PlayProgramEditUC;
+            int screenIndex = GetScreenCount(0);
+            IPlayProgramEditor playUC = _dspScreenInfList[screenIndex].PlayProgramEditUC;
             bool bResume = false;                               // 是否恢复播放
             bool bStart = false;                                // 是否启动播放
 
@@ -732,7 +732,7 @@ namespace GallaRex
             if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList
                 || SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
             {
-                UC_PlayProgram tmpPlayUC = (UC_PlayProgram)_dspScreenInfList[screenCount].PlayProgramEditUC;
+                UC_PlayProgram tmpPlayUC = (UC_PlayProgram)_dspScreenInfList[screenIndex].PlayProgramEditUC;
                 // In page recording mode only the selected time and page are played, as a
                 // temporary playlist. A page whose total duration is 0 ms is refused before
                 // anything starts.
@@ -751,7 +751,7 @@ namespace GallaRex
                     }
                     tmpPlayUC.GetTemptimePlylistDataList(sTimeCaption, sPageCaption);
                 }
-                PlayProgramDispatcher playDispatch = _dspScreenInfList[screenCount].PlayProgramDispatcher;
+                PlayProgramDispatcher playDispatch = _dspScreenInfList[screenIndex].PlayProgramDispatcher;
                 if (playDispatch.DispatchType == DispatcherStatusType.DispatchPause)
                 {
                     bResume = true;
@@ -763,7 +763,7 @@ namespace GallaRex
             }
             else if (SysConfig.sysData.PlayProgramMode == PlayProgramType.SignPlayProgram)
             {
-                UC_PlayList tmpPlayUC = (UC_PlayList)_dspScreenInfList[screenCount].PlayProgramEditUC;
+                UC_PlayList tmpPlayUC = (UC_PlayList)_dspScreenInfList[screenIndex].PlayProgramEditUC;
                 if (_recordControlFrm.RecordType == RecordTypeEnum.RecordPage)
                 {
                     tmpPlayUC.BPlayTempPlylist = true;
@@ -788,11 +788,11 @@ namespace GallaRex
             // started.
             if (bResume)	//播放方案暂停了
             {
-                ResumePlay(screenCount);
+                ResumePlay(screenIndex);
             }
             else if (bStart)
             {
-                result = StartPlay(screenCount);
+                result = StartPlay(screenIndex);
                 if (result == StartPlayResult.EmptyProgram)	//方案为空
                 {
 
@@ -819,21 +819,21 @@ namespace GallaRex
         /// </summary>
         private void toolStripMenuItem_Pause_Click(object sender, EventArgs e)
         {
-            int screenCount = GetScreenCount(0);
-            PausePlay(screenCount);
+            int screenIndex = GetScreenCount(0);
+            PausePlay(screenIndex);
             timer_UpdateMiniPlayInfo.Enabled = false;
         }
 
         private void toolStripMenuItem_Stop_Click(object sender, EventArgs e)
         {
-            int screenCount = GetScreenCount(0);
+            int screenIndex = GetScreenCount(0);
             this.ActiveControl = button_GetFocus;
             // Stopping also blocks emergency inserts on this screen, and Refresh repaints the form
             // afterwards.
-            StopPlay(screenCount);
+            StopPlay(screenIndex);
             timer_UpdateMiniPlayInfo.Enabled = false;
 
-            _emergencyInsertCtrlFrm.AllEmergencyControlUC.SetIsCanEmergencyPlay(screenCount, false);
+            _emergencyInsertCtrlFrm.AllEmergencyControlUC.SetIsCanEmergencyPlay(screenIndex, false);
             Refresh();
         }
 

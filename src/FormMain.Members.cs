@@ -33,9 +33,8 @@ using Nova.FilePlayers;
 namespace GallaRex
 {
     /// <summary>
-    /// The FormMain members that no other part declares: constants and statics, the fields of the
-    /// services the parts use, the start-up (Load and Shown) and the small handlers and helpers
-    /// the parts call.
+    /// FormMain's constants and statics, the fields of the services it uses, its start-up (Load and
+    /// Shown) and the small handlers and helpers that the other files of the class call.
     /// </summary>
     public partial class FormMain : Office2007Form
     {
@@ -949,7 +948,7 @@ namespace GallaRex
 
         #endregion
 
-        #region 菜单: 打开尚无入口的对话框
+        #region 菜单: 打开对话框
 
         /// <summary>
         /// 天气描述设置(Form_WetherInfoSeting自己保存并更新天气集合)

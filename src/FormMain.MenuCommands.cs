@@ -52,19 +52,18 @@ namespace GallaRex
         {
             // Pausing stops the menu clicker from handling input while screens change.
             _menuToolStripClicker.IsPauseDeal = true;      //菜单操作会视图交互，进行暂停，防止死锁
-            bool isAllScreenHided = false;
-            // Despite its name, isAllScreenHided becomes true as soon as any screen is visible.
+            bool isAnyScreenVisible = false;
             for (int k = 0; k < _dspScreenInfList.Count; k++)
             {
                 if (_dspScreenInfList[k].DisplayScreen.Visible)
                 {
-                    isAllScreenHided = true;
+                    isAnyScreenVisible = true;
                     break;
                 }
             }
             // If any screen is shown, all screens are hidden; all screens are shown only when
             // every one was hidden.
-            bool doVisible = !isAllScreenHided;
+            bool doVisible = !isAnyScreenVisible;
 
             for (int k = 0; k < _dspScreenInfList.Count; k++)
             {
@@ -78,10 +77,10 @@ namespace GallaRex
             this.Focus();
 
             //监控是否隐藏主播放屏或设定预览类型
-            bool IsHideMainScreen = _dspScreenInfList[0].DisplayScreen.Visible;
+            bool isMainScreenVisible = _dspScreenInfList[0].DisplayScreen.Visible;
             // The flag is true when the main screen is visible: a visible main screen is captured
             // with OuterCapture, a hidden one with InnerCapture.
-            if (IsHideMainScreen)
+            if (isMainScreenVisible)
             {
                 _screenPrinterList[0].CaptureType = CaptureType.OuterCapture;
             }
@@ -314,9 +313,9 @@ namespace GallaRex
         void toolStripMenuItem_AddTools_Click(object sender, EventArgs e)
         {
             // The tool list is saved and the menu rebuilt however the dialog was closed.
-            Form_ToolManagement _toolMangerFrm = new Form_ToolManagement(_toolList);
-            UpdateFontInLangEnvir(_toolMangerFrm);
-            _toolMangerFrm.ShowDialog();
+            Form_ToolManagement toolMangerFrm = new Form_ToolManagement(_toolList);
+            UpdateFontInLangEnvir(toolMangerFrm);
+            toolMangerFrm.ShowDialog();
             //序列化至临时工具文件
             SerializeToolList(_toolList, SysConfigData.TOOL_LISTFILE);
             //将工具在菜单上更新
@@ -549,9 +548,9 @@ namespace GallaRex
                         }
                     }
                 }
-                catch (Exception expTemp5)
+                catch (Exception exp)
                 {
-                    Trace.WriteLine(_errorTag + "timer_DeleteOverdueLog_Tick-" + expTemp5.Message);
+                    Trace.WriteLine(_errorTag + "timer_DeleteOverdueLog_Tick-" + exp.Message);
                 }
 
                 //删除存储于应用程序文件的文件
@@ -562,9 +561,9 @@ namespace GallaRex
                     // The application folder keeps a fixed 30 days, independent of ValidLogDays.
                     DeleteOverdueLog(fileFolder.FullName, 30);
                 }
-                catch (Exception expTemp5)
+                catch (Exception exp)
                 {
-                    Trace.WriteLine(_errorTag + "timer_DeleteOverdueLog_Tick-" + expTemp5.Message);
+                    Trace.WriteLine(_errorTag + "timer_DeleteOverdueLog_Tick-" + exp.Message);
                 }
 
                 //删除Temporary文件夹，该文件夹存储之前导出的播放包
@@ -783,11 +782,11 @@ namespace GallaRex
 
             _menuToolStripClicker.IsPauseDeal = true;      //菜单操作会视图交互，进行暂停，防止死锁
             string programName = "";
-            DisplayScreenInfo currentPlayProgram = _dspScreenInfList[curIndex];
+            DisplayScreenInfo currentScreenInfo = _dspScreenInfList[curIndex];
             if (SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayList ||
                 SysConfig.sysData.PlayProgramMode == PlayProgramType.PlayProgram)
             {
-                UC_PlayProgram currPlayProgram = currentPlayProgram.PlayProgramEditUC as UC_PlayProgram;
+                UC_PlayProgram currPlayProgram = currentScreenInfo.PlayProgramEditUC as UC_PlayProgram;
 
                 // Only a program loaded from disk can be reloaded. Every early return below also
                 // clears IsPauseDeal so menu handling resumes.
@@ -816,7 +815,7 @@ namespace GallaRex
                 }
 
                 // Dispatching (playing a segment or waiting for the next one) counts as playing.
-                if (currentPlayProgram.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay
+                if (currentScreenInfo.PlayProgramDispatcher.DispatchType == DispatcherStatusType.DispatchPlay
                     )
                 {
                     bPlaying = true;
@@ -863,8 +862,8 @@ namespace GallaRex
             else if (SysConfig.sysData.PlayProgramMode == PlayProgramType.SignPlayProgram)
             {
                 // The as-cast gives null if the editor is not a UC_PlayList.
-                UC_PlayList temp = _dspScreenInfList[curIndex].PlayProgramEditUC as UC_PlayList;
-                temp.RefreshPlay();
+                UC_PlayList signPlayList = _dspScreenInfList[curIndex].PlayProgramEditUC as UC_PlayList;
+                signPlayList.RefreshPlay();
                 _menuToolStripClicker.IsPauseDeal = false;
             }
             try
@@ -1105,8 +1104,8 @@ namespace GallaRex
                                 {
                                     Directory.CreateDirectory(SysConfigData.WEATHERXML_FOLDER);
                                 }
-                                FileInfo strFile = new FileInfo(Application.StartupPath + "\\WeatherFile\\Info\\CustomWeatherInfo.xml");
-                                strFile.CopyTo(serial.StrFile, true);
+                                FileInfo templateFile = new FileInfo(Application.StartupPath + "\\WeatherFile\\Info\\CustomWeatherInfo.xml");
+                                templateFile.CopyTo(serial.StrFile, true);
                             }
                         }
                         catch

@@ -700,20 +700,14 @@ namespace GallaRex
                 }
             }
 
-            Form form = null;
-            form = _dspScreenInfList[screenIndex].DisplayScreen;
+            Form form = _dspScreenInfList[screenIndex].DisplayScreen;
             _dspScreenInfList[screenIndex].DisplayScreen.EnterScreenMode(ScreenModeType.LockBackground);
             if (form != null)
             {
-                Form frm = form;
-                if (frm == null)
-                {
-                    return;
-                }
                 // DoSingleAvoidCover runs on a thread-pool thread through the delegate's
                 // BeginInvoke, so this handler does not wait for it.
                 AvoidCoverDele del = new AvoidCoverDele(this.DoSingleAvoidCover);
-                del.BeginInvoke(frm, null, null);
+                del.BeginInvoke(form, null, null);
             }
         }
 
@@ -963,12 +957,12 @@ namespace GallaRex
                 // Only screen printer 0 is armed, whatever screen index matched. It is armed only
                 // at BeginToPlay and only while it is not already armed.
                 if ( _playRecordPlayCompleted != null && argForPlayRecord.State == PlayState.BeginToPlay
-                    && this._screenPrinterList[0] != null && !((SelmeTro.Screenshots)_screenPrinterList[0]).DetectBmpIsBlack )
+                    && this._screenPrinterList[0] != null && !_screenPrinterList[0].DetectBmpIsBlack )
                 {
                     // 已经申请过一定不要再申请图片打印，连续申请图片打印，
                     // 中间10秒钟有空白，容易形成黑屏时间过长。
-                    ((SelmeTro.Screenshots)_screenPrinterList[0]).Tag = argForPlayRecord;
-                    ((SelmeTro.Screenshots)_screenPrinterList[0]).DetectBmpIsBlack = true;
+                    _screenPrinterList[0].Tag = argForPlayRecord;
+                    _screenPrinterList[0].DetectBmpIsBlack = true;
                 }
             }
         }

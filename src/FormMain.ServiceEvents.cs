@@ -81,8 +81,7 @@ namespace GallaRex
                 System.DateTime.Now.Millisecond;
             string imagepath = SysConfigData.TEMPORARY_PATH + @"\" + strTime + ".jpg";
             // Only the primary screen is captured, from its top-left corner.
-            System.Drawing.Rectangle tt = Screen.PrimaryScreen.Bounds;
-            int width = tt.Width;
+            int width = Screen.PrimaryScreen.Bounds.Width;
             int height = Screen.PrimaryScreen.Bounds.Height;
             ScreenCapture sc = new ScreenCapture();
             try

@@ -154,7 +154,7 @@ namespace GallaRex
                     _printer.FilePlayer = _dspScreenInfList[screenIndex].RegularPlayerForList;
                     // NotifyPlayerlist is indexed by screen, so it must hold at least as many
                     // entries as _dspScreenInfList.
-                    _printer.NofityPlayer = _notifyCtrlFrm.NotifyPlayerlist[screenIndex] as NotificationPlayer;
+                    _printer.NofityPlayer = _notifyCtrlFrm.NotifyPlayerlist[screenIndex];
                     _printer.PlayerForInsertList = _dspScreenInfList[screenIndex].PlayerForInsertList;
                     _printer.SignPlayerForList = _dspScreenInfList[screenIndex].SignPlayerForList;
                     _printer.EmerInsertPlayer = _dspScreenInfList[screenIndex].EmergencyPlayer;
@@ -968,9 +968,7 @@ namespace GallaRex
 
             // Screen folders are numbered from 1: index 0 logs to PlayLogPath\Screen1 and index 2
             // to PlayLogPath\Screen3. PlaylogPath itself points at the first screen's folder.
-            string playlogPath = PlayLogPath + "\\Screen1";
-
-            _logPlatCommunicator.PlaylogPath = playlogPath;
+            _logPlatCommunicator.PlaylogPath = PlayLogPath + "\\Screen1";
             _logPlatCommunicator.SetScreenCount(_screenPlyInfList.Count);
             // The loop is bounded by _screenPlyInfList but reads _screenFormList, which must have
             // at least as many entries.
