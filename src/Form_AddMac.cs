@@ -69,11 +69,11 @@ namespace GallaRex
         #endregion
 
         #region 自定义函数
-        private void SelectNextTextBox(object obj)
+        private void SelectNextTextBox(object sender)
         {
-            if (obj is CharCountTextBox)
+            if (sender is CharCountTextBox)
             {
-                Control parent = ((CharCountTextBox)obj).Parent;
+                Control parent = ((CharCountTextBox)sender).Parent;
                 // Separator labels are not tab stops, so focus moves to the next part by TabIndex.
                 parent.SelectNextControl(this.ActiveControl, true, true, true, true);
             }

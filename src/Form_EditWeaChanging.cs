@@ -124,9 +124,8 @@ namespace GallaRex
                     {
                         // s_errorPath begins with a backslash because StartupPath has no trailing
                         // separator.
-                        string strErrorPath = Application.StartupPath + s_errorPath;
                         //略缩图显示警告图标
-                        pictureBox_Icon.ImageLocation = strErrorPath;
+                        pictureBox_Icon.ImageLocation = Application.StartupPath + s_errorPath;
                     } 
                 }
                 string reValue = "";

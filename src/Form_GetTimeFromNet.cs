@@ -304,7 +304,6 @@ namespace GallaRex
         /// <returns>北京在线时间</returns>
         public static DateTime GetBeiJingTime()
         {
-            DateTime bjTime = new DateTime();
             // 时间页地址: 环境变量GALLAREX_TIME_URL, 未设置时为百度时间页
             string timeUrl = Environment.GetEnvironmentVariable("GALLAREX_TIME_URL") ?? "https://open.baidu.com/special/time/";
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(timeUrl);
@@ -323,10 +322,10 @@ namespace GallaRex
             //关闭streamReader
             streamReader.Dispose();
             //获取服务器返回的数据
-            string utf8BodyStr = GetRegexStr(tmpResponseText, "(?<=baidu_time\\().*?(?=\\))");
+            string timestampStr = GetRegexStr(tmpResponseText, "(?<=baidu_time\\().*?(?=\\))");
             // The first 10 characters are read as whole seconds since the epoch. A shorter value
             // throws.
-            string dateStr = utf8BodyStr.Substring(0, 10);
+            string dateStr = timestampStr.Substring(0, 10);
 
 
             // The epoch is taken as UTC and shifted to local time, so the sum below is a local
@@ -336,9 +335,7 @@ namespace GallaRex
             // becomes 50000000 ticks.
             long lTime = long.Parse(dateStr + "0000000");
             TimeSpan toNow = new TimeSpan(lTime);
-            bjTime = dt.Add(toNow);
-
-            return bjTime;
+            return dt.Add(toNow);
         }
 
         /// <summary>
@@ -352,8 +349,7 @@ namespace GallaRex
             Regex regEngin = new Regex(regex);
             // Matches[0] throws when nothing matches. The retry loop in GetNetStandardTime catches
             // it.
-            string regStr = regEngin.Matches(html)[0].Value;
-            return regStr;
+            return regEngin.Matches(html)[0].Value;
         }
 
         #region 从互联网获取当前时间并对时
@@ -369,11 +365,7 @@ namespace GallaRex
         /// </summary>
         private void GetTimeFromNet(Form processFrm)
         {
-            bool bRes;
-
-            bRes = GetNetStandardTime(out _curTimeFromNet);
-
-            SetTimeGotResult(processFrm, bRes);
+            SetTimeGotResult(processFrm, GetNetStandardTime(out _curTimeFromNet));
         }
 
         delegate void SetTimeGotResultDelegate(Form processFrm, bool bRes);

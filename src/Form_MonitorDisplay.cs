@@ -18,7 +18,7 @@ namespace GallaRex
 
         private delegate void screenIndexDelegate(int screenIndex);
 
-        private delegate void screenInfoDelegate(SelmeTro.MonitorDisplayControler screenInfo);
+        private delegate void screenInfoDelegate(SelmeTro.MonitorDisplayControler monitorScreenPrint);
 
         private delegate void screenInfoListDelegate(List<SelmeTro.MonitorDisplayControler> monitorDisplayList);
 

@@ -111,18 +111,18 @@ namespace GallaRex
 
                 // A list of seven entries is shown as the whole week.
                 {
-                    string[] playLoop = _shutDown.PlanDay.Split(new char[] { ',' });
-                    if (playLoop.Length == 7)
+                    string[] planDays = _shutDown.PlanDay.Split(new char[] { ',' });
+                    if (planDays.Length == 7)
                     {
                         checkBoxWeekAll.Checked = true;
                     }
                     else
                     {
-                        for (int i = 0; i < playLoop.Length; i++)
+                        for (int i = 0; i < planDays.Length; i++)
                         {
                             // These literals must match the WeeekDay names that button_OK_Click
                             // writes.
-                            switch (playLoop[i])
+                            switch (planDays[i])
                             {
                                 case "Monday":
                                     checkBoxMonday.Checked = true;

@@ -219,11 +219,11 @@ namespace GallaRex
         {
             if (this._screenInfoUCList.Contains((UC_OneDispScreenInfo)sender))
             {
-                UC_OneDispScreenInfo ucTemp = (UC_OneDispScreenInfo)sender;
-                int index = this._screenInfoUCList.IndexOf(ucTemp);
+                UC_OneDispScreenInfo screenInfoUC = (UC_OneDispScreenInfo)sender;
+                int index = this._screenInfoUCList.IndexOf(screenInfoUC);
                 if (_type == PlayProgramType.PlayProgram)
                 {
-                    this.tabControl_DispScreen.TabPages[index].Text = ucTemp.ScreenName;
+                    this.tabControl_DispScreen.TabPages[index].Text = screenInfoUC.ScreenName;
                 }
             }
         }

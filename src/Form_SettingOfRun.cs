@@ -326,9 +326,9 @@ namespace GallaRex
             return _screenPlaylistUI.GetPlaylist(screenIndex);
         }
 
-        public void SetScreenPlaylist(int screenIndex, AutoPlaylistForScreenInfo autoStartPath)
+        public void SetScreenPlaylist(int screenIndex, AutoPlaylistForScreenInfo screenAutoStartInfo)
         {
-            _screenPlaylistUI.SetPlaylist(screenIndex, autoStartPath);
+            _screenPlaylistUI.SetPlaylist(screenIndex, screenAutoStartInfo);
         }
 
         private void Form_RunSetting_Load(object sender, EventArgs e)

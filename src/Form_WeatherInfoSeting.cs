@@ -106,12 +106,12 @@ namespace GallaRex
             for (int i = 0; i < allLanguageCusWea.WeatherList.Count; ++i)
             {
                 var weaInfo = new CustomWeather();
-                string tempName = "";
+                string weatherName = "";
 
-                allLanguageCusWea.WeatherList[i].FromLangGetDic(lang, out tempName);
+                allLanguageCusWea.WeatherList[i].FromLangGetDic(lang, out weatherName);
              
                 weaInfo.WeatherIcon = allLanguageCusWea.WeatherList[i].WeatherIcon;
-                weaInfo.WeatherName = tempName;
+                weaInfo.WeatherName = weatherName;
 
                 // Keys are 0-based list positions, not WeatherNum. A missing language gives an
                 // empty name.

@@ -81,15 +81,15 @@ namespace GallaRex
                     // 图标主机不可达、超时或应答出错时提示更新失败, 不保存任何图标
                     try
                     {
-                        WebRequest Wrepd = WebRequest.Create( myUrl );
-                        WebResponse Wresp = Wrepd.GetResponse();
-                        Stream stream1 = new MemoryStream();
-                        Wresp.GetResponseStream().CopyTo( stream1 );
-                        stream1.Position = 0;
+                        WebRequest request = WebRequest.Create( myUrl );
+                        WebResponse response = request.GetResponse();
+                        Stream iconStream = new MemoryStream();
+                        response.GetResponseStream().CopyTo( iconStream );
+                        iconStream.Position = 0;
                         // 关闭应答: Mono下未关闭的应答占着连接, 两个之后的请求一直等待
-                        Wresp.Close();
-                        Image b = Image.FromStream( stream1 );
-                        _newPicList.Add( b );
+                        response.Close();
+                        Image icon = Image.FromStream( iconStream );
+                        _newPicList.Add( icon );
                     }
                     catch ( Exception e )
                     {
@@ -136,9 +136,9 @@ namespace GallaRex
                     // with the same number.
                     for ( int i = 0; i < _newPicList.Count; i++ )
                     {
-                        string strTemp = Application.StartupPath + @"\WeatherFile\Info\WeatherCodeIcon\" + i.ToString() + ".gif";
+                        string iconPath = Application.StartupPath + @"\WeatherFile\Info\WeatherCodeIcon\" + i.ToString() + ".gif";
                         // Image.Save的路径不经MONO_IOMAP, 换成本系统的分隔符
-                        _newPicList[i].Save( strTemp.Replace( '\\', Path.DirectorySeparatorChar ) );
+                        _newPicList[i].Save( iconPath.Replace( '\\', Path.DirectorySeparatorChar ) );
                     }
 
                     //销毁
@@ -252,10 +252,10 @@ namespace GallaRex
                 _weatherList.WeatherList[i].FromLangGetDic( "ja", out from_LangGetDic_ja );
                 string from_LangGetDic_ko;
                 _weatherList.WeatherList[i].FromLangGetDic( "ko-KR", out from_LangGetDic_ko );
-                string from_LangGetDic_var;
+                string from_LangGetDic_es;
                 // Keys must match the stored keys exactly, including case (for example "es-es"),
                 // because the dictionary uses the default case-sensitive comparer.
-                _weatherList.WeatherList[i].FromLangGetDic( "es-es", out from_LangGetDic_var );
+                _weatherList.WeatherList[i].FromLangGetDic( "es-es", out from_LangGetDic_es );
                 string from_LangGetDic_zh_CHT;
                 _weatherList.WeatherList[i].FromLangGetDic( "zh-CHT", out from_LangGetDic_zh_CHT );
 
@@ -266,7 +266,7 @@ namespace GallaRex
                         _weatherList.WeatherList[i].WeatherNum, _weatherList.WeatherList[i].WeatherIcon,
                         from_LangGetDic_zh_CN,
                         from_LangGetDic_en, from_LangGetDic_ru, from_LangGetDic_fr, 
-                        from_LangGetDic_ja, from_LangGetDic_ko, from_LangGetDic_var, from_LangGetDic_zh_CHT
+                        from_LangGetDic_ja, from_LangGetDic_ko, from_LangGetDic_es, from_LangGetDic_zh_CHT
                     };
                 dataGridView_WeatherInfo.Rows.Add( arr );
             }
@@ -315,17 +315,17 @@ namespace GallaRex
 
             for ( int i = 0; i < strName.Length; i++ )
             {
-                DataGridViewTextBoxColumn column1 = new DataGridViewTextBoxColumn();
-                column1.Name = strName[i];
+                DataGridViewTextBoxColumn languageColumn = new DataGridViewTextBoxColumn();
+                languageColumn.Name = strName[i];
 
                 #region 设置多语言标题
                 string langText = _hsLanTable.GetLangText( strMultiLanguage[i], strDefaultLanguage[i] );
-                column1.HeaderText = langText;
+                languageColumn.HeaderText = langText;
                 #endregion
 
                 ///绑定列的DataPropertyName的那个字符，一定要在数据集里得有这个列的名称，不然没法绑定数据，出现异常
-                column1.DataPropertyName = strMultiLanguage[i];
-                dataGridView_WeatherInfo.Columns.Add( column1 );
+                languageColumn.DataPropertyName = strMultiLanguage[i];
+                dataGridView_WeatherInfo.Columns.Add( languageColumn );
             }
 
             //暂时把这个列隐藏，就显示带中文的那个
@@ -474,10 +474,9 @@ namespace GallaRex
                 CustomMessageBox.ShowCustomMessageBox( this, _hsLanTable.GetLangText( "SaveSuccess", "保存成功" ) );
 
                 //然后从这个里面取出系统天气，放到天气集合中
-                FromLanguageGetCustomerWea weaPic = new FromLanguageGetCustomerWea();
                 // Rebuilds the runtime weather dictionary from the list just saved, in the
                 // language held by FromLanguageGetCustomerWea.lang.
-                WeatherFromYahoo.WeatherInfoDic = weaPic.GetCustomersWeatherInfo( _weatherList );
+                WeatherFromYahoo.WeatherInfoDic = new FromLanguageGetCustomerWea().GetCustomersWeatherInfo( _weatherList );
             }
         }
 
@@ -494,12 +493,10 @@ namespace GallaRex
                     form.UpdateLanguage();
                     form.UpdateFont( Font );
 
-                    WeatherSpecificInfo info = new WeatherSpecificInfo();
                     // Used directly as the list index, which holds only while rows stay in the
                     // order Init added them.
                     int row = dataGridView_WeatherInfo.SelectedRows[0].Index;
-                    info = _weatherList.WeatherList[row];
-                    form.WeatherInfoChanging = info;
+                    form.WeatherInfoChanging = _weatherList.WeatherList[row];
                     if ( form.ShowDialog() == DialogResult.OK )
                     {
                         // Only this row's cells are updated. Calling Init would clear and re-add
@@ -522,8 +519,8 @@ namespace GallaRex
                         form.WeatherInfoChanging.FromLangGetDic( "ja", out from_LangGetDic_ja );
                         string from_LangGetDic_ko;
                         form.WeatherInfoChanging.FromLangGetDic( "ko-KR", out from_LangGetDic_ko );
-                        string from_LangGetDic_var;
-                        form.WeatherInfoChanging.FromLangGetDic( "es-es", out from_LangGetDic_var );
+                        string from_LangGetDic_es;
+                        form.WeatherInfoChanging.FromLangGetDic( "es-es", out from_LangGetDic_es );
                         string from_LangGetDic_zh_CHT;
                         form.WeatherInfoChanging.FromLangGetDic( "zh-CHT", out from_LangGetDic_zh_CHT );
 
@@ -533,7 +530,7 @@ namespace GallaRex
                         dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherFrench"].Value = from_LangGetDic_fr;
                         dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherJapan"].Value = from_LangGetDic_ja;
                         dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherKorean"].Value = from_LangGetDic_ko;
-                        dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherSpin"].Value = from_LangGetDic_var;
+                        dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherSpin"].Value = from_LangGetDic_es;
                         dataGridView_WeatherInfo.Rows[row].Cells["Column_WeatherTraditionalChinese"].Value = from_LangGetDic_zh_CHT;
 
                         // The change stays in memory until Apply serializes the list.
@@ -573,9 +570,9 @@ namespace GallaRex
             {
                 // A separate serializer leaves _xmlWeatherInfo pointing at the custom file. The
                 // defaults are only written there when Apply is clicked.
-                XmlSerialize de = new XmlSerialize();
-                de.StrFile = Application.StartupPath + @"\WeatherFile\Info\DefaultWeatherInfo.xml";
-                _weatherList = de.DeSerialize() ?? _weatherList;
+                XmlSerialize defaultWeatherXml = new XmlSerialize();
+                defaultWeatherXml.StrFile = Application.StartupPath + @"\WeatherFile\Info\DefaultWeatherInfo.xml";
+                _weatherList = defaultWeatherXml.DeSerialize() ?? _weatherList;
 
                 Init();
             }

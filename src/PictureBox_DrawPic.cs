@@ -88,8 +88,7 @@ namespace GallaRex
                 if (m.Msg == Panel_DrawD3D.WM_PAINT)
                 {
                     Panel_DrawD3D.PAINTSTRUCT ps = new Panel_DrawD3D.PAINTSTRUCT();
-                    IntPtr hWnd = m.HWnd;
-                    Panel_DrawD3D.BeginPaint(hWnd.ToInt32(), ref ps);
+                    Panel_DrawD3D.BeginPaint(m.HWnd.ToInt32(), ref ps);
                     Panel_DrawD3D.EndPaint(m.HWnd.ToInt32(), ref ps);
                     InvokeDoPaintEvent();
                     return;

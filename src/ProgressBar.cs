@@ -21,10 +21,10 @@ namespace GallaRex
             progressIndicator_Download.Stop();
         }
 
-        public void ShowProcessText(Form parentFrm, string text, bool p)
+        public void ShowProcessText(Form parentFrm, string text, bool bShow)
         {
-            // When p is false nothing happens, not even the text change.
-            if (p)
+            // When bShow is false nothing happens, not even the text change.
+            if (bShow)
             {
                 Owner = parentFrm;
 
@@ -37,9 +37,9 @@ namespace GallaRex
             }
         }
 
-        public void ChangeNoticeText(Form parentFrm, string text,bool p)
+        public void ChangeNoticeText(Form parentFrm, string text,bool bShow)
         {
-            if (p)
+            if (bShow)
             {
                 Owner = parentFrm;
 

@@ -447,7 +447,7 @@ namespace GallaRex
             set
             {
                 // A value outside -99999..99999 throws ArgumentOutOfRangeException.
-                numericUpDown_StartX.Value = (int)value;
+                numericUpDown_StartX.Value = value;
             }
         }
 
@@ -462,7 +462,7 @@ namespace GallaRex
             }
             set
             {
-                numericUpDown_StartY.Value = (int)value;
+                numericUpDown_StartY.Value = value;
             }
         }
         /// <summary>
@@ -478,7 +478,7 @@ namespace GallaRex
             {
                 try
                 {
-                    numericUpDown_Width.Value = (int)value;
+                    numericUpDown_Width.Value = value;
                 }
                 catch
                 {
@@ -503,7 +503,7 @@ namespace GallaRex
             {
                 try
                 {
-                    numericUpDown_Height.Value = (int)value;
+                    numericUpDown_Height.Value = value;
                 }
                 catch
                 {
