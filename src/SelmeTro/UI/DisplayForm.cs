@@ -192,7 +192,7 @@ namespace SelmeTro.UI
         }
 
         /// <summary>
-        /// 允许用鼠标移动窗口(名称沿用原拼写)
+        /// 允许用鼠标移动窗口
         /// </summary>
         public bool IsMouseCanChangeLoation
         {
