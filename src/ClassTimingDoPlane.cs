@@ -127,7 +127,7 @@ namespace GallaRex
     /// </summary>
     public class ClassTimingDoPlan
     {
-        private System.Threading.Timer _drawTimer;//定时器
+        private System.Threading.Timer _planTimer;//定时器
         /// <summary>
         /// Plans still ahead today. GetTodayPlanList rebuilds it once per day.
         /// </summary>
@@ -157,7 +157,7 @@ namespace GallaRex
         {
             // Ticks every 30 ms on a thread-pool thread, many times a second, so the exact-second
             // match in DoPlanOnTime can hit the planned second.
-            _drawTimer = new System.Threading.Timer(DoPlanOnTime, null, 30, 30);
+            _planTimer = new System.Threading.Timer(DoPlanOnTime, null, 30, 30);
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace GallaRex
         public bool GetEnable()
         {
             // True from Start until Stop.
-            if (_drawTimer == null)
+            if (_planTimer == null)
             {
                 return false;
             }
@@ -267,11 +267,11 @@ namespace GallaRex
         /// </summary>
         public void Stop()
         {
-            if (_drawTimer != null)
+            if (_planTimer != null)
             {
                 // A callback that is already queued may still run after Dispose.
-                _drawTimer.Dispose();
-                _drawTimer = null;
+                _planTimer.Dispose();
+                _planTimer = null;
             }
         }
         /// <summary>
@@ -294,8 +294,8 @@ namespace GallaRex
                 if (todayStr.CompareTo(planList[i].PlanBeginDate) >= 0 && todayStr.CompareTo(planList[i].PlanEndDate) <= 0 )
                 {
                     // DayOfWeek.ToString gives the enum name, whatever the culture.
-                    string testDateTime = System.DateTime.Today.DayOfWeek.ToString();
-                    if (planList[i].PlanDay.Contains(testDateTime))
+                    string todayName = System.DateTime.Today.DayOfWeek.ToString();
+                    if (planList[i].PlanDay.Contains(todayName))
                     {
                         //如果该时间点还没有过去，这存入列表中
                         if (planList[i].PlanTime.CompareTo(System.DateTime.Now.ToString("HH:mm:ss")) > 0)

@@ -441,7 +441,7 @@ namespace GallaRex
                     {
                         // 1 selects window capture and 0 screen capture, matching the meaning of
                         // _imageDataSource.
-                        int dataSource = bEnableWinCapture ? (int)1 : (int)0;
+                        int dataSource = bEnableWinCapture ? 1 : 0;
                         int modelID = _messageProxy.EquipmentTable[com].ModuleID;
 
                         // Only the first VQ600 entry in the table is written, and the method
@@ -495,7 +495,7 @@ namespace GallaRex
                     {
                         // The flag is inverted: enabling the fallback writes 0 (timeout strategy),
                         // and disabling it writes 1 (wait indefinitely).
-                        int dataStrategy = bEnable ? (int)0 : (int)1;
+                        int dataStrategy = bEnable ? 0 : 1;
                         int modelID = _messageProxy.EquipmentTable[com].ModuleID;
 
                         if (NSCardType.VQ600 == CustomTransform.ModelIdToNSCarType(modelID))
@@ -1400,8 +1400,8 @@ namespace GallaRex
             {
                 if (e.Request.Tag.Equals(ReadDVIOffsetXTag))
                 {
-                    int portIndex;
-                    if (TGProtocol.TGProtocolParser.ParseDviOffsetX((PackageRequestReadData)e.Request, out portIndex, out _dviOffsetX))
+                    int dviIndex;
+                    if (TGProtocol.TGProtocolParser.ParseDviOffsetX((PackageRequestReadData)e.Request, out dviIndex, out _dviOffsetX))
                     {
                         OutputTraceInfo("解析X成功：" + _dviOffsetX.ToString());
 
@@ -1437,8 +1437,8 @@ namespace GallaRex
             {
                 if (e.Request.Tag.Equals(ReadDVIOffsetYTag))
                 {
-                    int portIndex;
-                    if (TGProtocol.TGProtocolParser.ParseDviOffsetY((PackageRequestReadData)e.Request, out portIndex, out _dviOffsetY))
+                    int dviIndex;
+                    if (TGProtocol.TGProtocolParser.ParseDviOffsetY((PackageRequestReadData)e.Request, out dviIndex, out _dviOffsetY))
                     {
                         OutputTraceInfo("解析Y成功：" + _dviOffsetY.ToString());
 
@@ -1473,8 +1473,8 @@ namespace GallaRex
             {
                 if (e.Request.Tag.Equals(ReadDVIWidthTag))
                 {
-                    int portIndex;
-                    if (TGProtocol.TGProtocolParser.ParseDDviWidth((PackageRequestReadData)e.Request, out portIndex, out _dviWidth))
+                    int dviIndex;
+                    if (TGProtocol.TGProtocolParser.ParseDDviWidth((PackageRequestReadData)e.Request, out dviIndex, out _dviWidth))
                     {
                         OutputTraceInfo("解析Width成功：" + _dviWidth.ToString());
 
@@ -1509,8 +1509,8 @@ namespace GallaRex
             {
                 if (e.Request.Tag.Equals(ReadDVIHeightTag))
                 {
-                    int portIndex;
-                    if (TGProtocol.TGProtocolParser.ParseDviHeight((PackageRequestReadData)e.Request, out portIndex, out _dviHeight))
+                    int dviIndex;
+                    if (TGProtocol.TGProtocolParser.ParseDviHeight((PackageRequestReadData)e.Request, out dviIndex, out _dviHeight))
                     {
                         OutputTraceInfo("解析Height成功：" + _dviHeight.ToString());
 

@@ -127,9 +127,7 @@ namespace GallaRex
         {
             try
             {
-                PackageRequestReadData request = null;
-
-                request = TGProtocolParser.ReadScanCardModle(_comName, 0, _portIndex, 0,
+                PackageRequestReadData request = TGProtocolParser.ReadScanCardModle(_comName, 0, _portIndex, 0,
                     _waitTime, ReadScanerModelIDTag, null,
                     new CompletePackageRequestEventHandler(ReadScanCardModleCompleted));
                 

@@ -59,7 +59,7 @@ namespace SelmeTro
         public EmergencyInsertPlayer EmerInsertPlayer { get; set; }
 
         /// <summary>
-        /// 通知播放器(名称沿用原拼写)
+        /// 通知播放器
         /// </summary>
         public NotificationPlayer NofityPlayer { get; set; }
 

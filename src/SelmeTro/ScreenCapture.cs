@@ -10,7 +10,7 @@ namespace SelmeTro
     public class ScreenCapture
     {
         /// <summary>
-        /// 把屏幕上(x, y, width, height)的区域存为JPEG文件(名称沿用原拼写)
+        /// 把屏幕上(x, y, width, height)的区域存为JPEG文件
         /// </summary>
         public void CaptrueScreenRegionToFile(int x, int y, int width, int height, string filePath)
         {

@@ -14,19 +14,19 @@ namespace Nova.FilePlayers
         /// </summary>
         It_Is_None,
         /// <summary>
-        /// 开始播放一个媒体(FormMain.PlayEvents.cs的Started)
+        /// 开始播放一个媒体
         /// </summary>
         It_Is_Ready,
         /// <summary>
-        /// 正在播放(FormMain.PlayEvents.cs的Played)
+        /// 正在播放
         /// </summary>
         It_Is_Running,
         /// <summary>
-        /// 暂停后继续或重新播放(FormMain.PlayEvents.cs的Replayed)
+        /// 暂停后继续或重新播放
         /// </summary>
         It_Is_Updated,
         /// <summary>
-        /// 被打断或停止(FormMain.PlayEvents.cs的Stoped)
+        /// 被打断或停止
         /// </summary>
         It_Is_Invalid,
         /// <summary>

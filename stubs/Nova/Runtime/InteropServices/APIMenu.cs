@@ -59,7 +59,7 @@ namespace Nova.Runtime.InteropServices
                 {
                     items.Add(new MenuItem
                     {
-                        Flags = texts[i].Length == 0 ? (int)MenuFlags.MF_SEPARATOR : 0,
+                        Flags = texts[i].Length == 0 ? (int)MenuFlags.MF_SEPARATOR : (int)MenuFlags.MF_ENABLED,
                         Id = ids[i],
                         Text = texts[i]
                     });

@@ -102,8 +102,7 @@ namespace Nova.LCT.Message.Client
                 {
                     foreach (LCTServerMessageProxy client in _clients)
                     {
-                        LCTServerMessageProxy target = client;
-                        _work.Add(() => target.OnEquipmentChange());
+                        _work.Add(() => client.OnEquipmentChange());
                     }
                 }
             }
@@ -224,8 +223,8 @@ namespace Nova.LCT.Message.Client
             CompletePackageRequestEventArgs e = new CompletePackageRequestEventArgs(request);
             if (request.CompleteCallback != null)
                 request.CompleteCallback(client, e);
-            foreach (LCTServerMessageProxy other in notified)
-                other.OnBroadcastRecved(e);
+            foreach (LCTServerMessageProxy notifiedClient in notified)
+                notifiedClient.OnBroadcastRecved(e);
         }
 
         private static void Run()
